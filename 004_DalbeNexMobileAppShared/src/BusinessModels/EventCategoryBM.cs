@@ -1,0 +1,11 @@
+using DalbeNex.Mobile.Shared.Models;
+
+namespace DalbeNex.Mobile.App.Shared.BusinessModels
+{
+    public class EventCategoryBM : BusinessModelBase<EventCategory>
+    {
+        internal EventCategoryBM(EventCategory category) : base(category)
+        {
+        }
+    }
+}

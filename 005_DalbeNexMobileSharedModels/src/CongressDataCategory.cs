@@ -1,0 +1,11 @@
+namespace DalbeNex.Mobile.Shared.Models
+{
+    /// <summary>
+    /// Named category for congress data.
+    /// </summary>
+    [LuceneIndexConfigRef(LuceneIndexConfigId.SyncDataIndex)]
+    public class CongressDataCategory : BaseModel
+    {
+        public string Name { get; set; }
+    }
+}

@@ -1,0 +1,3 @@
+namespace DalbeNex.Mobile.Shared.Models
+{
+}
