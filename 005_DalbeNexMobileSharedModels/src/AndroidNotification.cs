@@ -29,11 +29,11 @@ namespace DalbeNex.Mobile.Shared.Models
             switch (notification.NotificationType)
             {
                 // Update leaves Message null, so the payload carries only the custom data.
-                case NotificationType.Update:
+                case NotificationType.Automatic:
                     break;
 
-                case NotificationType.Default:
-                case NotificationType.Alert:
+                case NotificationType.Custom:
+                case NotificationType.Beacon:
                     no.FrameworkData.Message = notification.Message;
                     break;
 

@@ -8,6 +8,17 @@ namespace DalbeNex.Mobile.Shared.Models
     public abstract class BaseModel : ISyncModel
     {   
         //add this to all properties, that are unique/used to store obejcts in the db
+        /// <summary>
+        /// The class attribute under the name the models give it; it derives from the top-level
+        /// attribute, so a lookup of that type finds it too.
+        /// </summary>
+        public class LuceneIndexConfigRef : Models.LuceneIndexConfigRef
+        {
+            public LuceneIndexConfigRef(LuceneIndexConfigId luceneIndexConfigId) : base(luceneIndexConfigId)
+            {
+            }
+        }
+
         [LuceneUniqueIdentifier]
         public string ID { get; set; }
         public long LastModified { get; set; }

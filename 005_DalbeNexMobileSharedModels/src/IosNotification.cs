@@ -34,14 +34,14 @@ namespace DalbeNex.Mobile.Shared.Models
 
             switch (notification.NotificationType)
             {
-                case NotificationType.Update:
+                case NotificationType.Automatic:
                     // Alert and Sound stay null here, so the settings omit them and the push
                     // carries no visible text.
                     no.FrameworkData.ContentAvailable = "1";
                     break;
 
-                case NotificationType.Default:
-                case NotificationType.Alert:
+                case NotificationType.Custom:
+                case NotificationType.Beacon:
                     no.FrameworkData.Alert = notification.Message;
                     no.FrameworkData.Sound = "default";
                     break;

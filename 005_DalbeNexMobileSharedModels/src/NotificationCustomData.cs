@@ -44,9 +44,9 @@ namespace DalbeNex.Mobile.Shared.Models
             no.ObjectType = notification.ObjectType?.ToString().ToLower();
             no.SentAt = DateTimeHelper.GetMillisecondsFrom1970(notification.CreationDate);
             no.ChangeType = notification.ChangeType?.ToString().ToLower();
-            // ChangeElement is read only for Changed and then must have a value, otherwise .Value
+            // ChangeElement is read only for Change and then must have a value, otherwise .Value
             // throws.
-            no.ChangeElement = notification.ChangeType == NotificationChangeType.Changed ? notification.ChangeElement.Value.ToString().ToLower() : (string)null;
+            no.ChangeElement = notification.ChangeType == NotificationChangeType.Change ? notification.ChangeElement.Value.ToString().ToLower() : (string)null;
             no.NotificationType = notification.NotificationType;
             return no;
         }

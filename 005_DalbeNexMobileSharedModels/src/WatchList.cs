@@ -31,7 +31,7 @@ namespace DalbeNex.Mobile.Shared.Models
             [LuceneUniqueIdentifier]
             public Guid Id { get; set; }
 
-            [LuceneIndexed(isIndexed: false)]
+            [LuceneIndexed(false)]
             public string EMail { get; set; }
 
             public string EdbId { get; set; }

@@ -1487,7 +1487,7 @@ namespace DalbeNex.Mobile.Shared.Models {
         /// </summary>
         public static Notification Create(string payload, NotificationPlatform platform) {
             switch (platform) {
-                case NotificationPlatform.Ios:
+                case NotificationPlatform.iOS:
                     return Create(Newtonsoft.Json.JsonConvert.DeserializeObject<IosNotification>(payload));
                 case NotificationPlatform.Android:
                     return Create(Newtonsoft.Json.JsonConvert.DeserializeObject<AndroidNotification>(payload));
