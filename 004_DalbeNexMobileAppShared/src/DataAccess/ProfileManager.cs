@@ -171,7 +171,7 @@ namespace DalbeNex.Mobile.App.Shared.DataAccess
 
 				switch (response.Status)
 				{
-					case RegisterResponse.RegisterStatus.Success:
+					case RegisterResponse.RegisterStatus.OK:
 						UserSettingsAccess.Shared.Email = email;
 
 						UserSettingsAccess.Save(UserSettingsAccess.Shared);
@@ -180,12 +180,12 @@ namespace DalbeNex.Mobile.App.Shared.DataAccess
 						if (onRegister != null)
 							onRegister(this, new RegisterEventArgs(RegisterEventArgs.RegisterEventStatus.Success, email, password, null));
 						break;
-					case RegisterResponse.RegisterStatus.Failed_EmailAlreadyInUse:
+					case RegisterResponse.RegisterStatus.EmailAlreadyInUse:
 						var onRegister2 = OnRegister;
 						if (onRegister2 != null)
 							onRegister2(this, new RegisterEventArgs(RegisterEventArgs.RegisterEventStatus.Failed_EmailAlreadyInUse, email, password, null));
 						break;
-					case RegisterResponse.RegisterStatus.Failed_PasswordInvalid:
+					case RegisterResponse.RegisterStatus.InvalidPassword:
 						var onRegister3 = OnRegister;
 						if (onRegister3 != null)
 							onRegister3(this, new RegisterEventArgs(RegisterEventArgs.RegisterEventStatus.Failed_PasswordInvalid, null, null, response.ErrorMessage));
@@ -247,8 +247,8 @@ namespace DalbeNex.Mobile.App.Shared.DataAccess
 
 				switch (response.Status)
 				{
-					case RequestPasswordResponse.RequestPasswordStatus.Failed_NotRequested:
-					case RequestPasswordResponse.RequestPasswordStatus.Success:
+					case RequestPasswordResponse.RequestPasswordStatus.EmailUnknown:
+					case RequestPasswordResponse.RequestPasswordStatus.OK:
 						UserSettingsAccess.Shared.Email = email;
 
 						UserSettingsAccess.Save(UserSettingsAccess.Shared);

@@ -261,9 +261,9 @@ namespace DalbeNex.Mobile.App.Shared.DataAccess
 						var syncResult = await this.webSyncManager.Check(
 							area: BaseConfigAccess.SyncArea,
 							language: currentLanguageCode,
-							tableversionfrom: BaseConfigAccess.SyncDataVersion,
-							lastsyncedtable_id: settings.LastSyncedTablesSequenceID,
-							lastsyncedbinary_id: settings.LastSyncedBinariesSequenceID);
+							dataVersion: BaseConfigAccess.SyncDataVersion,
+							tableSeqID: settings.LastSyncedTablesSequenceID,
+							binarySeqID: settings.LastSyncedBinariesSequenceID);
 
 						var containsNewTableData = syncResult.TableCount > 0;
 						var containsNewBinaryData = syncResult.BinaryCount > 0;
@@ -381,9 +381,9 @@ namespace DalbeNex.Mobile.App.Shared.DataAccess
 				var tablesSynchro = this.webSyncManager.Tables(
 					area: BaseConfigAccess.SyncArea,
 					language: syncUpdateInfo.Language,
-					tableversionfrom: BaseConfigAccess.SyncDataVersion,
-					lastsyncedtable_id: this.syncStatusInfo.LastSyncedTablesSequenceID,
-					newEntity: this.HandleNewTableSyncEntry,
+					dataVersion: BaseConfigAccess.SyncDataVersion,
+					sequenceID: this.syncStatusInfo.LastSyncedTablesSequenceID,
+					callback: this.HandleNewTableSyncEntry,
 					cancellationToken: this.syncStatusInfo.CancellationTokenSource.Token);
 
 				Task imagesSyncTask = null;
@@ -394,11 +394,11 @@ namespace DalbeNex.Mobile.App.Shared.DataAccess
 					Task.WaitAny(tablesSynchro, Task.Delay(StaticConfig.StartBinarySyncDelay));
 					imagesSyncTask = this.webSyncManager.Binaries(
 						area: BaseConfigAccess.SyncArea,
-						tableversionfrom: BaseConfigAccess.SyncDataVersion,
-						lastsyncedbinary_id: this.syncStatusInfo.LastSyncedBinarySequenceID,
-						binariesBatchCount: StaticConfig.ImagesBatchCount,
-						newEntity: this.HandleNewBinarySyncEntry,
-						OutputStreamFor: this.StreamForBinary,
+						dataVersion: BaseConfigAccess.SyncDataVersion,
+						sequenceID: this.syncStatusInfo.LastSyncedBinarySequenceID,
+						batchCount: StaticConfig.ImagesBatchCount,
+						callback: this.HandleNewBinarySyncEntry,
+						getStream: this.StreamForBinary,
 						cancellationToken: this.syncStatusInfo.CancellationTokenSource.Token);
 
 				}
