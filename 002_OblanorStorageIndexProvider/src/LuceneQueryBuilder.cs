@@ -67,14 +67,15 @@ namespace Oblanor.Storage.Index.Provider
 
 			if (clause.Operator == QueryGroupOperator.Not)
 			{
-				// NOT takes exactly one operand; it becomes a Boolean query whose only clause is
-				// MUST_NOT.
+				// NOT takes exactly one operand; it becomes all documents except the operand's, since
+				// a Boolean query whose only clause is MUST_NOT matches nothing.
 				if (clause.Clauses.Count > 1)
 				{
 					throw new Exception("Query clause error: more than a single clause with NOT");
 				}
 
 				var nq = new BooleanQuery();
+				nq.Add(new MatchAllDocsQuery(), Occur.MUST);
 				nq.Add(this.Create(clause.Clauses[0]), Occur.MUST_NOT);
 				return nq;
 			}
@@ -155,12 +156,13 @@ namespace Oblanor.Storage.Index.Provider
 							return new ConstantScoreQuery(new LuceneExistsFilter(clause.Field, false, value));
 						}
 					case QueryCompareOperator.Like: return new WildcardQuery(new Term(clause.Field, value));
+					case QueryCompareOperator.Contains: return new WildcardQuery(new Term(clause.Field, "*" + value + "*"));
 					// Open-ended range bounds are null; for example Greater "m" yields the range
 					// ("m", unbounded) with the lower bound excluded.
-					case QueryCompareOperator.GreaterEqual: return new TermRangeQuery(clause.Field, value, null, false, true);
-					case QueryCompareOperator.Greater: return new TermRangeQuery(clause.Field, value, null, true, true);
-					case QueryCompareOperator.LessEqual: return new TermRangeQuery(clause.Field, null, value, true, false);
-					case QueryCompareOperator.Less: return new TermRangeQuery(clause.Field, null, value, true, true);
+					case QueryCompareOperator.GreaterEqual: return new TermRangeQuery(clause.Field, value, null, true, true);
+					case QueryCompareOperator.Greater: return new TermRangeQuery(clause.Field, value, null, false, true);
+					case QueryCompareOperator.LessEqual: return new TermRangeQuery(clause.Field, null, value, true, true);
+					case QueryCompareOperator.Less: return new TermRangeQuery(clause.Field, null, value, true, false);
 					default: throw new Exception("Compare operator not supported for strings: " + clause.Operator);
 				}
 			}
