@@ -1,0 +1,54 @@
+// Stand-in for Mono.Android's Android.Webkit: WebView with its client, and the request a link
+// tap hands to the client. No page is rendered.
+using System;
+using Android.Content;
+using Android.Runtime;
+using Android.Views;
+
+namespace Android.Webkit
+{
+    /// <summary>A request for a page, such as a tapped link.</summary>
+    public interface IWebResourceRequest : IJavaObject
+    {
+        Android.Net.Uri Url { get; }
+    }
+
+    /// <summary>A view that shows web pages.</summary>
+    public class WebView : ViewGroup
+    {
+        public WebView(Context context)
+            : base(context)
+        {
+        }
+
+        /// <summary>The height of the rendered page; nothing is rendered, so it stays 0 unless set.</summary>
+        public int ContentHeight { get; set; }
+
+        public WebViewClient WebViewClient { get; private set; } = new WebViewClient();
+
+        public void SetWebViewClient(WebViewClient client)
+        {
+            WebViewClient = client;
+        }
+    }
+
+    /// <summary>Receives a WebView's page events and decides where links go.</summary>
+    public class WebViewClient : Java.Lang.Object
+    {
+        public virtual void OnPageCommitVisible(WebView view, string url)
+        {
+        }
+
+        /// <summary>True when the app handles the link itself; false lets the WebView load it.</summary>
+        [Obsolete]
+        public virtual bool ShouldOverrideUrlLoading(WebView view, string url) => false;
+
+        /// <summary>By default asks the string overload with the request's URL.</summary>
+        public virtual bool ShouldOverrideUrlLoading(WebView view, IWebResourceRequest request)
+        {
+#pragma warning disable CS0612
+            return ShouldOverrideUrlLoading(view, request.Url.ToString());
+#pragma warning restore CS0612
+        }
+    }
+}
