@@ -96,7 +96,8 @@ namespace DalbeNex.Mobile.Shared.Models
     public enum EventAnnouncerMode
     {
         Current,
-        Upcoming
+        Upcoming,
+        NotAvailable
     }
 
     /// <summary>

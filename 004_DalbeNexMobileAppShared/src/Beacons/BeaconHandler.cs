@@ -144,7 +144,7 @@ namespace DalbeNex.Mobile.App.Shared.Beacons
 
             switch (e.EventType)
             {
-                case RegionEventType.DidEnter:
+                case RegionEventType.RegionEntered:
 
                     MessageSelector.Message[] validMessages = MessageSelector.GetValidMessages(e.Region);
 
@@ -168,7 +168,7 @@ namespace DalbeNex.Mobile.App.Shared.Beacons
 
                     break;
 
-                case RegionEventType.DidLeave:
+                case RegionEventType.RegionLeft:
 
                     BeaconHistoryAccess.Shared.InsertItem(eventOccuredWithId, e.Region.Model.ID, null, null, e.EventType, eventOccuredAtTime);
 
@@ -184,7 +184,7 @@ namespace DalbeNex.Mobile.App.Shared.Beacons
         {
             if (BaseConfigAccess.Shared.ActivateRegionBeacons)
             {
-                DidChangeRegion(region, RegionEventType.DidEnter);
+                DidChangeRegion(region, RegionEventType.RegionEntered);
             }
         }
 
@@ -192,7 +192,7 @@ namespace DalbeNex.Mobile.App.Shared.Beacons
         {
             if (BaseConfigAccess.Shared.ActivateRegionBeacons)
             {
-                DidChangeRegion(region, RegionEventType.DidLeave);
+                DidChangeRegion(region, RegionEventType.RegionLeft);
             }
         }
 

@@ -72,7 +72,7 @@ namespace DalbeNex.Mobile.App.Shared.Beacons
 							(m.Model.SecondsSinceLastVisit == null || m.Model.SecondsSinceLastVisit == 0)
 							|| (uniqueVisitsCount > 0 && utcNow.Subtract(pastVisits.First().EventOccurredDateTime).TotalSeconds > m.Model.SecondsSinceLastVisit)
 						))
-					.Select(m => new Message(m.Model.ID, m.Model.Message, BeaconMessageSource.Cms, m.Model.ObjectId, m.Model.ObjectTypeEnumValue));
+					.Select(m => new Message(m.Model.ID, m.Model.Message, BeaconMessageSource.Database, m.Model.ObjectId, m.Model.ObjectTypeEnumValue));
 			}
 
 			return new List<Message>();
@@ -94,7 +94,7 @@ namespace DalbeNex.Mobile.App.Shared.Beacons
 					var now = DateTime.Now;
 
 					Func<TimedEvent, bool> filter;
-					if (StaticConfig.EventAnnouncerConfiguration == EventAnnouncerMode.IncludeActive)
+					if (StaticConfig.EventAnnouncerConfiguration == EventAnnouncerMode.Current)
 					{
 						// This mode picks events that have already started and have not ended. A
 						// missing end counts as still running.

@@ -13,9 +13,7 @@ namespace DalbeNex.Mobile.App.Shared.BusinessModels
         {
             get
             {
-                // The region is looked up by this message's own ID, so the message and the region
-                // must share an id for a match.
-                var cacheResult = CacheManager.Shared.BeaconRegionsById.Get(Model.ID);
+                var cacheResult = CacheManager.Shared.BeaconRegionsById.Get(Model.BeaconRegionId);
                 if (!cacheResult.ItemFound)
                 {
                     return null;

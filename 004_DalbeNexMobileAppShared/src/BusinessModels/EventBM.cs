@@ -94,7 +94,7 @@ namespace DalbeNex.Mobile.App.Shared.BusinessModels
         {
             get
             {
-                return GetReferees(RefereeType.Referee);
+                return GetReferees(RefereeType.Speaker);
             }
         }
 

@@ -19,9 +19,9 @@ namespace DalbeNex.Mobile.App.Shared.BusinessModels
         {
             get
             {
-                // The cast throws if EventGroup_ID is null. A missing group gives whatever the
-                // cache returns on a miss.
-                return CacheManager.Shared.EventGroups.Get((int)Model.EventGroup_ID).Item;
+                // A null EventGroup_ID or a missing group gives whatever the cache returns on a
+                // miss.
+                return CacheManager.Shared.EventGroups.Get(Model.EventGroup_ID).Item;
             }
         }
 

@@ -259,34 +259,35 @@ namespace DalbeNex.Mobile.App.Shared.BusinessModels
 
         private SyncTypes ReferenceTypeToSyncType()
         {
-            // Only values 0 to 6 map to a sync type; others throw instead of falling through.
-            if (!Enumerable.Range(0, 7).Contains(Model.ReferenceType))
+            // Only values 1 to 7 map to a sync type (CustomURL has none); others throw instead of
+            // falling through.
+            if (!Enumerable.Range(1, 7).Contains(Model.ReferenceType))
             {
                 throw new ArgumentException("Invalid ReferenceType or ReferenceType is out of range.");
             }
 
             switch ((ReferenceType)Model.ReferenceType)
             {
-                case ReferenceType.Court:
-                    return SyncTypes.Courts;
+                case ReferenceType.SingleEvent:
+                    return SyncTypes.SingleEvent;
 
-                case ReferenceType.Congress:
-                    return SyncTypes.Congresses;
+                case ReferenceType.EventRow:
+                    return SyncTypes.EventRow;
 
-                case ReferenceType.EventFair:
-                    return SyncTypes.EventFairs;
+                case ReferenceType.EventGroup:
+                    return SyncTypes.EventGroup;
 
-                case ReferenceType.Event:
-                    return SyncTypes.Events;
-
-                case ReferenceType.Exhibition:
-                    return SyncTypes.Exhibitions;
+                case ReferenceType.Vortrag:
+                    return SyncTypes.Event;
 
                 case ReferenceType.SpecialEvent:
-                    return SyncTypes.SpecialEvents;
+                    return SyncTypes.SpecialEvent;
 
-                case ReferenceType.ThemePark:
-                    return SyncTypes.Themeparks;
+                case ReferenceType.Referee:
+                    return SyncTypes.Referee;
+
+                case ReferenceType.Company:
+                    return SyncTypes.Company;
 
                 default:
                     throw new ArgumentException("SyncTypes for the given ReferenceType does not exist.");

@@ -16,12 +16,16 @@ namespace DalbeNex.Mobile.App.Shared.Configuration
         /// </summary>
         private static TimeSpan recheckInSyncDialogThreshold = TimeSpan.Parse("00:01:00");
 
+        /// <summary>
+        /// The environment variable DALBENEX_SERVER, when set, points both servers at another
+        /// address, for example http://127.0.0.1:5000/.
+        /// </summary>
         public static Uri ServerBaseUri {
-            get{ return new Uri("https://mobilesync.tradefair.example/"); }
+            get{ return new Uri(Environment.GetEnvironmentVariable("DALBENEX_SERVER") ?? "https://mobilesync.tradefair.example/"); }
         }
 
         public static Uri ProfileBaseUri {
-            get{ return new Uri("https://profil.tradefair.example"); }
+            get{ return new Uri(Environment.GetEnvironmentVariable("DALBENEX_SERVER") ?? "https://profil.tradefair.example"); }
         }
 
         public static TimeSpan SyncRequestTimeout {

@@ -43,7 +43,7 @@ namespace DalbeNex.Mobile.App.Shared.DataAccess
             string binariesDir = Path.Combine(userDir, BaseConfigAccess.SyncArea, "binaries");
             if(!io.DirectoryExists(binariesDir))
             {
-                io.CreateDirectory(binariesDir, overwrite: true);
+                io.CreateDirectory(binariesDir, flagAsNoBackup: true);
             }
             BinariesFolderPath = binariesDir;
         }

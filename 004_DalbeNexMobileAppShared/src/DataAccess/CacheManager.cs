@@ -4,7 +4,6 @@ using System.Linq;
 using DalbeNex.Mobile.Shared.Models;
 using System.Collections.Generic;
 using DalbeNex.Mobile.App.Shared.ModelAccess;
-using Version = DalbeNex.Mobile.Shared.Models.Version;
 using DalbeNex.Mobile.App.Shared.Configuration;
 
 namespace DalbeNex.Mobile.App.Shared.DataAccess

@@ -20,7 +20,7 @@ namespace DalbeNex.Mobile.App.Shared.DataAccess
 		/// collide. A given json is stored instead of serializing the item. With autoCommit false
 		/// the caller must call Commit itself.
 		/// </summary>
-		internal static void InsertOrReplace(ILuceneIndexWriter indexWriter, object item, bool autoCommit = true, string json = null)
+		internal static void InsertOrReplace(this ILuceneIndexWriter indexWriter, object item, bool autoCommit = true, string json = null)
 		{
 			var primaryKey = ResolvePrimaryKey(item);
 
@@ -52,7 +52,7 @@ namespace DalbeNex.Mobile.App.Shared.DataAccess
 			}
 		}
 
-		internal static T Get<T>(ILuceneIndexReader reader, string uniqueIdentifier) where T : class, new()
+		internal static T Get<T>(this ILuceneIndexReader reader, string uniqueIdentifier) where T : class, new()
 		{
 			// Builds the same key as CreateTerm. For example, type Booth and id 7 give "Booth|7".
 			var clause = new QueryCompareClause(C_fieldIdUniqueIdentifier, QueryCompareOperator.Equal, CreatePrimaryKey(typeof(T).Name, uniqueIdentifier));

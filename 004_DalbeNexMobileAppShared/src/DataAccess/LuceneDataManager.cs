@@ -97,7 +97,7 @@ namespace DalbeNex.Mobile.App.Shared.DataAccess
 		/// <summary>
 		/// Name parts are the id, the global data version, and optionally the sync data version,
 		/// sync area and language. For example, SyncData with versions 3 and 5, area "x" and
-		/// language "DE" gives "syncdata_3_5_x_de". A version change yields a new folder, and
+		/// language "DE" gives "syncdataindex_3_5_x_de". A version change yields a new folder, and
 		/// cleanup then removes the old one.
 		/// </summary>
 		private static string ResolveIndexFolderName(LuceneIndexConfig config, string language)
@@ -123,7 +123,7 @@ namespace DalbeNex.Mobile.App.Shared.DataAccess
 			{
 				try
 				{
-					var indexFolderName = ResolveIndexFolderName(LuceneIndexConfig.Configs[LuceneIndexConfigId.SyncData], language);
+					var indexFolderName = ResolveIndexFolderName(LuceneIndexConfig.Configs[LuceneIndexConfigId.SyncDataIndex], language);
 					var indexFolderPath = Path.Combine(indexStorageFolderPath, indexFolderName);
 					if (!ios.DirectoryExists(indexFolderPath))
 					{

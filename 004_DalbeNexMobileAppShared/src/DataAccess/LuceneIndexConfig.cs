@@ -7,11 +7,11 @@ namespace DalbeNex.Mobile.App.Shared.DataAccess
 	{
 		static LuceneIndexConfig()
 		{
-			// InternalData depends on no setting, so it survives language, area and sync version
+			// UserDataIndex depends on no setting, so it survives language, area and sync version
 			// changes; only a global data version change replaces it.
-			AddConfig(LuceneIndexConfigId.SyncData, true, true, true);
-			AddConfig(LuceneIndexConfigId.FilterData, false, true, false);
-			AddConfig(LuceneIndexConfigId.InternalData, false, false, false);
+			AddConfig(LuceneIndexConfigId.SyncDataIndex, true, true, true);
+			AddConfig(LuceneIndexConfigId.WatchListDataIndex, false, true, false);
+			AddConfig(LuceneIndexConfigId.UserDataIndex, false, false, false);
 		}
 
 		/// <summary>

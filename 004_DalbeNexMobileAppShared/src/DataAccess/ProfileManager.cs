@@ -5,6 +5,7 @@ using DalbeNex.Mobile.App.Shared.Configuration;
 using DalbeNex.Mobile.Sync.JSONSync;
 using Xamarin.Forms;
 using DalbeNex.Mobile.App.Shared.ModelAccess;
+using DalbeNex.Mobile.App.Shared.Events;
 
 namespace DalbeNex.Mobile.App.Shared.DataAccess
 {

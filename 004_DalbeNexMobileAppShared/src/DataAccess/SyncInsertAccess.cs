@@ -43,7 +43,7 @@ namespace DalbeNex.Mobile.App.Shared.DataAccess
 			{
 				if (luceneIndexWriter == null)
 				{
-					this.luceneIndexWriter = LuceneDataManager.Shared.GetWriter(LuceneIndexConfigId.AppSettings);
+					this.luceneIndexWriter = LuceneDataManager.Shared.GetWriter(LuceneIndexConfigId.SyncDataIndex);
 				}
 				else
 				{
@@ -145,13 +145,13 @@ namespace DalbeNex.Mobile.App.Shared.DataAccess
 
 		/// <summary>
 		/// A type is valid only when it carries a LuceneIndexConfigRef that points at the
-		/// AppSettings index, which is the same index the writer is opened on.
+		/// SyncDataIndex, which is the same index the writer is opened on.
 		/// </summary>
 		private bool IsTypeValid(Type type)
 		{
 			var refAttribute = DependencyService.Get<DalbeNex.Mobile.App.Shared.Interfaces.I_Reflection>().GetAttribute<LuceneIndexConfigRef>(type);
 
-			return refAttribute != null && refAttribute.LuceneIndexConfigId == LuceneIndexConfigId.AppSettings;
+			return refAttribute != null && refAttribute.LuceneIndexConfigId == LuceneIndexConfigId.SyncDataIndex;
 		}
 	}
 }

@@ -370,12 +370,14 @@ namespace DalbeNex.Mobile.App.Shared.DataAccess
 				statusHandler(this, new SyncProcessStatusChangedEventArgs(SyncProcessStatusChangedEventArgs.SyncStatus.SyncStarted));
 			}
 
+			var syncInsertStarted = false;
 			try
 			{
 				var syncUpdateInfo = (NewSyncUpdateInfo)syncUpdateInfoObject;
 				// StartSyncInsert is paired with EndSyncInsert in finally, so the insert session
-				// ends even when an exception is thrown.
+				// ends even when an exception is thrown after it started.
 				SyncInsertAccess.Shared.StartSyncInsert();
+				syncInsertStarted = true;
 
 				this.syncStatusInfo.Status = SyncProcessStatusChangedEventArgs.SyncStatus.SyncStarted;
 				var tablesSynchro = this.webSyncManager.Tables(
@@ -477,7 +479,8 @@ namespace DalbeNex.Mobile.App.Shared.DataAccess
 				// The event args are built before syncStatusInfo is set to null below.
 				SyncProcessStatusChangedEventArgs eventArgs = new SyncProcessStatusChangedEventArgs(this.syncStatusInfo.Status);
 
-				SyncInsertAccess.Shared.EndSyncInsert();
+				if (syncInsertStarted)
+					SyncInsertAccess.Shared.EndSyncInsert();
 
 				// The sequence IDs are saved even after an abort or error, so the next sync
 				// resumes after the last committed table batch and the last handled binary.
@@ -547,7 +550,17 @@ namespace DalbeNex.Mobile.App.Shared.DataAccess
 			// Deletes count toward the bulk commit threshold just like inserts.
 			if (entry.IsDeleted)
 			{
-				SyncInsertAccess.Shared.Delete(entry.Type, entry.Key);
+				// Rows are stored under their model's type name, which is not always the server's
+				// type name (Events holds EventRow), so the name comes from the model the type maps to.
+				var typeName = entry.Type;
+				try
+				{
+					typeName = this.DeserializeJSONEntry(new DalbeNex.Mobile.Sync.JSONSync.JSONSyncEntry { Type = entry.Type, JSON = "{}" }).GetType().Name;
+				}
+				catch (ArgumentException)
+				{
+				}
+				SyncInsertAccess.Shared.Delete(typeName, entry.Key);
 				this.syncStatusInfo.RaiseCounter();
 			}
 			else
@@ -576,7 +589,7 @@ namespace DalbeNex.Mobile.App.Shared.DataAccess
 
 			// entry.JSON.Length is a character count used as the progress size; it is not a byte
 			// count.
-			this.syncStatusInfo.AddTablesSyncProgress(size, entry.JSON.Length, entry.SequenceID);
+			this.syncStatusInfo.AddTablesSyncProgress(size, entry.JSON?.Length ?? 0, entry.SequenceID);
 
 			// The table sequence ID is advanced only after Commit, so the saved resume point never
 			// gets ahead of the data that was stored. Progress for tables is reported only once
@@ -635,7 +648,7 @@ namespace DalbeNex.Mobile.App.Shared.DataAccess
 						deserializedEntry = entry.GetElement<DalbeNex.Mobile.Shared.Models.SingleEvent>();
 						break;
 					}
-				case DalbeNex.Mobile.Shared.SyncTypes.SeriesEvent:
+				case DalbeNex.Mobile.Shared.SyncTypes.EventGroup:
 					{
 						deserializedEntry = entry.GetElement<DalbeNex.Mobile.Shared.Models.EventGroup>();
 						break;
@@ -685,117 +698,117 @@ namespace DalbeNex.Mobile.App.Shared.DataAccess
 						deserializedEntry = entry.GetElement<DalbeNex.Mobile.Shared.Models.EventDownload>();
 						break;
 					}
-				case DalbeNex.Mobile.Shared.SyncTypes.CategoryFilters:
+				case DalbeNex.Mobile.Shared.SyncTypes.CongressDataCategory:
 					{
 						deserializedEntry = entry.GetElement<DalbeNex.Mobile.Shared.Models.CongressDataCategory>();
 						break;
 					}
-				case DalbeNex.Mobile.Shared.SyncTypes.ExhibitorMainCategoryData:
+				case DalbeNex.Mobile.Shared.SyncTypes.ExhibitorDataCategory:
 					{
 						deserializedEntry = entry.GetElement<DalbeNex.Mobile.Shared.Models.ExhibitorDataCategory>();
 						break;
 					}
-				case DalbeNex.Mobile.Shared.SyncTypes.ExhibitorData:
+				case DalbeNex.Mobile.Shared.SyncTypes.Exhibitor:
 					{
 						deserializedEntry = entry.GetElement<DalbeNex.Mobile.Shared.Models.Exhibitor>();
 						break;
 					}
-				case DalbeNex.Mobile.Shared.SyncTypes.ExhibitorCategoryData:
+				case DalbeNex.Mobile.Shared.SyncTypes.ExhibitorCategory:
 					{
 						deserializedEntry = entry.GetElement<DalbeNex.Mobile.Shared.Models.ExhibitorCategory>();
 						break;
 					}
-				case DalbeNex.Mobile.Shared.SyncTypes.ExhibitorContactData:
+				case DalbeNex.Mobile.Shared.SyncTypes.ExhibitorContact:
 					{
 						deserializedEntry = entry.GetElement<DalbeNex.Mobile.Shared.Models.ExhibitorContact>();
 						break;
 					}
-				case DalbeNex.Mobile.Shared.SyncTypes.ExhibitorDataFile:
+				case DalbeNex.Mobile.Shared.SyncTypes.ExhibitorFile:
 					{
 						deserializedEntry = entry.GetElement<DalbeNex.Mobile.Shared.Models.ExhibitorFile>();
 						break;
 					}
-				case DalbeNex.Mobile.Shared.SyncTypes.ExhibitorSubjectDataList:
+				case DalbeNex.Mobile.Shared.SyncTypes.ExhibitionSubject:
 					{
 						deserializedEntry = entry.GetElement<DalbeNex.Mobile.Shared.Models.ExhibitionSubject>();
 						break;
 					}
-				case DalbeNex.Mobile.Shared.SyncTypes.ExhibitorSubjectDataTree:
+				case DalbeNex.Mobile.Shared.SyncTypes.ExhibitionSubjectCategory:
 					{
 						deserializedEntry = entry.GetElement<DalbeNex.Mobile.Shared.Models.ExhibitionSubjectCategory>();
 						break;
 					}
-				case DalbeNex.Mobile.Shared.SyncTypes.ExhibitorFlagDataExhibitors:
+				case DalbeNex.Mobile.Shared.SyncTypes.ExhibitorFlagsExhibitor:
 					{
 						deserializedEntry = entry.GetElement<DalbeNex.Mobile.Shared.Models.ExhibitorData.ExhibitorFlagsExhibitor>();
 						break;
 					}
-				case DalbeNex.Mobile.Shared.SyncTypes.ExhibitorFlagDataSearchState:
+				case DalbeNex.Mobile.Shared.SyncTypes.ExhibitorFlags:
 					{
 						deserializedEntry = entry.GetElement<DalbeNex.Mobile.Shared.Models.ExhibitorData.ExhibitorFlag>();
 						break;
 					}
-				case DalbeNex.Mobile.Shared.SyncTypes.ProductData:
+				case DalbeNex.Mobile.Shared.SyncTypes.Product:
 					{
 						deserializedEntry = entry.GetElement<DalbeNex.Mobile.Shared.Models.Product>();
 						break;
 					}
-				case DalbeNex.Mobile.Shared.SyncTypes.ProductCategoryData:
+				case DalbeNex.Mobile.Shared.SyncTypes.ProductCategory:
 					{
 						deserializedEntry = entry.GetElement<DalbeNex.Mobile.Shared.Models.ProductCategory>();
 						break;
 					}
-				case DalbeNex.Mobile.Shared.SyncTypes.ProductDataFile:
+				case DalbeNex.Mobile.Shared.SyncTypes.ProductFile:
 					{
 						deserializedEntry = entry.GetElement<DalbeNex.Mobile.Shared.Models.ProductFile>();
 						break;
 					}
-				case DalbeNex.Mobile.Shared.SyncTypes.MapHallDataList:
+				case DalbeNex.Mobile.Shared.SyncTypes.Hall:
 					{
 						deserializedEntry = entry.GetElement<DalbeNex.Mobile.Shared.Models.Hall>();
 						break;
 					}
-				case DalbeNex.Mobile.Shared.SyncTypes.NetMapHallDataList:
+				case DalbeNex.Mobile.Shared.SyncTypes.HallCase:
 					{
 						deserializedEntry = entry.GetElement<DalbeNex.Mobile.Shared.Models.HallCase>();
 						break;
 					}
-				case DalbeNex.Mobile.Shared.SyncTypes.NetMapBoothDataList:
+				case DalbeNex.Mobile.Shared.SyncTypes.HallBooth:
 					{
 						deserializedEntry = entry.GetElement<DalbeNex.Mobile.Shared.Models.HallBooth>();
 						break;
 					}
-				case DalbeNex.Mobile.Shared.SyncTypes.NetMapBoothDataTree:
+				case DalbeNex.Mobile.Shared.SyncTypes.HallGroup:
 					{
 						deserializedEntry = entry.GetElement<DalbeNex.Mobile.Shared.Models.HallGroup>();
 						break;
 					}
-				case DalbeNex.Mobile.Shared.SyncTypes.ExhibitorLocaleResult:
+				case DalbeNex.Mobile.Shared.SyncTypes.Booth:
 					{
 						deserializedEntry = entry.GetElement<DalbeNex.Mobile.Shared.Models.Booth>();
 						break;
 					}
-				case DalbeNex.Mobile.Shared.SyncTypes.FavoriteLink:
+				case DalbeNex.Mobile.Shared.SyncTypes.Poi:
 					{
 						deserializedEntry = entry.GetElement<DalbeNex.Mobile.Shared.Models.Poi>();
 						break;
 					}
-				case DalbeNex.Mobile.Shared.SyncTypes.FavoriteLinkPages:
+				case DalbeNex.Mobile.Shared.SyncTypes.Page:
 					{
 						deserializedEntry = entry.GetElement<DalbeNex.Mobile.Shared.Models.Page>();
 						break;
 					}
-				case DalbeNex.Mobile.Shared.SyncTypes.HomeTeaser:
+				case DalbeNex.Mobile.Shared.SyncTypes.Teaser:
 					{
 						deserializedEntry = entry.GetElement<DalbeNex.Mobile.Shared.Models.Teaser>();
 						break;
 					}
-				case DalbeNex.Mobile.Shared.SyncTypes.ConfigEventplanner:
+				case DalbeNex.Mobile.Shared.SyncTypes.EventplannerConfig:
 					{
 						deserializedEntry = entry.GetElement<DalbeNex.Mobile.Shared.Models.Configuration.EventplannerConfiguration>();
 						break;
 					}
-				case DalbeNex.Mobile.Shared.SyncTypes.IndoorTransition:
+				case DalbeNex.Mobile.Shared.SyncTypes.Transition:
 					{
 						deserializedEntry = entry.GetElement<DalbeNex.Mobile.Shared.Models.Transition>();
 						break;

@@ -43,7 +43,7 @@ namespace DalbeNex.Mobile.App.Shared.DataAccess
 			}
 			catch (Exception exception)
 			{
-				DalbeNex.Mobile.App.Shared.DataAccess.DebugWriter.WriteError("Could not read settings data! {0}", exception.ToString());
+				DalbeNex.Mobile.App.Shared.DebugWriter.WriteError("Could not read settings data! {0}", exception.ToString());
 				userSettings = null;
 			}
 

@@ -213,12 +213,12 @@ namespace DalbeNex.Mobile.App.Shared.ModelAccess
         }
 
         /// <summary>
-        /// Writes an AppSettings object to the AppSettings index rather than storing a BaseConfig,
-        /// and it does not touch the cache held here.
+        /// Writes the config to the index under its fixed id; it does not touch the cache held
+        /// here, so call Reload to read back what was stored.
         /// </summary>
-        public static void Save(AppSettings settings)
+        public static void Save(BaseConfig settings)
         {
-            using (var writer = LuceneDataManager.Shared.GetWriter(typeof(AppSettings)))
+            using (var writer = LuceneDataManager.Shared.GetWriter(typeof(BaseConfig)))
             {
                 writer.InsertOrReplace(settings);
             }

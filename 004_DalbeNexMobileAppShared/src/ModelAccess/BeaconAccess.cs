@@ -1,7 +1,6 @@
 using ICSharpCode.SharpZipLib.Zip;
 using DalbeNex.Mobile.App.Shared.BusinessModels;
 using DalbeNex.Mobile.App.Shared.DataAccess;
-using DalbeNex.Mobile.App.Shared.Localization;
 using DalbeNex.Mobile.Shared.Models;
 using Oblanor.Storage.Index.Api;
 using System;

@@ -65,8 +65,8 @@ namespace DalbeNex.Mobile.App.Shared.ModelAccess
         /// <param name="regionId">Region ID to limit results to.</param>
         public BeaconRegionHistoryItem[] GetVisitHistory(DateTime since, string regionId)
         {
-            // Only Enter events whose message source is Visit are returned, see GetHistory.
-            return GetHistory(since, regionId, BeaconMessageSource.Visit);
+            // Every Enter event of the region counts, whatever message source it was stored with.
+            return GetHistory(since, regionId, null);
         }
 
         /// <summary>
@@ -85,9 +85,9 @@ namespace DalbeNex.Mobile.App.Shared.ModelAccess
         /// </summary>
         /// <param name="since">Date and time to search from.</param>
         /// <param name="regionId">Region ID to limit results to.</param>
-        /// <param name="source">The source (Visit or EventAnnouncer) to search for.</param>
+        /// <param name="source">The source to search for, null for any.</param>
         /// <returns>History Items matching the search criteria.</returns>
-        private BeaconRegionHistoryItem[] GetHistory(DateTime since, string regionId, BeaconMessageSource source)
+        private BeaconRegionHistoryItem[] GetHistory(DateTime since, string regionId, BeaconMessageSource? source)
         {
             // ToArray below runs the query before the reader is disposed; returning the lazy
             // result would read from a closed index.
@@ -96,16 +96,17 @@ namespace DalbeNex.Mobile.App.Shared.ModelAccess
                 var group = new QueryGroupClause();
                 // Only Enter events are counted, whatever the caller asks for; other event types
                 // stored by InsertItem are never returned here.
-                group.Clauses.Add(new QueryCompareClause("TypeString", QueryCompareOperator.Contains, RegionEventType.Enter.ToString()));
+                group.Clauses.Add(new QueryCompareClause("TypeString", QueryCompareOperator.Contains, RegionEventType.RegionEntered.ToString()));
                 // Contains is a match, not equality, so a region ID that is part of another may
                 // also match that other region.
                 group.Clauses.Add(new QueryCompareClause("RegionId", QueryCompareOperator.Contains, regionId));
                 // The date is converted to milliseconds since 1970 and prefix-coded so it compares
                 // as a number; Greater excludes an entry stamped exactly at since.
                 group.Clauses.Add(new QueryCompareClause("EventOccurred", QueryCompareOperator.Greater, NumericUtils.LongToPrefixCoded(DateTimeHelper.GetMillisecondsFrom1970(since))));
-                // All four clauses are in one group, so an item must pass the date, region, type
-                // and source filters together.
-                group.Clauses.Add(new QueryCompareClause("MessageSourceString", QueryCompareOperator.Contains, source.ToString()));
+                // All clauses are in one group, so an item must pass the date, region, type and
+                // source filters together.
+                if (source != null)
+                    group.Clauses.Add(new QueryCompareClause("MessageSourceString", QueryCompareOperator.Contains, source.ToString()));
                 var items = LuceneDataAccess.Get<BeaconRegionHistoryItem>(reader, group).ToArray();
 
                 return items;

@@ -11,6 +11,7 @@ using DalbeNex.Mobile.Shared.Models;
 using System.Collections;
 using Oblanor.Storage.Index.Api;
 using DalbeNex.Mobile.Sync.JSONSync;
+using DalbeNex.Mobile.App.Shared.Events;
 
 using SyncTypes = DalbeNex.Mobile.Shared.SyncTypes;
 using WatchListItem = DalbeNex.Mobile.Shared.Models.WatchList.WatchListItem;
@@ -150,7 +151,7 @@ namespace DalbeNex.Mobile.App.Shared.ModelAccess
                 case SyncTypes.Events:
                     watchListItemType = WatchListItemType.Event;
                     return true;
-                case SyncTypes.SingleEvents:
+                case SyncTypes.SingleEvent:
                     watchListItemType = WatchListItemType.SingleEvent;
                     return true;
                 default:
@@ -455,7 +456,7 @@ namespace DalbeNex.Mobile.App.Shared.ModelAccess
                     // inside the per-type dictionary.
                     item = new WatchListItem
                     {
-                        Action = SyncAction.Create,
+                        Action = SyncAction.Add,
                         Created = now,
                         EdbId = edbId,
                         EMail = UserSettingsAccess.Shared.Email,
@@ -509,7 +510,7 @@ namespace DalbeNex.Mobile.App.Shared.ModelAccess
                     {
                         switch (item.Action)
                         {
-                            case SyncAction.Create:
+                            case SyncAction.Add:
                                 item.LastModified = DateTime.UtcNow;
                                 item.Note = note;
                                 break;
@@ -578,7 +579,7 @@ namespace DalbeNex.Mobile.App.Shared.ModelAccess
                         bool removeFromCacheDict = false;
                         switch (item.Action)
                         {
-                            case SyncAction.Create:
+                            case SyncAction.Add:
                                 removeFromCacheDict = true;
                                 break;
                             case SyncAction.Delete:
@@ -662,7 +663,7 @@ namespace DalbeNex.Mobile.App.Shared.ModelAccess
         /// </summary>
         private void HandleLogin(object sender, LoginEventArgs e)
         {
-            if (e.Status == LoginStatus.Success)
+            if (e.Status == LoginEventArgs.LoginEventStatus.Success)
             {
                 MergeWatchListItems();
                 StartWatchListSyncTimer();
@@ -928,7 +929,7 @@ namespace DalbeNex.Mobile.App.Shared.ModelAccess
                                 {
                                     // Deletes by the type's name as a string. Remove uses the Type
                                     // overload instead.
-                                    LuceneDataAccess.Delete(luceneWriter, i.GetType().Name, i.Id.ToString(), autocommit: false);
+                                    LuceneDataAccess.Delete(luceneWriter, i.GetType().Name, i.Id.ToString(), autoCommit: false);
                                 }
                                 else
                                 {
@@ -941,7 +942,7 @@ namespace DalbeNex.Mobile.App.Shared.ModelAccess
                             // stay removed.
                             foreach (var i in oldItems.Where(i => i.Action != SyncAction.Delete))
                             {
-                                LuceneDataAccess.InsertOrReplace(luceneWriter, i, autocommit: false);
+                                LuceneDataAccess.InsertOrReplace(luceneWriter, i, autoCommit: false);
                             }
 
                             // Server changes get the same handling as local ones: a server Delete
@@ -950,7 +951,7 @@ namespace DalbeNex.Mobile.App.Shared.ModelAccess
                             {
                                 if (i.Action == SyncAction.Delete)
                                 {
-                                    LuceneDataAccess.Delete(luceneWriter, i.GetType().Name, i.Id.ToString(), autocommit: false);
+                                    LuceneDataAccess.Delete(luceneWriter, i.GetType().Name, i.Id.ToString(), autoCommit: false);
                                 }
                                 else
                                 {
@@ -960,7 +961,7 @@ namespace DalbeNex.Mobile.App.Shared.ModelAccess
 
                             foreach (var i in itemsToUpdate.Where(i => i.Action != SyncAction.Delete))
                             {
-                                LuceneDataAccess.InsertOrReplace(luceneWriter, i, autocommit: false);
+                                LuceneDataAccess.InsertOrReplace(luceneWriter, i, autoCommit: false);
                             }
                         }
                         finally

@@ -19,27 +19,27 @@ namespace DalbeNex.Mobile.App.Shared.Notifications
             string message;
             switch (notification.NotificationType)
             {
-                case NotificationType.Changed:
+                case NotificationType.Automatic:
                     // The first pass only picks a localized format string; the object's title or
                     // name is inserted afterwards in a second pass.
                     switch (notification.ChangeType.Value)
                     {
-                        case NotificationChangeType.Changed:
+                        case NotificationChangeType.Change:
                             // A changed product has no case here and throws, although deletion of
                             // a product is handled below.
                             switch (notification.ObjectType.Value)
                             {
                                 case SyncTypes.Event:
-                                case SyncTypes.SingleEvents:
+                                case SyncTypes.SingleEvent:
                                     switch (notification.ChangeElement.Value)
                                     {
-                                        case NotificationChangeElement.Date:
+                                        case NotificationChangeElement.DateTime:
                                             message = Localization.Notification_Event_Changed_DateTime;
                                             break;
                                         case NotificationChangeElement.Location:
                                             message = Localization.Notification_Event_Changed_Location;
                                             break;
-                                        case NotificationChangeElement.LocationAndDate:
+                                        case NotificationChangeElement.DateTimeAndLocation:
                                             message = Localization.Notification_Event_Changed_LocationAndDateTime;
                                             break;
                                         default:
@@ -54,11 +54,11 @@ namespace DalbeNex.Mobile.App.Shared.Notifications
                             }
 
                             break;
-                        case NotificationChangeType.Deleted:
+                        case NotificationChangeType.Delete:
                             switch (notification.ObjectType.Value)
                             {
                                 case SyncTypes.Event:
-                                case SyncTypes.SingleEvents:
+                                case SyncTypes.SingleEvent:
                                     message = Localization.Notification_Event_Deleted;
                                     break;
                                 case SyncTypes.Exhibitor:
@@ -85,7 +85,7 @@ namespace DalbeNex.Mobile.App.Shared.Notifications
                             // separate caches.
                             message = string.Format(message, CacheManager.Shared.Events.Get(notification.ObjectId).Item.Model.Title);
                             break;
-                        case SyncTypes.SingleEvents:
+                        case SyncTypes.SingleEvent:
                             message = string.Format(message, CacheManager.Shared.SingleEvents.Get(notification.ObjectId).Item.Model.Title);
                             break;
                         case SyncTypes.Exhibitor:
@@ -103,7 +103,7 @@ namespace DalbeNex.Mobile.App.Shared.Notifications
                 // Custom and broadcast notifications carry their own text, which is returned
                 // unchanged with no formatting.
                 case NotificationType.Custom:
-                case NotificationType.Broadcast:
+                case NotificationType.Beacon:
                     message = notification.Message;
                     break;
 

@@ -29,17 +29,17 @@ namespace DalbeNex.Mobile.App.Shared.Notifications
                 {
                     if (userSettings.ReceiveEventNotifications)
                     {
-                        tags.Add(NotificationTypeTag.Event.ToTagString());
+                        tags.Add(NotificationTypeTag.Events.ToTagString());
                     }
 
                     if (userSettings.ReceiveExhibitorNotifications)
                     {
-                        tags.Add(NotificationTypeTag.Exhibitor.ToTagString());
+                        tags.Add(NotificationTypeTag.Exhibitors.ToTagString());
                     }
 
                     if (userSettings.ReceiveProductNotifications)
                     {
-                        tags.Add(NotificationTypeTag.Product.ToTagString());
+                        tags.Add(NotificationTypeTag.Products.ToTagString());
                     }
                 }
             }

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Microsoft.AppCenter;
 using Microsoft.AppCenter.Analytics;
-using DalbeNex.Mobile.App.Shared.Beacons.MessageSelector;
+using static DalbeNex.Mobile.App.Shared.Beacons.MessageSelector;
 using DalbeNex.Mobile.App.Shared.BusinessModels;
 using DalbeNex.Mobile.App.Shared.ModelAccess;
 using DalbeNex.Mobile.Shared;
