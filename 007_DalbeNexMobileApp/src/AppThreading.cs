@@ -132,7 +132,8 @@ namespace DalbeNex.Mobile.App
         /// <param name="token">That is the token you've got from <see cref="NewThread(AppThreadStart,CultureInfo,CultureInfo)"/>.</param>
         public void Abort(ThreadToken token)
         {
-            Thread(token).Abort();
+            // .NET has no Thread.Abort; a thread that sleeps or waits is woken with a ThreadInterruptedException.
+            Thread(token).Interrupt();
         }
 
         /// <summary>

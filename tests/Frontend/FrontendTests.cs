@@ -61,6 +61,7 @@ namespace DalbeNex.Tests.Frontend
             var start = frame.CurrentPage;
             var events = new TestPage(NavigationTarget.Events, false);
             TestPage detail = null;
+            var saved = new Dictionary<NavigationTarget, Func<AppStateInformation, PseudoPageBase>>(PseudoPageFrame.PageFactories);
             PseudoPageFrame.PageFactories[NavigationTarget.Events] = info => events;
             PseudoPageFrame.PageFactories[NavigationTarget.ExhibitorDetail] = info => detail = new TestPage(NavigationTarget.ExhibitorDetail, true, info);
             try
@@ -88,8 +89,7 @@ namespace DalbeNex.Tests.Frontend
             }
             finally
             {
-                PseudoPageFrame.PageFactories.Remove(NavigationTarget.Events);
-                PseudoPageFrame.PageFactories.Remove(NavigationTarget.ExhibitorDetail);
+                Restore(saved);
             }
         }
 
@@ -98,6 +98,7 @@ namespace DalbeNex.Tests.Frontend
         {
             var frame = StartApp();
             TestPage detail = null;
+            var saved = new Dictionary<NavigationTarget, Func<AppStateInformation, PseudoPageBase>>(PseudoPageFrame.PageFactories);
             PseudoPageFrame.PageFactories[NavigationTarget.ProductDetail] = info => detail = new TestPage(NavigationTarget.ProductDetail, true, info);
             try
             {
@@ -114,7 +115,16 @@ namespace DalbeNex.Tests.Frontend
             }
             finally
             {
-                PseudoPageFrame.PageFactories.Remove(NavigationTarget.ProductDetail);
+                Restore(saved);
+            }
+        }
+
+        static void Restore(Dictionary<NavigationTarget, Func<AppStateInformation, PseudoPageBase>> saved)
+        {
+            PseudoPageFrame.PageFactories.Clear();
+            foreach (var entry in saved)
+            {
+                PseudoPageFrame.PageFactories[entry.Key] = entry.Value;
             }
         }
 
@@ -154,6 +164,7 @@ namespace DalbeNex.Tests.Frontend
         public void TheLanguageSwitchReadsTheDataOfTheOtherLanguage()
         {
             var frame = StartApp();
+            var saved = new Dictionary<NavigationTarget, Func<AppStateInformation, PseudoPageBase>>(PseudoPageFrame.PageFactories);
             PseudoPageFrame.PageFactories[NavigationTarget.Events] = info => new TestPage(NavigationTarget.Events, false) { Icon = OptionalMenuTypes.Language };
             try
             {
@@ -174,7 +185,7 @@ namespace DalbeNex.Tests.Frontend
             }
             finally
             {
-                PseudoPageFrame.PageFactories.Remove(NavigationTarget.Events);
+                Restore(saved);
                 if (FrontApp.Shared.CurrentLanguage != "en")
                 {
                     Tap(OptionalIcon(frame));

@@ -261,9 +261,9 @@ namespace DalbeNex.Tests.Shared
             Assert.Equal((LinkAction.DirectLinkProduct, "2001", (SyncTypes?)SyncTypes.Product), (product.Action, product.Id, product.SyncType));
             Assert.Equal((LinkAction.DirectLinkEvent, "e1", (SyncTypes?)SyncTypes.Event), (talk.Action, talk.Id, talk.SyncType));
 
-            Assert.Equal(LinkAction.OpenInWebView, LinkAnalyzer.DetermineLinkAction("https://www.elsewhere.example/news").Action);
+            Assert.Equal(LinkAction.PassToSystem, LinkAnalyzer.DetermineLinkAction("https://www.elsewhere.example/news").Action);
             Assert.Equal(LinkAction.PassToSystem, LinkAnalyzer.DetermineLinkAction("mailto:info@fair-site.example").Action);
-            // Another fair's exhibitor and an exhibitor not in the data are not opened in the app.
+            // Another fair's exhibitor and an exhibitor not in the data open in the web view.
             Assert.Equal(LinkAction.OpenInWebView, LinkAnalyzer.DetermineLinkAction("https://www.fair-site.example/otherfair/exhibitor/1001").Action);
             Assert.Equal(LinkAction.OpenInWebView, LinkAnalyzer.DetermineLinkAction(fair + "exhibitor/9999").Action);
         }

@@ -21,6 +21,7 @@ namespace DalbeNex.Mobile.App.Frontend.Fragments
 		{
 			// Must run first: it creates CarFinderMapView, which the restore below writes to.
 			InitializeComponent();
+			viewModel.SetMapView(CarFinderMapView);
 
 			// Start (eventually recover from previous position)
 			if (UserSettingsAccess.Shared.CarLocationLatitude != null && UserSettingsAccess.Shared.CarLocationLongitude != null)

@@ -11,7 +11,6 @@ using DalbeNex.Mobile.App.Frontend.ViewModels;
 
 namespace DalbeNex.Mobile.App.Frontend.Fragments
 {
-	[XamlFilePath ("Fragments\\CmsPage.xaml")]
 	public partial class CmsPage : PageFragmentBase, I_PageFragment {
 		AdWebViewViewModel adViewModel;
 

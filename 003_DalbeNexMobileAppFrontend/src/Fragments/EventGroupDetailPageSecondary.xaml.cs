@@ -1,9 +1,6 @@
 using DalbeNex.Mobile.App.Frontend.Controls;
-using DalbeNex.Mobile.App.Frontend.Data;
-using DalbeNex.Mobile.App.Frontend.Jobs;
 using DalbeNex.Mobile.App.Frontend.Pages;
 using DalbeNex.Mobile.App.Frontend.ViewModels;
-using DalbeNex.Mobile.App.Shared.Models;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -53,7 +53,7 @@ namespace DalbeNex.Mobile.App.Frontend.Fragments
                 {
                     // Landscape gives the banner 60% of the width, e.g. 800 wide becomes 480;
                     // portrait keeps the full width.
-                    var multiplicator = ((ViewModelBase as EventsListViewVM).CurrentOrientation == PageOrientation.portrait) ? 1.0f : 0.6f;
+                    var multiplicator = ((ViewModelBase as EventsListViewVM).CurrentOrientation == PageOrientation.Portrait) ? 1.0f : 0.6f;
                     AdWidth = multiplicator * Width;
                 }
                 if (AdViewVisibilityManager.IsAdViewVisible(BaseConfigAccess.Shared.EventPlannerListBannerId[App.Shared.CurrentLanguage]))

@@ -57,6 +57,7 @@ namespace DalbeNex.Mobile.App.Frontend.Fragments
             FairMainItemsListVM.PlanListViewLevel currentViewLevel;
             switch (syncType)
             {
+                case SyncTypes.HallDetail:
                 case SyncTypes.Hall:
                     // This literal id selects the compound view instead of a hall lookup.
                     if (objectId == "_AllHalls_")

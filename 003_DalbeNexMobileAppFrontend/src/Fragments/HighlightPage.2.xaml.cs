@@ -1,23 +1,19 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using DalbeNex.Mobile.App.Frontend.Components;
 using DalbeNex.Mobile.App.Frontend.Controls;
-using DalbeNex.Mobile.App.Frontend.Navigation.Arguments;
 using DalbeNex.Mobile.App.Frontend.ViewModels;
-using DalbeNex.Mobile.App.Frontend.Navigation.Pages;
 
 namespace DalbeNex.Mobile.App.Frontend.Fragments
 {
     /// <summary>
     /// A page fragment for dynamically generating the highlights page. Defines how the highlights page should be presented at runtime, with optional badge above it.
     /// </summary>
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class HighlightPage : PageFragmentBase, I_PageFragment
     {
         /// <summary>
         /// Builds the cell for a single highlight entry: an optional badge, the event date, title, time and location.
         /// </summary>
-        private static ViewCell CreateHighlightCell()
+        internal static ViewCell CreateHighlightCell()
         {
             var badgeLabel = new Label
             {

@@ -9,7 +9,7 @@ namespace DalbeNex.Mobile.App.Frontend.Fragments
         /// Builds the ViewCell for one highlight card; every cell created from it binds to the same
         /// property names on the item it shows.
         /// </summary>
-        private sealed class TeaserCellTemplate
+        internal sealed class TeaserCellTemplate
         {
             internal object[] parentValues;
 

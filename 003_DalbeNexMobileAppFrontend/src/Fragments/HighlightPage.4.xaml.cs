@@ -1,4 +1,4 @@
-using DalbeNex.Mobile.Shared.Given.Localization;
+using DalbeNex.Mobile.App.Frontend.Pages;
 
 namespace DalbeNex.Mobile.App.Frontend.Fragments
 {
@@ -11,10 +11,28 @@ namespace DalbeNex.Mobile.App.Frontend.Fragments
         /// </summary>
         public HighlightPage()
         {
-            // Loads the platform-specific card template from the XAML; keep it before any further
+            // Builds the page in code (HighlightPage.xaml is not built); keep it before any further
             // initialization.
             InitializeComponent();
             InitializeLocalization();
+        }
+
+        #endregion
+
+        #region Methods
+
+        /// <summary>
+        /// The texts are read from Localization while the page is built, so nothing is left to set.
+        /// </summary>
+        private void InitializeLocalization()
+        {
+        }
+
+        /// <summary>
+        /// The list fills the page in either orientation.
+        /// </summary>
+        public void SetOrientation(PageOrientation orientation)
+        {
         }
 
         #endregion

@@ -14,9 +14,21 @@ namespace DalbeNex.Mobile.App.Frontend.Pages
         WatchList,
         ExhibitorDetail,
         ProductDetail,
+        /// <summary>
+        /// The exhibitors of a booth that several share
+        /// </summary>
+        ExhibitorList,
         EventDetail,
         Events,
         CarFinder,
+        /// <summary>
+        /// The note and photos of the parked car, over the car finder
+        /// </summary>
+        CarFinderNote,
+        /// <summary>
+        /// A static CMS page, named by <see cref="NavInfoKey.CmsPage"/>
+        /// </summary>
+        CmsPage,
         Referees,
     }
 
@@ -43,6 +55,10 @@ namespace DalbeNex.Mobile.App.Frontend.Pages
         FilteredHallIds,
         FilterSourceItemType,
         SyncServerHasNewData,
+        /// <summary>
+        /// The static CMS page to show
+        /// </summary>
+        CmsPage,
     }
 
     /// <summary>

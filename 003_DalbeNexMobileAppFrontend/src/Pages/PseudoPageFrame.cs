@@ -6,6 +6,7 @@ namespace DalbeNex.Mobile.App.Frontend.Pages
     using System.Linq;
     using DalbeNex.Mobile.App.Frontend.Properties;
     using DalbeNex.Mobile.App.Frontend.PseudoPages;
+    using DalbeNex.Mobile.App.Frontend.ViewModels;
     using DalbeNex.Mobile.App.Shared.DataAccess;
     using DalbeNex.Mobile.App.Shared.LinkHandling;
     using DalbeNex.Mobile.App.Shared.ModelAccess;
@@ -29,6 +30,16 @@ namespace DalbeNex.Mobile.App.Frontend.Pages
             new Dictionary<NavigationTarget, Func<AppStateInformation, PseudoPageBase>>
             {
                 { NavigationTarget.StartPage, information => StartPage.Create() },
+                { NavigationTarget.Floorplan, information => PlanListPage.Create() },
+                { NavigationTarget.ExhibitorDetail, information => ExhibitorProductPseudoPage.Create(NavigationTarget.ExhibitorDetail, information) },
+                { NavigationTarget.ProductDetail, information => ExhibitorProductPseudoPage.Create(NavigationTarget.ProductDetail, information) },
+                { NavigationTarget.ExhibitorList, information => ExhibitorProductPseudoPage.Create(NavigationTarget.ExhibitorList, information) },
+                { NavigationTarget.Events, information => EventsPseudoPage.Create() },
+                { NavigationTarget.EventDetail, EventDetailPseudoPage.Create },
+                { NavigationTarget.Referees, information => RefereePseudoPage.CreateRefereeListPage(NavigationTarget.Referees) },
+                { NavigationTarget.CarFinder, information => CarFinderPseudoPage.Create() },
+                { NavigationTarget.CarFinderNote, information => CarFinderNotePseudoPage.Create() },
+                { NavigationTarget.CmsPage, CmsPseudoPage.Create },
             };
 
         /// <summary>
@@ -177,8 +188,10 @@ namespace DalbeNex.Mobile.App.Frontend.Pages
             switch (syncType)
             {
                 case SyncTypes.Exhibitor:
+                case SyncTypes.ExhibitorDetail:
                     return NavigationTarget.ExhibitorDetail;
                 case SyncTypes.Product:
+                case SyncTypes.ProductDetail:
                     return NavigationTarget.ProductDetail;
                 case SyncTypes.Event:
                 case SyncTypes.SingleEvent:
@@ -354,7 +367,7 @@ namespace DalbeNex.Mobile.App.Frontend.Pages
             var config = BaseConfigAccess.Shared;
             var language = App.Shared.CurrentLanguage;
             var menu = new StackLayout { Padding = 10 };
-            foreach (var target in MenuTargets.Where(t => PageFactories.ContainsKey(t)
+            foreach (var target in MenuTargets.Where(t => PageFactories.ContainsKey(t == NavigationTarget.WatchList ? NavigationTarget.Floorplan : t)
                 && (t != NavigationTarget.Events || config.ShowDynamicEventPlanner)
                 && (t != NavigationTarget.Referees || config.ShowReferees)))
             {
@@ -370,7 +383,29 @@ namespace DalbeNex.Mobile.App.Frontend.Pages
                     Command = new Command(() =>
                     {
                         IsPresented = false;
+                        // The favourites are the plan page in its favourites mode.
+                        if (target == NavigationTarget.Floorplan || target == NavigationTarget.WatchList)
+                        {
+                            ChangeAppState(NavigationTarget.Floorplan, new AppStateInformation().Add(NavInfoKey.PlanListMode,
+                                target == NavigationTarget.WatchList ? PlanListMode.Favourites : PlanListMode.Default));
+                            return;
+                        }
+
                         ChangeAppState(target, new AppStateInformation());
+                    }),
+                });
+            }
+
+            // The static CMS pages the base config puts in the menu
+            foreach (var cmsPage in CmsPseudoPage.MenuPages())
+            {
+                menu.Children.Add(new Button
+                {
+                    Text = CmsPageVM.CaptionOf(cmsPage),
+                    Command = new Command(() =>
+                    {
+                        IsPresented = false;
+                        ChangeAppState(NavigationTarget.CmsPage, new AppStateInformation().Add(NavInfoKey.CmsPage, cmsPage));
                     }),
                 });
             }

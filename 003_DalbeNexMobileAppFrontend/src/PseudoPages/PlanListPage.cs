@@ -181,7 +181,7 @@ namespace DalbeNex.Mobile.App.Frontend.PseudoPages
                         var exhibitorResult = CacheManager.Shared.Exhibitors.Get(focusId);
                         // A missing exhibitor, or a booth that cannot be jumped to, sends a null
                         // booth id to the plan.
-                        planListViewLevel = (this.FloorPlanFragment.NavigateTo(SyncTypes.Hall, this.RetrieveBoothIdFromExhibitor(exhibitorResult.Item)));
+                        planListViewLevel = (this.FloorPlanFragment.NavigateTo(SyncTypes.Booth, this.RetrieveBoothIdFromExhibitor(exhibitorResult.Item)));
                         break;
                     case SyncTypes.ProductDetail:
                         var productResult = CacheManager.Shared.Products.Get(focusId);
@@ -192,7 +192,7 @@ namespace DalbeNex.Mobile.App.Frontend.PseudoPages
                         }
 
                         var product = productResult.Item;
-                        planListViewLevel = (this.FloorPlanFragment.NavigateTo(SyncTypes.Hall, this.RetrieveBoothIdFromExhibitor(product.Exhibitor)));
+                        planListViewLevel = (this.FloorPlanFragment.NavigateTo(SyncTypes.Booth, this.RetrieveBoothIdFromExhibitor(product.Exhibitor)));
                         break;
                     case SyncTypes.HallDetail:
                     case SyncTypes.Hall:
@@ -367,21 +367,21 @@ namespace DalbeNex.Mobile.App.Frontend.PseudoPages
                         if (syncType == SyncTypes.ExhibitorDetail || 
                                 syncType == SyncTypes.ProductDetail)
                         {
-                            UrhoControl.ResumeRendering();
+                            UrhoControl.StartRendering();
                             break;
                         }
 
-                        UrhoControl.PauseRendering();
+                        UrhoControl.StopRendering();
                     }
 
                     break;
                 case NavigationTarget.Floorplan:
                 case NavigationTarget.ExhibitorDetail:
                 case NavigationTarget.WatchList:
-                    UrhoControl.ResumeRendering();
+                    UrhoControl.StartRendering();
                     break;
                 default:
-                    UrhoControl.PauseRendering();
+                    UrhoControl.StopRendering();
                     break;
             }
         }

@@ -4,8 +4,8 @@ namespace DalbeNex.Mobile.App.Frontend.PseudoPages {
     /// </summary>
     public enum PlanListTab {
         /// <summary>
-        /// FloorPlans comes first, so it is the default value; reordering members changes that.
+        /// In the order of the list's tabs; ExhibitorTab comes first, so it is the default value.
         /// </summary>
-        FloorPlans, ExhibitorList
+        ExhibitorTab, ProductTab, EventsTab
     }
 }

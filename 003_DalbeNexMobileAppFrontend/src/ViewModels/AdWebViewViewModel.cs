@@ -11,7 +11,7 @@ namespace DalbeNex.Mobile.App.Frontend.ViewModels
     public class AdWebViewViewModel : ViewModelBase
     {
         private WebViewSource htmlSource;
-        private bool isVisible;
+        private bool isVisible = true;
         private PageOrientation currentOrientation;
 
         /// <summary>
@@ -20,7 +20,8 @@ namespace DalbeNex.Mobile.App.Frontend.ViewModels
         public WebViewSource HtmlSource { get => htmlSource; private set => SetProperty(ref htmlSource, value); }
 
         /// <summary>
-        /// Gets or sets a value indicating whether the banner shows
+        /// Gets or sets a value indicating whether the banner shows; it does until told otherwise, so it
+        /// is laid out and gets the size its ad is loaded for
         /// </summary>
         public bool IsVisible { get => isVisible; set => SetProperty(ref isVisible, value); }
 

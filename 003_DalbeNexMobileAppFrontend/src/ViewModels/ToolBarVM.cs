@@ -1,6 +1,5 @@
 namespace DalbeNex.Mobile.App.Frontend.ViewModels
 {
-    using System.Collections.Generic;
     using System.Windows.Input;
     using DalbeNex.Mobile.App.Frontend.Pages;
     using DalbeNex.Mobile.App.Frontend.ViewModels.Bases;
@@ -20,7 +19,6 @@ namespace DalbeNex.Mobile.App.Frontend.ViewModels
     /// </summary>
     public class ToolBarVM : ViewModelBase
     {
-        private readonly Dictionary<FilterCollectionTarget, FilterCollectionVM> filterCollections = new Dictionary<FilterCollectionTarget, FilterCollectionVM>();
         private ICommand backIconCommand;
         private bool isSearchVisible;
         private bool isBackIconVisible;
@@ -71,17 +69,12 @@ namespace DalbeNex.Mobile.App.Frontend.ViewModels
         }
 
         /// <summary>
-        /// Makes the filter collection of the target current; each target keeps its own
+        /// Makes the filter collection of the target current
         /// </summary>
         /// <param name="target">The filter target</param>
         public void SetFilterCollectionTarget(FilterCollectionTarget target)
         {
-            if (!filterCollections.TryGetValue(target, out var filterCollection))
-            {
-                filterCollections[target] = filterCollection = new FilterCollectionVM(target);
-            }
-
-            CurrentFilterCollection = filterCollection;
+            CurrentFilterCollection = FilterCollectionVM.Get(target);
             OnPropertyChanged(nameof(SearchText));
         }
     }

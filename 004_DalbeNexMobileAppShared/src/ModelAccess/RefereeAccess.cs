@@ -102,7 +102,7 @@ namespace DalbeNex.Mobile.App.Shared.ModelAccess
                     new RefereeData
                         {
                             Referee = referee,
-                            Company = companies.TryGetValue(referee.Company_ID, out c) ? c : null
+                            Company = referee.Company_ID != null && companies.TryGetValue(referee.Company_ID, out c) ? c : null
                         }
                     );
             }

@@ -144,25 +144,25 @@ namespace DalbeNex.Mobile.App.App_Android
 
             switch (requestCode)
             {
-                case (int)PermissionRequestCodes.REQUEST_CODE_ASK_READ_EXTERNAL_STORAGE:
-                case (int)PermissionRequestCodes.REQUEST_CODE_ASK_WRITE_EXTERNAL_STORAGE_PHOTO:
+                case (int)PermissionRequestCodes.ReadStorageRequest:
+                case (int)PermissionRequestCodes.WriteStorageRequest:
                     // Either storage answer re-checks both permissions; photo storage is set up
                     // only when both are granted.
                     var handler = DependencyService.Get<I_PermissionHandler>();
-                    if (handler.HasPermission(PermissionRequestCodes.REQUEST_CODE_ASK_READ_EXTERNAL_STORAGE)
-                     && handler.HasPermission(PermissionRequestCodes.REQUEST_CODE_ASK_WRITE_EXTERNAL_STORAGE_PHOTO))
+                    if (handler.HasPermission(PermissionRequestCodes.ReadStorageRequest)
+                     && handler.HasPermission(PermissionRequestCodes.WriteStorageRequest))
                     {
                         //We assume that CarFinderPhotoManager has been called, if we get the permission.
                         CarFinderPhotoManager.Initialize(DependencyService.Get<I_FolderResolver>().PhotoTargetFolder);
                     }
                     break;
 
-                case (int)PermissionRequestCodes.REQUEST_CODE_ASK_LOCATION_BEACON_MONITORING_PERMISSIONS:
+                case (int)PermissionRequestCodes.LocationRequestForRegionBeacons:
                     //Restart Beacon-Monitoring after permission is granted
                     BeaconHandler.StartMonitoringRegions();
                     break;
 
-                case (int)PermissionRequestCodes.REQUEST_CODE_ASK_LOCATION_BEACON_RANGING_PERMISSIONS:
+                case (int)PermissionRequestCodes.LocationRequestForLocationBeacons:
                     //Restart Beacon-Ranging after permission is granted
                     BeaconHandler.StartRangingBeacons(true);
                     break;

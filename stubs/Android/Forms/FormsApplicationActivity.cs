@@ -91,6 +91,11 @@ namespace Xamarin.Forms.Platform.Android
             }
             EnablePlatform(page);
             var screen = Device.Info.ScaledScreenSize;
+            if (page is IFlyoutPageController flyoutPage)
+            {
+                // As the platform's renderer does: the menu and the detail each get the screen.
+                flyoutPage.FlyoutBounds = flyoutPage.DetailBounds = new Rectangle(0, 0, screen.Width, screen.Height);
+            }
             page.Layout(new Rectangle(0, 0, screen.Width, screen.Height));
             ((IPageController)page).SendAppearing();
         }

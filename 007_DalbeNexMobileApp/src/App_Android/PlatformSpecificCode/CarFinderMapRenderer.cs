@@ -128,7 +128,7 @@ namespace DalbeNex.Mobile.App.App_Android.PlatformSpecificCode
 
                 // Without location permission no updates are requested. currentLocation then stays
                 // null and SetCurrentPositionAsCarLocation does nothing.
-                if (DependencyService.Get<I_PermissionHandler>().HasPermission(PermissionRequestCodes.LocationPermission))
+                if (DependencyService.Get<I_PermissionHandler>().HasPermission(PermissionRequestCodes.LocationRequestForMaps))
                 {
                     var criteriaForLocationService = new Criteria
                     {
@@ -228,7 +228,7 @@ namespace DalbeNex.Mobile.App.App_Android.PlatformSpecificCode
             this.googleMap.MapType = GoogleMap.MapTypeSatellite;
             // The my-location layer needs the permission, so it is enabled only with GPS
             // permission.
-            this.googleMap.MyLocationEnabled = DependencyService.Get<I_PermissionHandler>().HasPermission(PermissionRequestCodes.GpsPermission);
+            this.googleMap.MyLocationEnabled = DependencyService.Get<I_PermissionHandler>().HasPermission(PermissionRequestCodes.LocationRequestForMaps);
             this.googleMap.UiSettings.MyLocationButtonEnabled = false;
             this.googleMap.UiSettings.MapToolbarEnabled = false;
             this.googleMap.SetOnMapClickListener(new MapClickListener(OnMapClickedCallback));

@@ -47,7 +47,7 @@ namespace DalbeNex.Mobile.App.App_Android.PlatformSpecificCode
 
                 switch (notification.NotificationType)
                 {
-                    case NotificationType.CHANGE:
+                    case NotificationType.Automatic:
                         // A change is shown and synced only when its object is on the watch list;
                         // ObjectType.Value throws if the message had no object type, which lands
                         // in the catch.
@@ -58,8 +58,8 @@ namespace DalbeNex.Mobile.App.App_Android.PlatformSpecificCode
                         }
                         break;
 
-                    case NotificationType.GENERAL:
-                    case NotificationType.NEWS:
+                    case NotificationType.Custom:
+                    case NotificationType.Beacon:
                         DependencyService.Get<Shared.Interfaces.I_NotificationHandler>().SendLocalNotification(notification);
                         break;
 

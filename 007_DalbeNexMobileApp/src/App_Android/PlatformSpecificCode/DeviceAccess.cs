@@ -88,11 +88,11 @@ namespace DalbeNex.Mobile.App.App_Android.PlatformSpecificCode
                     case NetworkType.OneXrtt:
                     case NetworkType.Cdma:
                         {
-                            return ConnectionType.Edge;
+                            return ConnectionType._2G;
                         }
                     case NetworkType.Lte:
                         {
-                            return ConnectionType.LTE;
+                            return ConnectionType._4G;
                         }
                     case NetworkType.Umts:
                     case NetworkType.Hsdpa:
@@ -104,7 +104,7 @@ namespace DalbeNex.Mobile.App.App_Android.PlatformSpecificCode
                     case NetworkType.Ehrpd:
                     case NetworkType.Hspap:
                         {
-                            return ConnectionType.ThreeG;
+                            return ConnectionType._3G;
                         }
                     default:
                         {

@@ -39,7 +39,7 @@ namespace DalbeNex.Mobile.App.App_Android.PlatformSpecificCode
             {
                 // Change notifications are delayed 25 seconds, giving the sync started alongside
                 // them time to fetch the changed data before the user can tap through.
-                case NotificationType.CHANGE:
+                case NotificationType.Automatic:
                     System.Timers.Timer timer = new System.Timers.Timer();
                     timer.Interval = 25000;
                     // The handler stops the timer after its first tick so each change notification
@@ -52,8 +52,8 @@ namespace DalbeNex.Mobile.App.App_Android.PlatformSpecificCode
                     timer.Start();
                     break;
 
-                case NotificationType.GENERAL:
-                case NotificationType.NEWS:
+                case NotificationType.Custom:
+                case NotificationType.Beacon:
                     SendNotification(androidNotification);
                     break;
 
@@ -82,7 +82,7 @@ namespace DalbeNex.Mobile.App.App_Android.PlatformSpecificCode
             if (!string.IsNullOrWhiteSpace(notification.ObjectId))
             {
                 // Deleted objects get no extras, so tapping their notification only opens the app.
-                if(notification.ObjectType.HasValue && notification.ChangeType != NotificationChangeType.DELETED)
+                if(notification.ObjectType.HasValue && notification.ChangeType != NotificationChangeType.Delete)
                 {
                     intent.PutExtra("id", notification.ObjectId);
                     intent.PutExtra("value", (int)notification.ObjectType.Value);

@@ -61,16 +61,15 @@ namespace DalbeNex.Mobile.App.App_Android.PlatformSpecificCode
         {
             switch (code)
             {
-                case PermissionRequestCodes.LOCATION_ACCESS_COARSE:
-                case PermissionRequestCodes.LOCATION_ACCESS_FINE:
-                case PermissionRequestCodes.LOCATION_BACKGROUND_LIFECYCLE:
-                case PermissionRequestCodes.LOCATION:
-                case PermissionRequestCodes.LOCATION_BEACONS:
+                case PermissionRequestCodes.LocationRequestForMaps:
+                case PermissionRequestCodes.LocationRequestForManager:
+                case PermissionRequestCodes.LocationRequestForRegionBeacons:
+                case PermissionRequestCodes.LocationRequestForLocationBeacons:
                     // All location codes map to fine location, which also covers coarse.
                     return Manifest.Permission.AccessFineLocation;
-                case PermissionRequestCodes.WRITE_EXTERNAL_STORAGE: return Manifest.Permission.WriteExternalStorage;
-                case PermissionRequestCodes.READ_EXTERNAL_STORAGE: return Manifest.Permission.ReadExternalStorage;
-                case PermissionRequestCodes.CAMERA: return Manifest.Permission.Camera;
+                case PermissionRequestCodes.WriteStorageRequest: return Manifest.Permission.WriteExternalStorage;
+                case PermissionRequestCodes.ReadStorageRequest: return Manifest.Permission.ReadExternalStorage;
+                case PermissionRequestCodes.CameraRequest: return Manifest.Permission.Camera;
                 default: throw new System.ArgumentException("Unexpected Enum Value encountered "+code);
             }
         }

@@ -73,5 +73,13 @@ namespace DalbeNex.Mobile.Shared
         /// </summary>
         PopupAdvertisment = 46,
 
+        /// <summary>
+        /// Navigation requests only, never sent by the server: the plan's hall, exhibitor and
+        /// product views.
+        /// </summary>
+        HallDetail = 47,
+        ExhibitorDetail = 48,
+        ProductDetail = 49,
+
     }
 }

@@ -3,7 +3,6 @@ using Android.Content;
 using Android.Graphics;
 using Android.Views;
 using DalbeNex.Mobile.App.Frontend.Controls;
-using DalbeNex.Mobile.App.Frontend.Renderings;
 using Org.Json;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;

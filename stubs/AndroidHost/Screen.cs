@@ -1,0 +1,231 @@
+// The host's part: shows the app's screen as text. Walks the Xamarin.Forms element tree of the
+// current page, one line an element, and numbers what a finger can act on (buttons, tappable
+// views, list rows, fields, switches). Elements whose type the app gave a renderer get it, as
+// the platform attaches renderers to what it shows.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Text;
+using Xamarin.Forms;
+using Xamarin.Forms.Internals;
+using Xamarin.Forms.Platform.Android;
+
+namespace Stubs.AndroidHost
+{
+    /// <summary>What the screen shows, and what the numbers of the last print stand for.</summary>
+    public sealed class Screen
+    {
+        private static readonly ConditionalWeakTable<VisualElement, IVisualElementRenderer> renderers = new ConditionalWeakTable<VisualElement, IVisualElementRenderer>();
+        private readonly global::Android.Content.Context context;
+        private readonly List<Action<string>> targets = new List<Action<string>>();
+        private StringBuilder text;
+
+        public Screen(global::Android.Content.Context context)
+        {
+            this.context = context;
+        }
+
+        /// <summary>The text of the screen; element n of the print is acted on by <see cref="Act"/>.</summary>
+        public string Print(Page page)
+        {
+            targets.Clear();
+            text = new StringBuilder();
+            Walk(page, 0);
+            return text.ToString();
+        }
+
+        /// <summary>Taps element n of the last print, or types the text into it when text is given.</summary>
+        public void Act(int n, string typed)
+        {
+            if (n < 1 || n > targets.Count)
+            {
+                throw new ArgumentException("no element " + n + " on the screen");
+            }
+            targets[n - 1](typed);
+        }
+
+        private void Walk(Element element, int depth)
+        {
+            if (element is VisualElement visual)
+            {
+                if (!visual.IsVisible)
+                {
+                    return;
+                }
+                AttachRenderer(visual);
+            }
+            var tap = (element as View)?.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault();
+            if (tap != null)
+            {
+                Line(depth++, Target(_ => tap.SendTapped((View)element)) + "tappable");
+            }
+
+            switch (element)
+            {
+                case FlyoutPage flyout:
+                    Walk(flyout.IsPresented ? flyout.Flyout : flyout.Detail, depth);
+                    break;
+                case NavigationPage navigation:
+                    Walk(navigation.CurrentPage, depth);
+                    break;
+                case ContentPage content:
+                    if (!string.IsNullOrEmpty(content.Title))
+                    {
+                        Line(depth, "page: " + content.Title);
+                    }
+                    Walk(content.Content, depth);
+                    break;
+                case Label label:
+                    var labelText = label.FormattedText?.ToString() ?? label.Text;
+                    if (!string.IsNullOrWhiteSpace(labelText))
+                    {
+                        Line(depth, "\"" + labelText.Trim() + "\"");
+                    }
+                    break;
+                case Button button:
+                    Line(depth, Target(_ => ((IButtonController)button).SendClicked()) + "button: " + button.Text);
+                    break;
+                case ImageButton imageButton:
+                    Line(depth, Target(_ => ((IButtonController)imageButton).SendClicked()) + "button: " + Describe(imageButton.Source));
+                    break;
+                case Image image:
+                    Line(depth, "image: " + Describe(image.Source));
+                    break;
+                case Entry entry:
+                    Line(depth, Target(t => Type(entry, t)) + "entry: " + (entry.Text ?? "") + (string.IsNullOrEmpty(entry.Placeholder) ? "" : " (" + entry.Placeholder + ")"));
+                    break;
+                case Editor editor:
+                    Line(depth, Target(t => Type(editor, t)) + "editor: " + (editor.Text ?? "") + (string.IsNullOrEmpty(editor.Placeholder) ? "" : " (" + editor.Placeholder + ")"));
+                    break;
+                case SearchBar search:
+                    Line(depth, Target(t => Type(search, t)) + "search: " + (search.Text ?? "") + (string.IsNullOrEmpty(search.Placeholder) ? "" : " (" + search.Placeholder + ")"));
+                    break;
+                case Switch toggle:
+                    Line(depth, Target(_ => toggle.IsToggled = !toggle.IsToggled) + "switch: " + (toggle.IsToggled ? "on" : "off"));
+                    break;
+                case WebView web:
+                    var html = (web.Source as HtmlWebViewSource)?.Html;
+                    var page = html != null ? global::Android.Text.Html.FromHtml(html).ToString().Trim() : (web.Source as UrlWebViewSource)?.Url;
+                    if (!string.IsNullOrEmpty(page))
+                    {
+                        Line(depth, "web: " + page);
+                    }
+                    break;
+                case ListView list:
+                    WalkRows(list, depth);
+                    break;
+                case ScrollView scroll:
+                    Walk(scroll.Content, depth);
+                    break;
+                case ContentView contentView:
+                    Walk(contentView.Content, depth);
+                    break;
+                case Layout<View> layout:
+                    foreach (var child in layout.Children.ToList())
+                    {
+                        Walk(child, depth);
+                    }
+                    break;
+            }
+        }
+
+        /// <summary>The rows of a list, by group when the list groups them.</summary>
+        private void WalkRows(ListView list, int depth)
+        {
+            var items = ((ITemplatedItemsView<Cell>)list).TemplatedItems;
+            if (!list.IsGroupingEnabled)
+            {
+                for (int i = 0; i < items.Count; i++)
+                {
+                    var index = i;
+                    var cell = items[i];
+                    Row(cell, depth, () => list.NotifyRowTapped(index, cell));
+                }
+                return;
+            }
+            for (int g = 0; g < items.Count; g++)
+            {
+                var group = items.GetGroup(g);
+                Row(group.HeaderContent, depth, null);
+                for (int i = 0; i < group.Count; i++)
+                {
+                    var groupIndex = g;
+                    var index = i;
+                    var cell = group[i];
+                    Row(cell, depth + 1, () => list.NotifyRowTapped(groupIndex, index, cell));
+                }
+            }
+        }
+
+        private void Row(Cell cell, int depth, Action tapped)
+        {
+            var prefix = tapped != null ? Target(_ => tapped()) + "row" : "group";
+            switch (cell)
+            {
+                case ViewCell viewCell:
+                    Line(depth, prefix);
+                    Walk(viewCell.View, depth + 1);
+                    break;
+                case TextCell textCell:
+                    Line(depth, prefix + ": " + textCell.Text + (string.IsNullOrEmpty(textCell.Detail) ? "" : " / " + textCell.Detail));
+                    break;
+                default:
+                    Line(depth, prefix);
+                    break;
+            }
+        }
+
+        private static void Type(InputView input, string typed)
+        {
+            input.Text = typed ?? "";
+            (input as Entry)?.SendCompleted();
+            (input as SearchBar)?.OnSearchButtonPressed();
+        }
+
+        private static string Describe(ImageSource source)
+        {
+            switch (source)
+            {
+                case FileImageSource file:
+                    return file.File;
+                case UriImageSource uri:
+                    return uri.Uri?.ToString();
+                case null:
+                    return "(none)";
+                default:
+                    return "(" + source.GetType().Name + ")";
+            }
+        }
+
+        /// <summary>Gives the element the renderer the app registered for its type, once.</summary>
+        private void AttachRenderer(VisualElement element)
+        {
+            if (renderers.TryGetValue(element, out _))
+            {
+                return;
+            }
+            var type = Registrar.Registered.GetHandlerTypeForObject(element);
+            if (type == null || !typeof(IVisualElementRenderer).IsAssignableFrom(type))
+            {
+                return;
+            }
+            var renderer = (IVisualElementRenderer)(type.GetConstructor(new[] { typeof(global::Android.Content.Context) }) != null
+                ? Activator.CreateInstance(type, context)
+                : Activator.CreateInstance(type));
+            renderers.Add(element, renderer);
+            renderer.SetElement(element);
+        }
+
+        private string Target(Action<string> action)
+        {
+            targets.Add(action);
+            return "[" + targets.Count + "] ";
+        }
+
+        private void Line(int depth, string line)
+        {
+            text.Append(' ', depth * 2).AppendLine(line);
+        }
+    }
+}

@@ -1,0 +1,259 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using DalbeNex.Mobile.App.Frontend.Controls;
+using DalbeNex.Mobile.App.Frontend.FloorPlan;
+using DalbeNex.Mobile.App.Frontend.Fragments;
+using DalbeNex.Mobile.App.Frontend.Pages;
+using DalbeNex.Mobile.App.Frontend.Properties;
+using DalbeNex.Mobile.App.Frontend.PseudoPages;
+using DalbeNex.Mobile.App.Frontend.ViewModels;
+using DalbeNex.Mobile.App.Shared.Interfaces;
+using DalbeNex.Mobile.App.Shared.ModelAccess;
+using DalbeNex.Mobile.Shared.Models;
+using DalbeNex.Tests.Shared;
+using Xamarin.Forms;
+using Xunit;
+using FrontApp = DalbeNex.Mobile.App.Frontend.App;
+
+namespace DalbeNex.Tests.Exhibitors
+{
+    /// <summary>
+    /// Exhibitors and products on the floor plan page, their details and the favourites, used from
+    /// the start page as the App joins them, on the sample data of the App fixture.
+    /// </summary>
+    [Collection("App")]
+    public class ExhibitorsTests
+    {
+        private readonly AppFixture app;
+
+        public ExhibitorsTests(AppFixture app)
+        {
+            this.app = app;
+        }
+
+        [Fact]
+        public void ThePlanPageListsByTheSearchTheHallAndTheNewProducts()
+        {
+            var frame = OpenPlan();
+            Assert.Equal(new[] { "Acme Microsystems", "Bitwerk Software", "Circuit Labs", "Delta Sensorik" }, Rows(frame, 0));
+            Assert.Equal("Hall 1 / 1-100", ((ExhibitorProductItemVM)Items(frame, 0)[0]).DescriptionText);
+
+            var search = Descendants(frame.Detail).OfType<Entry>().Single();
+            search.Text = "kernel";
+            Assert.Equal(new[] { "Bitwerk Software" }, Rows(frame, 0));
+            Assert.Equal(new[] { "Bitwerk RTOS 5" }, Rows(frame, 1));
+            search.Text = "";
+
+            // Delta Sensorik shares the booth in hall 3.
+            Descendants(frame.Detail).OfType<Picker>().Single().SelectedItem = "3";
+            Assert.Equal(new[] { "Circuit Labs", "Delta Sensorik" }, Rows(frame, 0));
+            Assert.Equal(new[] { "LP-2 logic probe" }, Rows(frame, 1));
+            Descendants(frame.Detail).OfType<Picker>().Single().SelectedItem = Localization.All_Halls;
+
+            PseudoPageFrame.ChangeAppState(NavigationTarget.StartPage, null);
+            Tap(frame.Detail, BaseConfigAccess.Shared.StartPageButtonNewProductsTitle["en"]);
+            Assert.Equal(new[] { "AX-7 microcontroller", "Bitwerk RTOS 5" }, Rows(frame, 1));
+            Assert.Equal(PlanListTab.ProductTab, ((PlanListPageFragmentVM(frame)).CurrentFloorPlanTab));
+        }
+
+        [Fact]
+        public void DetailsLeadToProductsExhibitorsAndTheListsOfACategory()
+        {
+            var frame = OpenPlan();
+            TapRow(frame, 0, 0);
+            Assert.Equal(NavigationTarget.ExhibitorDetail, frame.CurrentPage.Target);
+            Assert.Superset(new HashSet<string> { "Acme Microsystems", "Germany", "Erika Muster\nerika.muster@acme.example", "https://acme.example/", "Microcontrollers" }, Texts(frame));
+
+            TapRow(frame, 0, 0);
+            Assert.Equal(NavigationTarget.ProductDetail, frame.CurrentPage.Target);
+            Assert.Contains("AX-7 microcontroller", Texts(frame));
+            Assert.Equal("<p>Low-power 32-bit microcontroller.</p>", ((HtmlWebViewSource)Descendants(frame.Detail).OfType<CustomWebView>().First().Source).Html);
+            Tap(frame.Detail, "Acme Microsystems");
+            Assert.Equal(NavigationTarget.ExhibitorDetail, frame.CurrentPage.Target);
+
+            Tap(frame.Detail, "Microcontrollers");
+            Assert.IsType<PlanListPage>(frame.CurrentPage);
+            Assert.Equal(new[] { "Acme Microsystems" }, Rows(frame, 0));
+            Assert.Equal(new[] { "AX-7 microcontroller" }, Rows(frame, 1));
+            FilterCollectionVM.Get(FilterCollectionTarget.ExhibitorsProducts).CategoryIds.Clear();
+        }
+
+        [Fact]
+        public void StarsFillTheFavourites()
+        {
+            var frame = OpenPlan();
+            try
+            {
+                // The star of a row, and the star of a product's detail.
+                var list = List(frame, 0);
+                var cell = (ViewCell)((DataTemplateSelector)list.ItemTemplate).SelectTemplate(Items(frame, 0)[1], list).CreateContent();
+                cell.BindingContext = Items(frame, 0)[1];
+                Tap(cell.View, e => (e as Image)?.Source is FileImageSource source && source.File == "IconDark_Favourite.png");
+                TapRow(frame, 1, 2);
+                Tap(frame.Detail, e => (e as Image)?.Source is FileImageSource source && source.File == "IconDark_Favourite.png");
+                WatchListAccess.Shared.Add(WatchListItemType.Event, "e1", null, null);
+
+                Tap(frame.Flyout, Localization.PageTitle_Favourites);
+                Assert.IsType<PlanListPage>(frame.CurrentPage);
+                Assert.Contains(Localization.PageTitle_Favourites, Texts(frame));
+                Assert.Equal(new[] { "Bitwerk Software" }, Rows(frame, 0));
+                Assert.Equal(new[] { "LP-2 logic probe" }, Rows(frame, 1));
+                var day = Assert.Single(List(frame, 2).ItemsSource.Cast<IEnumerable>());
+                Assert.Equal("Dr. Anna Becker", Assert.Single(day.Cast<WatchedEventItemVM>()).SpeakerName);
+
+                ((ExhibitorProductItemVM)Items(frame, 0)[0]).ToggleIsWatchedCommand.Execute(null);
+                Assert.Empty(Rows(frame, 0));
+            }
+            finally
+            {
+                WatchListAccess.Shared.Remove(WatchListItemType.Exhibitor, "1002");
+                WatchListAccess.Shared.Remove(WatchListItemType.Product, "2003");
+                WatchListAccess.Shared.Remove(WatchListItemType.Event, "e1");
+            }
+        }
+
+        [Fact]
+        public void TheFloorPlanOpensHallsMarksFoundBoothsAndOpensATappedBooth()
+        {
+            var frame = OpenPlan();
+            var fragment = Descendants(frame.Detail).OfType<FloorPlanFragment>().Single();
+            var field = typeof(FloorPlanFragment).GetField("urhoFloorPlan", BindingFlags.Instance | BindingFlags.NonPublic);
+            var watch = Stopwatch.StartNew();
+            UrhoFloorPlan plan;
+            while ((plan = (UrhoFloorPlan)field.GetValue(fragment)) == null && watch.Elapsed < TimeSpan.FromSeconds(20))
+            {
+                Thread.Sleep(100);
+            }
+
+            Assert.NotNull(plan);
+            plan.Graphics.Width = 360;
+            plan.Graphics.Height = 400;
+            var scene = plan.Renderer.GetViewport(0).Scene;
+            Assert.True(scene.GetChild("Compound").Enabled);
+
+            Descendants(frame.Detail).OfType<Picker>().Single().SelectedItem = "3";
+            Assert.False(scene.GetChild("Compound").Enabled);
+            Assert.True(scene.GetChild("Hall 3").Enabled);
+            var back = Descendants(frame.Detail).OfType<Button>().First(b => b.Text == "<");
+            Assert.True(back.IsVisible);
+
+            // The booth of the found exhibitor takes the primary colour.
+            Descendants(frame.Detail).OfType<Entry>().Single().Text = "logic";
+            Assert.Equal(FrontApp.PrimaryColor.R, Booth(scene, "b3-300").Material.DiffuseColor.R, 3);
+            Descendants(frame.Detail).OfType<Entry>().Single().Text = "";
+
+            // The booth is shared: a tap lists its exhibitors.
+            var point = plan.Renderer.GetViewport(0).WorldToScreenPoint(Booth(scene, "b3-300").WorldBoundingBox.Center);
+            plan.Input.SendTouchBegin(1, point.X, point.Y);
+            plan.Input.SendTouchEnd(1, point.X, point.Y);
+            Assert.Equal(NavigationTarget.ExhibitorList, frame.CurrentPage.Target);
+            TapRow(frame, 0, 1);
+            Assert.Contains("Delta Sensorik", Texts(frame));
+
+            Tap(frame.Detail, e => e is Button b && b.Text == "<");
+            Tap(frame.Detail, e => e is Button b && b.Text == "<");
+            ((IButtonController)back).SendClicked();
+            Assert.True(scene.GetChild("Compound").Enabled);
+        }
+
+        private static Urho.CustomGeometry Booth(Urho.Scene scene, string id)
+        {
+            return scene.GetChild("Booth:" + id, true).GetComponent<Urho.CustomGeometry>();
+        }
+
+        private static FairMainItemsListVM PlanListPageFragmentVM(PseudoPageFrame frame)
+        {
+            return (FairMainItemsListVM)Descendants(frame.Detail).OfType<FairMainItemsListFragment>().Single().ViewModelBase;
+        }
+
+        /// <summary>
+        /// Starts the platform and a new App as MainActivity does, and opens the plan page from the start page
+        /// </summary>
+        private PseudoPageFrame OpenPlan()
+        {
+            Forms.Init(new Android.App.Activity(), null);
+            DependencyService.RegisterSingleton<I_FolderResolver>(new Folders { UserFolder = app.UserDir });
+            CultureInfo.DefaultThreadCurrentUICulture = CultureInfo.CurrentUICulture = CultureInfo.GetCultureInfo("en");
+            var frame = (PseudoPageFrame)new FrontApp().MainPage;
+            Tap(frame.Detail, BaseConfigAccess.Shared.StartPageButtonExhibitorsAndProductsTitle["en"]);
+            Assert.IsType<PlanListPage>(frame.CurrentPage);
+            return frame;
+        }
+
+        private static void Tap(Element root, string text)
+        {
+            Tap(root, e => (e as Label)?.Text == text || (e as Button)?.Text == text);
+        }
+
+        /// <summary>
+        /// Taps the first element that matches: its button, or the tap recognizer of it or of its nearest parent having one
+        /// </summary>
+        private static void Tap(Element root, Func<Element, bool> match)
+        {
+            for (var element = Descendants(root).First(match); ; element = element.Parent)
+            {
+                if (element is Button button)
+                {
+                    ((IButtonController)button).SendClicked();
+                    return;
+                }
+
+                var tap = (element as View)?.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault();
+                if (tap != null)
+                {
+                    tap.Command.Execute(tap.CommandParameter);
+                    return;
+                }
+            }
+        }
+
+        /// <summary>
+        /// The n-th list of the page shown: exhibitors, products and events on the plan page
+        /// </summary>
+        private static CustomListView List(PseudoPageFrame frame, int n)
+        {
+            return Descendants(frame.Detail).OfType<CustomListView>().ElementAt(n);
+        }
+
+        private static IList Items(PseudoPageFrame frame, int n)
+        {
+            return (IList)List(frame, n).ItemsSource;
+        }
+
+        /// <summary>
+        /// Taps a row of the n-th list, as the platform's list does
+        /// </summary>
+        private static void TapRow(PseudoPageFrame frame, int n, int row)
+        {
+            ((IListViewController)List(frame, n)).NotifyRowTapped(row, null);
+        }
+
+        private static List<string> Rows(PseudoPageFrame frame, int n)
+        {
+            return List(frame, n).ItemsSource.Cast<ExhibitorProductItemVM>().Select(i => i.MainText).ToList();
+        }
+
+        private static HashSet<string> Texts(PseudoPageFrame frame)
+        {
+            return Descendants(frame.Detail).Select(e => (e as Label)?.Text ?? (e as Button)?.Text).Where(t => t != null).ToHashSet();
+        }
+
+        private static IEnumerable<Element> Descendants(Element element)
+        {
+            return new[] { element }.Concat(((IElementController)element).LogicalChildren.SelectMany(Descendants));
+        }
+
+        private class Folders : I_FolderResolver
+        {
+            public string UserFolder { get; set; }
+
+            public string PhotoTargetFolder => UserFolder;
+        }
+    }
+}

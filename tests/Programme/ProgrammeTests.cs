@@ -1,0 +1,284 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Threading.Tasks;
+using DalbeNex.Mobile.App.Frontend.Controls;
+using DalbeNex.Mobile.App.Frontend.Pages;
+using DalbeNex.Mobile.App.Frontend.Properties;
+using DalbeNex.Mobile.App.Frontend.PseudoPages;
+using DalbeNex.Mobile.App.Frontend.ViewModels;
+using DalbeNex.Mobile.App.Shared.DataAccess;
+using DalbeNex.Mobile.App.Shared.Interfaces;
+using DalbeNex.Mobile.App.Shared.ModelAccess;
+using DalbeNex.Mobile.Shared;
+using DalbeNex.Mobile.Shared.Models;
+using DalbeNex.Tests.Shared;
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
+using Xunit;
+using FrontApp = DalbeNex.Mobile.App.Frontend.App;
+
+namespace DalbeNex.Tests.Programme
+{
+    /// <summary>
+    /// The programme, its details, the highlights and the speakers, used from the start page as
+    /// the App joins them, on the sample data of the App fixture.
+    /// </summary>
+    [Collection("App")]
+    public class ProgrammeTests
+    {
+        private readonly AppFixture app;
+
+        public ProgrammeTests(AppFixture app)
+        {
+            this.app = app;
+        }
+
+        [Fact]
+        public void StartLeadsThroughAGroupAndARowToAnEventWithItsSpeakers()
+        {
+            var frame = StartApp();
+            Tap(frame.Detail, "Programme");
+            Assert.IsType<EventsPseudoPage>(frame.CurrentPage);
+            Assert.Contains("Guided hall tours", Texts(frame));
+
+            Tap(frame.Detail, "Embedded conference");
+            Assert.Contains("Conference website", Texts(frame));
+            TapRow(frame, (CongressItemVM i) => i.Title == "Secure boot");
+            Assert.Contains("Session 1: Secure boot", Texts(frame));
+            TapRow(frame, (EventListItemVM i) => i.MainText == "Keynote: Trust from the first instruction");
+
+            Assert.IsType<EventDetailPseudoPage>(frame.CurrentPage);
+            Assert.Superset(new HashSet<string> { "Keynote", "Conference / Secure boot", "Conference room A" }, Texts(frame).ToHashSet());
+            var speaker = Assert.Single(List(frame).ItemsSource.Cast<SpeakerItemVM>());
+            Assert.Equal(("Dr. Anna Becker", "Acme Microsystems, CTO"), (speaker.SpeakerName, speaker.SpeakerCompany));
+
+            // Back goes down the stack.
+            ((IButtonController)Descendants(frame.Detail).OfType<Button>().First(b => b.Text == "<")).SendClicked();
+            Assert.Contains("Session 1: Secure boot", Texts(frame));
+        }
+
+        [Fact]
+        public void TheStarPutsAnEventOnTheWatchListAndTakesItOff()
+        {
+            var frame = StartApp();
+            Open(SyncTypes.Event, "e2");
+            var watched = WatchListAccess.Shared.IsWatched(WatchListItemType.Event, "e2");
+            Tap(frame.Detail, e => e is Image image && ((FileImageSource)image.Source).File.Contains("Favourite"));
+            Assert.NotEqual(watched, WatchListAccess.Shared.IsWatched(WatchListItemType.Event, "e2"));
+            Assert.Contains(Descendants(frame.Detail).OfType<Image>(), i => i.Source is FileImageSource f && f.File == (watched ? "IconDark_Favourite.png" : "IconCustom_FavouriteActive.png"));
+            Tap(frame.Detail, e => e is Image image && ((FileImageSource)image.Source).File.Contains("Favourite"));
+            Assert.Equal(watched, WatchListAccess.Shared.IsWatched(WatchListItemType.Event, "e2"));
+        }
+
+        /// <summary>
+        /// 007's CalendarAccess is not in the tests' build yet: a recording double stands in for it.
+        /// </summary>
+        [Fact]
+        public void AddToCalendarHandsTheEventToTheCalendar()
+        {
+            var calendar = new RecordingCalendar();
+            DependencyService.RegisterSingleton<I_CalendarAccess>(calendar);
+            var frame = StartApp();
+            Open(SyncTypes.SingleEvent, "se1");
+            Tap(frame.Detail, Localization.Calendar_AddEvent_Button);
+            Assert.Equal("se1", Assert.Single(calendar.Added).ID);
+        }
+
+        [Fact]
+        public void ContactAndWebsiteGoThroughTheLinks()
+        {
+            var frame = StartApp();
+            Open(SyncTypes.EventRow, "er1");
+            Tap(frame.Detail, Localization.DetailPage_Contact_EnquiryButton_Text);
+            Assert.Contains(new Uri("mailto:office@conference.example"), AndroidPlatformServices.OpenedUris);
+
+            // The row's group button, then the group's website.
+            Tap(frame.Detail, "Conference");
+            Tap(frame.Detail, "Conference website");
+            Assert.Contains(new Uri("https://conference.example/"), AndroidPlatformServices.OpenedUris);
+        }
+
+        [Fact]
+        public void AnEventLeadsToItsRowAndItsSpeakers()
+        {
+            var frame = StartApp();
+            Open(SyncTypes.Event, "e1");
+            Tap(frame.Detail, "Secure boot");
+            Assert.Contains("Session 1: Secure boot", Texts(frame));
+
+            Open(SyncTypes.Event, "e1");
+            TapRow(frame, (SpeakerItemVM s) => s.SpeakerName == "Dr. Anna Becker");
+            Assert.IsType<RefereePseudoPage>(frame.CurrentPage);
+            Assert.Equal("Becker", Assert.Single(List(frame).ItemsSource.Cast<RefereeData>()).Referee.LastName);
+        }
+
+        [Fact]
+        public void TheListViewGroupsTheEventsByDay()
+        {
+            var frame = StartApp();
+            Tap(frame.Detail, "Programme");
+            Tap(frame.Detail, e => e is Image image && ((FileImageSource)image.Source).File == "IconDark_BottomToggleList.png");
+
+            var list = List(frame);
+            var groups = list.ItemsSource.Cast<EventListGroup>().ToList();
+            Assert.Equal(new[] { "e1", "e2" }, groups[0].Select(i => i.Item.Model.ID));
+            Assert.Equal(new[] { "e3", "se1" }, groups[1].Select(i => i.Item.Model.ID));
+            Assert.Equal(((TimedEvent)groups[1][0].Item.Model).StartDateFormatted, groups[1].Header);
+
+            // Special events follow, by group, with their own row.
+            var special = groups.Single(g => g.Header == "Forum").Single();
+            var selector = (DataTemplateSelector)list.ItemTemplate;
+            Assert.NotSame(selector.SelectTemplate(groups[0][0], list), selector.SelectTemplate(special, list));
+            TapRow(frame, (EventListItemVM i) => i == special);
+            Assert.Contains("Start-up pitch night", Texts(frame));
+        }
+
+        [Fact]
+        public void AHighlightOpensItsEvent()
+        {
+            var frame = StartApp();
+            Tap(frame.Detail, "Programme");
+            Tap(frame.Detail, Localization.Highlights);
+            Assert.Equal("Highlights", frame.CurrentPage.NavigationBarConfiguration.Title);
+
+            TapRow(frame, (Mobile.App.Shared.BusinessModels.TeaserBM t) => t.Model.ID == "t2");
+            Assert.Contains(new Uri("https://www.fair-site.example/"), AndroidPlatformServices.OpenedUris);
+            TapRow(frame, (Mobile.App.Shared.BusinessModels.TeaserBM t) => t.Model.ID == "t3");
+            Assert.IsType<EventDetailPseudoPage>(frame.CurrentPage);
+            Assert.Contains("Panel: Sensors at the edge", Texts(frame));
+        }
+
+        [Fact]
+        public void TheSearchNarrowsTheSpeakers()
+        {
+            var frame = StartApp();
+            Tap(frame.Flyout, Localization.PageTitle_RefereeList);
+            Assert.Equal(2, List(frame).ItemsSource.Cast<object>().Count());
+
+            Descendants(frame.Detail).OfType<Entry>().Single().Text = "weber";
+            Assert.Equal("Jonas Weber", Assert.Single(List(frame).ItemsSource.Cast<RefereeData>()).FullName);
+        }
+
+        [Fact]
+        public async Task NewDataReachTheProgrammeAndUnknownEventsOpenNothing()
+        {
+            var frame = StartApp();
+            Tap(frame.Detail, "Programme");
+            Open(SyncTypes.Event, "e9");
+            Assert.IsType<EventsPseudoPage>(frame.CurrentPage);
+
+            // Added after the App's handler, this one runs once the App has passed the news on.
+            var passedOn = new TaskCompletionSource<bool>();
+            SyncManager.NewDataAvailableHandler onData = (s, e) => passedOn.TrySetResult(true);
+            SyncManager.Shared.OnNewDataAvailable += onData;
+            try
+            {
+                app.AppendTables("{\"Type\":\"EventGroup\",\"Data\":{\"ID\":\"eg9\",\"Title\":\"Late additions\"}}");
+                await app.Sync();
+                await passedOn.Task.WaitAsync(TimeSpan.FromSeconds(30));
+                Assert.Contains("Late additions", Texts(frame));
+            }
+            finally
+            {
+                SyncManager.Shared.OnNewDataAvailable -= onData;
+            }
+        }
+
+        private PseudoPageFrame StartApp()
+        {
+            Forms.Init(new Android.App.Activity(), null);
+            DependencyService.RegisterSingleton<I_FolderResolver>(new Folders { UserFolder = app.UserDir });
+            CultureInfo.DefaultThreadCurrentUICulture = CultureInfo.CurrentUICulture = CultureInfo.GetCultureInfo("en");
+            return (PseudoPageFrame)new FrontApp().MainPage;
+        }
+
+        /// <summary>
+        /// Opens an object's detail as a notification tap does
+        /// </summary>
+        private static void Open(SyncTypes type, string id)
+        {
+            PseudoPageFrame.ChangeAppState(NavigationTarget.CurrentActivePage, new AppStateInformation().Add(NavInfoKey.SyncType, type).Add(NavInfoKey.SyncItemId, id));
+        }
+
+        private static void Tap(Element root, string text)
+        {
+            Tap(root, e => (e as Label)?.Text == text || (e as Button)?.Text == text);
+        }
+
+        /// <summary>
+        /// Taps the first element that matches: its button, or the tap recognizer of it or of its nearest parent having one
+        /// </summary>
+        private static void Tap(Element root, Func<Element, bool> match)
+        {
+            for (var element = Descendants(root).First(match); ; element = element.Parent)
+            {
+                if (element is Button button)
+                {
+                    ((IButtonController)button).SendClicked();
+                    return;
+                }
+
+                var tap = (element as View)?.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault();
+                if (tap != null)
+                {
+                    tap.Command.Execute(tap.CommandParameter);
+                    return;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Taps the row of the shown list whose item matches, as the platform's list does
+        /// </summary>
+        private static void TapRow<T>(PseudoPageFrame frame, Func<T, bool> match)
+        {
+            var list = List(frame);
+            var controller = (IListViewController)list;
+            var items = list.ItemsSource.Cast<object>().ToList();
+            if (!list.IsGroupingEnabled)
+            {
+                controller.NotifyRowTapped(items.FindIndex(i => match((T)i)), null);
+                return;
+            }
+
+            var group = items.FindIndex(g => ((IEnumerable)g).Cast<T>().Any(match));
+            controller.NotifyRowTapped(group, ((IEnumerable)items[group]).Cast<T>().ToList().FindIndex(i => match(i)), null);
+        }
+
+        private static CustomListView List(PseudoPageFrame frame)
+        {
+            return Descendants(frame.Detail).OfType<CustomListView>().Single(l => l.IsVisible);
+        }
+
+        private static List<string> Texts(PseudoPageFrame frame)
+        {
+            return Descendants(frame.Detail).Select(e => (e as Label)?.Text ?? (e as Button)?.Text).Where(t => t != null).ToList();
+        }
+
+        private static IEnumerable<Element> Descendants(Element element)
+        {
+            return new[] { element }.Concat(((IElementController)element).LogicalChildren.SelectMany(Descendants));
+        }
+
+        private class Folders : I_FolderResolver
+        {
+            public string UserFolder { get; set; }
+
+            public string PhotoTargetFolder => UserFolder;
+        }
+
+        private class RecordingCalendar : I_CalendarAccess
+        {
+            public readonly List<TimedEvent> Added = new List<TimedEvent>();
+
+            public Task<bool> AddAppointment(TimedEvent timedEvent)
+            {
+                Added.Add(timedEvent);
+                return Task.FromResult(true);
+            }
+        }
+    }
+}

@@ -1,0 +1,134 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using Android;
+using Android.App;
+using Android.Content;
+using Android.Content.PM;
+using DalbeNex.Mobile.App.App_Android;
+using DalbeNex.Mobile.App.App_Android.PlatformSpecificCode;
+using DalbeNex.Mobile.App.Frontend.Pages;
+using DalbeNex.Mobile.App.Frontend.PseudoPages;
+using DalbeNex.Mobile.App.Shared.Configuration;
+using DalbeNex.Mobile.App.Shared.Interfaces;
+using DalbeNex.Mobile.App.Shared.ModelAccess;
+using DalbeNex.Mobile.Shared;
+using DalbeNex.Tests.Shared;
+using Firebase.Messaging;
+using JavaSide;
+using WindowsAzure.Messaging;
+using Xamarin.Forms;
+using Xunit;
+using FrontApp = DalbeNex.Mobile.App.Frontend.App;
+using TagHandler = DalbeNex.Mobile.App.Shared.Notifications.TagHandler;
+
+namespace DalbeNex.Tests.Start
+{
+    /// <summary>
+    /// The Android head started as the host starts it (MainActivity with the launch intent, then
+    /// resumed), with its own notification handler and beacon manager, on the App fixture's data.
+    /// </summary>
+    [Collection("App")]
+    public class StartTests : IDisposable
+    {
+        private readonly AppFixture app;
+
+        public StartTests(AppFixture app)
+        {
+            this.app = app;
+            DependencyService.RegisterSingleton<I_FolderResolver>(new Folders { UserFolder = app.UserDir });
+            DependencyService.Register<I_NotificationHandler, NotificationHandler>();
+        }
+
+        public void Dispose()
+        {
+            DependencyService.RegisterSingleton<I_NotificationHandler>(app.Notifications);
+            DependencyService.RegisterSingleton<I_BeaconManager>(app.BeaconManager);
+        }
+
+        [Fact]
+        public void MainActivityShowsTheStartPageOnAPortraitScreen()
+        {
+            var activity = Launch();
+            Assert.IsType<StartPage>(((PseudoPageFrame)Xamarin.Forms.Application.Current.MainPage).CurrentPage);
+            Assert.False(activity.ActionBar.IsShowing);
+            Assert.Equal(ScreenOrientation.Portrait, activity.RequestedOrientation);
+            Assert.Equal(360, FrontApp.DisplayScreenWidth);
+        }
+
+        [Fact]
+        public void TheStartRegistersANewPushTokenAtTheHubWithTheCurrentTags()
+        {
+            var before = NotificationHub.Registrations.Count;
+            Launch();
+            Assert.True(SpinWait.SpinUntil(() => NotificationHub.Registrations.Count > before, TimeSpan.FromSeconds(10)));
+            var registration = NotificationHub.Registrations.Last();
+            Assert.Equal(BaseConfigAccess.Shared.NotificationHubPath, registration.NotificationHubPath);
+            Assert.False(string.IsNullOrEmpty(registration.PNSHandle));
+            Assert.Equal(TagHandler.ResolveCurrentTags(), registration.Tags);
+        }
+
+        [Fact]
+        public void APushMessageIsPostedAndItsTapOpensTheObject()
+        {
+            AppStateInformation opened = null;
+            PseudoPageFrame.PageFactories.TryGetValue(NavigationTarget.ExhibitorDetail, out var factory);
+            PseudoPageFrame.PageFactories[NavigationTarget.ExhibitorDetail] = info =>
+            {
+                opened = info;
+                return null;
+            };
+            try
+            {
+                Launch();
+                FirebaseMessagingService.Deliver(new RemoteMessage(new Dictionary<string, string>
+                {
+                    { "message", "Meet us at booth 1-100" },
+                    { "custom", "{\"notification-type\":\"custom\",\"object-type\":\"exhibitor\",\"object-id\":\"1001\"}" },
+                }));
+                var posted = DeviceRecorder.Notifications.Last().Notification;
+                Assert.Equal("Meet us at booth 1-100", posted.Extras.GetString(Android.App.Notification.ExtraText));
+
+                posted.ContentIntent.Send();
+                Assert.Equal(SyncTypes.Exhibitor, opened.SyncType);
+                Assert.Equal("1001", opened.GetValue<string>(NavInfoKey.SyncObjectId));
+            }
+            finally
+            {
+                PseudoPageFrame.PageFactories.Remove(NavigationTarget.ExhibitorDetail);
+                if (factory != null)
+                {
+                    PseudoPageFrame.PageFactories[NavigationTarget.ExhibitorDetail] = factory;
+                }
+            }
+        }
+
+        [Fact]
+        public void ARegionEnteredOverTheBeaconBindingPostsItsMessage()
+        {
+            DependencyService.Register<I_BeaconManager, BeaconManager>();
+            var activity = Launch();
+            // The answer to the location request restarts the region monitoring.
+            activity.OnRequestPermissionsResult((int)PermissionRequestCodes.LocationRequestForRegionBeacons,
+                new[] { Manifest.Permission.AccessFineLocation }, new[] { Permission.Granted });
+
+            AltBeaconLibrary.ScanCycle(new[] { (StaticConfig.UuidOblanor, 1, 2, -70) });
+            var posted = DeviceRecorder.Notifications.Last().Notification;
+            Assert.Equal("Welcome to hall 1!", posted.Extras.GetString(Android.App.Notification.ExtraText));
+            AltBeaconLibrary.ScanCycle(new (string, int, int, int)[0]);
+        }
+
+        private static MainActivity Launch()
+        {
+            return (MainActivity)ActivityStarter.Launch(typeof(MainActivity), new Intent("android.intent.action.MAIN"));
+        }
+
+        private class Folders : I_FolderResolver
+        {
+            public string UserFolder { get; set; }
+
+            public string PhotoTargetFolder => UserFolder;
+        }
+    }
+}
