@@ -42,12 +42,13 @@ namespace Stubs.AndroidHost
         private static bool quit;
         private static int shownIntents;
 
-        /// <summary>Usage: AndroidHost [DATAFOLDER]; the server's data folder defaults to stubs/SyncServer/data.</summary>
+        /// <summary>Usage: AndroidHost [DATAFOLDER [DEVICEFOLDER]]; the server's data folder defaults to stubs/SyncServer/data, the device folder to a new one.</summary>
         public static int Main(string[] args)
         {
             Console.OutputEncoding = Encoding.UTF8;
             var data = Path.GetFullPath(args.Length > 0 ? args[0] : SampleData());
-            var device = Path.Combine(Path.GetTempPath(), "dalbenex-device-" + Environment.ProcessId);
+            // A device folder given again keeps the app's data, as a restart of the app does.
+            var device = args.Length > 1 ? Path.GetFullPath(args[1]) : Path.Combine(Path.GetTempPath(), "dalbenex-device-" + Environment.ProcessId);
             // The app's private files folder (MyDocuments, which is HOME/Documents here) and external storage.
             Environment.SetEnvironmentVariable("HOME", device);
             Directory.CreateDirectory(Path.Combine(device, "Documents"));
@@ -71,12 +72,15 @@ namespace Stubs.AndroidHost
                     Run(() => MainLoop.RunUntil(() => quit, TimeSpan.FromMinutes(1)));
                 }
             }
-            try
+            if (args.Length < 2)
             {
-                Directory.Delete(device, true);
-            }
-            catch (IOException)
-            {
+                try
+                {
+                    Directory.Delete(device, true);
+                }
+                catch (IOException)
+                {
+                }
             }
             return 0;
         }

@@ -3,6 +3,7 @@
 // views, list rows, fields, switches). Elements whose type the app gave a renderer get it, as
 // the platform attaches renderers to what it shows.
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
@@ -111,6 +112,9 @@ namespace Stubs.AndroidHost
                     {
                         Line(depth, "web: " + page);
                     }
+                    break;
+                case DalbeNex.Mobile.App.Frontend.Views.CarFinderMapView map:
+                    Line(depth, "map: " + (map.CarLocation == null ? "no car marked" : string.Format(CultureInfo.InvariantCulture, "car at {0}, {1}", map.CarLocation.Latitude, map.CarLocation.Longitude)));
                     break;
                 case ListView list:
                     WalkRows(list, depth);

@@ -8,8 +8,6 @@ namespace Urho
     public static class MathHelper
     {
         public static float DegreesToRadians(float degrees) => degrees * (float)Math.PI / 180f;
-
-        public static float RadiansToDegrees(float radians) => radians * 180f / (float)Math.PI;
     }
 
     /// <summary>A two-dimensional vector.</summary>
@@ -23,18 +21,6 @@ namespace Urho
             X = x;
             Y = y;
         }
-
-        public static readonly Vector2 Zero = new Vector2(0, 0);
-        public static readonly Vector2 One = new Vector2(1, 1);
-
-        public float Length => (float)Math.Sqrt(X * X + Y * Y);
-
-        public static Vector2 operator +(Vector2 a, Vector2 b) => new Vector2(a.X + b.X, a.Y + b.Y);
-        public static Vector2 operator -(Vector2 a, Vector2 b) => new Vector2(a.X - b.X, a.Y - b.Y);
-        public static Vector2 operator *(Vector2 a, float s) => new Vector2(a.X * s, a.Y * s);
-        public static Vector2 operator /(Vector2 a, float s) => new Vector2(a.X / s, a.Y / s);
-        public static bool operator ==(Vector2 a, Vector2 b) => a.Equals(b);
-        public static bool operator !=(Vector2 a, Vector2 b) => !a.Equals(b);
 
         public bool Equals(Vector2 other) => X == other.X && Y == other.Y;
         public override bool Equals(object obj) => obj is Vector2 v && Equals(v);
@@ -53,8 +39,6 @@ namespace Urho
             X = x;
             Y = y;
         }
-
-        public static IntVector2 operator -(IntVector2 a, IntVector2 b) => new IntVector2(a.X - b.X, a.Y - b.Y);
 
         public bool Equals(IntVector2 other) => X == other.X && Y == other.Y;
         public override bool Equals(object obj) => obj is IntVector2 v && Equals(v);
@@ -77,16 +61,10 @@ namespace Urho
         }
 
         public static readonly Vector3 Zero = new Vector3(0, 0, 0);
-        public static readonly Vector3 One = new Vector3(1, 1, 1);
-        public static readonly Vector3 UnitX = new Vector3(1, 0, 0);
         public static readonly Vector3 UnitY = new Vector3(0, 1, 0);
         public static readonly Vector3 UnitZ = new Vector3(0, 0, 1);
         public static readonly Vector3 Up = UnitY;
-        public static readonly Vector3 Down = new Vector3(0, -1, 0);
-        public static readonly Vector3 Right = UnitX;
-        public static readonly Vector3 Left = new Vector3(-1, 0, 0);
         public static readonly Vector3 Forward = UnitZ;
-        public static readonly Vector3 Back = new Vector3(0, 0, -1);
 
         public float LengthSquared => X * X + Y * Y + Z * Z;
 
@@ -102,29 +80,13 @@ namespace Urho
             }
         }
 
-        public static Vector3 Normalize(Vector3 v) => v.Normalized;
-
-        public static float Dot(Vector3 a, Vector3 b) => a.X * b.X + a.Y * b.Y + a.Z * b.Z;
-
         public static Vector3 Cross(Vector3 a, Vector3 b)
             => new Vector3(a.Y * b.Z - a.Z * b.Y, a.Z * b.X - a.X * b.Z, a.X * b.Y - a.Y * b.X);
 
-        public static float Distance(Vector3 a, Vector3 b) => (a - b).Length;
-
-        public static Vector3 Lerp(Vector3 a, Vector3 b, float t) => a + (b - a) * t;
-
         public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.X + b.X, a.Y + b.Y, a.Z + b.Z);
         public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
-        public static Vector3 operator -(Vector3 a) => new Vector3(-a.X, -a.Y, -a.Z);
         public static Vector3 operator *(Vector3 a, float s) => new Vector3(a.X * s, a.Y * s, a.Z * s);
-        public static Vector3 operator *(float s, Vector3 a) => a * s;
-        /// <summary>Component-wise product.</summary>
-        public static Vector3 operator *(Vector3 a, Vector3 b) => new Vector3(a.X * b.X, a.Y * b.Y, a.Z * b.Z);
         public static Vector3 operator /(Vector3 a, float s) => new Vector3(a.X / s, a.Y / s, a.Z / s);
-        /// <summary>Component-wise quotient.</summary>
-        public static Vector3 operator /(Vector3 a, Vector3 b) => new Vector3(a.X / b.X, a.Y / b.Y, a.Z / b.Z);
-        public static bool operator ==(Vector3 a, Vector3 b) => a.Equals(b);
-        public static bool operator !=(Vector3 a, Vector3 b) => !a.Equals(b);
 
         public bool Equals(Vector3 other) => X == other.X && Y == other.Y && Z == other.Z;
         public override bool Equals(object obj) => obj is Vector3 v && Equals(v);
@@ -148,23 +110,6 @@ namespace Urho
             X = x;
             Y = y;
             Z = z;
-        }
-
-        /// <summary>Rotation of <paramref name="angle"/> degrees about <paramref name="axis"/>.</summary>
-        public Quaternion(float angle, Vector3 axis)
-        {
-            var half = MathHelper.DegreesToRadians(angle) / 2;
-            var a = axis.Normalized * (float)Math.Sin(half);
-            W = (float)Math.Cos(half);
-            X = a.X;
-            Y = a.Y;
-            Z = a.Z;
-        }
-
-        /// <summary>Rotation from Euler angles in degrees, applied as Y, then X, then Z.</summary>
-        public Quaternion(float pitch, float yaw, float roll)
-        {
-            this = new Quaternion(yaw, Vector3.UnitY) * new Quaternion(pitch, Vector3.UnitX) * new Quaternion(roll, Vector3.UnitZ);
         }
 
         public Quaternion Inverse
@@ -243,9 +188,6 @@ namespace Urho
             return v + t * q.W + Vector3.Cross(u, t);
         }
 
-        public static bool operator ==(Quaternion a, Quaternion b) => a.Equals(b);
-        public static bool operator !=(Quaternion a, Quaternion b) => !a.Equals(b);
-
         public bool Equals(Quaternion other) => W == other.W && X == other.X && Y == other.Y && Z == other.Z;
         public override bool Equals(object obj) => obj is Quaternion q && Equals(q);
         public override int GetHashCode() => HashCode.Combine(W, X, Y, Z);
@@ -268,18 +210,6 @@ namespace Urho
             A = a;
         }
 
-        public static readonly Color White = new Color(1, 1, 1);
-        public static readonly Color Gray = new Color(0.5f, 0.5f, 0.5f);
-        public static readonly Color Black = new Color(0, 0, 0);
-        public static readonly Color Red = new Color(1, 0, 0);
-        public static readonly Color Green = new Color(0, 1, 0);
-        public static readonly Color Blue = new Color(0, 0, 1);
-        public static readonly Color Yellow = new Color(1, 1, 0);
-        public static readonly Color Transparent = new Color(0, 0, 0, 0);
-
-        public static bool operator ==(Color a, Color b) => a.Equals(b);
-        public static bool operator !=(Color a, Color b) => !a.Equals(b);
-
         public bool Equals(Color other) => R == other.R && G == other.G && B == other.B && A == other.A;
         public override bool Equals(object obj) => obj is Color c && Equals(c);
         public override int GetHashCode() => HashCode.Combine(R, G, B, A);
@@ -292,13 +222,6 @@ namespace Urho
         public Vector3 Min;
         public Vector3 Max;
         public bool Defined;
-
-        public BoundingBox(Vector3 min, Vector3 max)
-        {
-            Min = min;
-            Max = max;
-            Defined = true;
-        }
 
         public Vector3 Center => (Min + Max) * 0.5f;
 
@@ -317,25 +240,7 @@ namespace Urho
             Max = new Vector3(Math.Max(Max.X, point.X), Math.Max(Max.Y, point.Y), Math.Max(Max.Z, point.Z));
         }
 
-        public bool IsInside(Vector3 point)
-            => Defined && point.X >= Min.X && point.X <= Max.X && point.Y >= Min.Y && point.Y <= Max.Y && point.Z >= Min.Z && point.Z <= Max.Z;
-
         public override string ToString() => Defined ? $"[{Min} - {Max}]" : "[undefined]";
-    }
-
-    /// <summary>A plane through <c>point</c> with the given normal.</summary>
-    public struct Plane
-    {
-        public Vector3 Normal;
-        public float D;
-
-        public Plane(Vector3 normal, Vector3 point)
-        {
-            Normal = normal.Normalized;
-            D = -Vector3.Dot(Normal, point);
-        }
-
-        public float Distance(Vector3 point) => Vector3.Dot(Normal, point) + D;
     }
 
     /// <summary>A half-line from <see cref="Origin"/> along the unit vector <see cref="Direction"/>.</summary>
@@ -348,20 +253,6 @@ namespace Urho
         {
             Origin = origin;
             Direction = direction.Normalized;
-        }
-
-        public Vector3 Project(float distance) => Origin + Direction * distance;
-
-        /// <summary>Distance to the plane along the ray, or infinity when the ray misses it.</summary>
-        public float HitDistance(Plane plane)
-        {
-            var d = Vector3.Dot(plane.Normal, Direction);
-            if (Math.Abs(d) < 1e-9f)
-            {
-                return float.PositiveInfinity;
-            }
-            var t = -plane.Distance(Origin) / d;
-            return t >= 0 ? t : float.PositiveInfinity;
         }
 
         /// <summary>Distance to the box along the ray (0 when starting inside), or infinity when the ray misses it.</summary>

@@ -13,20 +13,12 @@ namespace Urho
         public override string ToString() => $"{GetType().Name} '{Name}'";
     }
 
-    /// <summary>A mesh; its extent is undefined unless the app sets one.</summary>
-    public class Model : Resource
-    {
-        public BoundingBox BoundingBox { get; set; }
-    }
-
     /// <summary>The look of a surface, reduced to its diffuse colour.</summary>
     public class Material : Resource
     {
-        public Color DiffuseColor { get; set; } = Color.White;
+        public Color DiffuseColor { get; set; }
 
         public static Material FromColor(Color color) => new Material { DiffuseColor = color };
-
-        public Material Clone() => new Material { Name = Name, DiffuseColor = DiffuseColor };
     }
 }
 
@@ -36,17 +28,6 @@ namespace Urho.Resources
     public class ResourceCache
     {
         private readonly Dictionary<string, Resource> resources = new Dictionary<string, Resource>();
-
-        public ResourceCache(string assetsFolder)
-        {
-            AssetsFolder = assetsFolder;
-        }
-
-        public string AssetsFolder { get; }
-
-        public Model GetModel(string name) => Get<Model>(name);
-
-        public Material GetMaterial(string name) => Get<Material>(name);
 
         public Urho.Gui.Font GetFont(string name) => Get<Urho.Gui.Font>(name);
 
@@ -75,18 +56,9 @@ namespace Urho.Gui
     {
         public string Text { get; set; } = string.Empty;
 
-        public Font Font { get; private set; }
-
-        public float FontSize { get; private set; }
-
-        public Color Color { get; private set; } = Color.White;
-
+        /// <summary>Fonts only matter to drawing, which is not done here.</summary>
         public void SetFont(Font font, float size)
         {
-            Font = font;
-            FontSize = size;
         }
-
-        public void SetColor(Color color) => Color = color;
     }
 }

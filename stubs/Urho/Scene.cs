@@ -4,8 +4,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading.Tasks;
-using Urho.Actions;
 
 namespace Urho
 {
@@ -16,28 +14,14 @@ namespace Urho
 
         public Scene Scene => Node?.Scene;
 
-        public bool Enabled { get; set; } = true;
-
-        /// <summary>Detaches the component from its node.</summary>
-        public void Remove()
-        {
-            Node?.RemoveComponent(this);
-        }
-
         internal void Attach(Node node)
         {
             Node = node;
-            OnAttachedToNode(node);
         }
 
         internal void Detach()
         {
             Node = null;
-        }
-
-        /// <summary>Called once the component belongs to <paramref name="node"/>.</summary>
-        public virtual void OnAttachedToNode(Node node)
-        {
         }
     }
 
@@ -84,35 +68,16 @@ namespace Urho
 
         public Quaternion Rotation { get; set; } = Quaternion.Identity;
 
-        public Vector3 Scale { get; set; } = Vector3.One;
-
-        public void SetScale(float scale) => Scale = new Vector3(scale, scale, scale);
-
-        public Vector3 WorldScale => Parent == null ? Scale : Parent.WorldScale * Scale;
-
         public Quaternion WorldRotation
         {
             get => Parent == null ? Rotation : (Parent.WorldRotation * Rotation).Normalized;
             set => Rotation = Parent == null ? value : (Parent.WorldRotation.Inverse * value).Normalized;
         }
 
-        public Vector3 WorldPosition
-        {
-            get => Parent == null ? Position : Parent.LocalToWorld(Position);
-            set => Position = Parent == null ? value : Parent.WorldToLocal(value);
-        }
+        public Vector3 WorldPosition => Parent == null ? Position : Parent.LocalToWorld(Position);
 
         /// <summary>Transforms a point from this node's space to world space.</summary>
-        public Vector3 LocalToWorld(Vector3 point) => WorldRotation * (WorldScale * point) + WorldPosition;
-
-        /// <summary>Transforms a world-space point to this node's space.</summary>
-        public Vector3 WorldToLocal(Vector3 point) => (WorldRotation.Inverse * (point - WorldPosition)) / WorldScale;
-
-        /// <summary>Moves the node along its own axes.</summary>
-        public void Translate(Vector3 delta) => Position += Rotation * delta;
-
-        /// <summary>Rotates the node about its own axes.</summary>
-        public void Rotate(Quaternion delta) => Rotation = (Rotation * delta).Normalized;
+        public Vector3 LocalToWorld(Vector3 point) => WorldRotation * point + WorldPosition;
 
         /// <summary>Turns the node so its forward axis points at the world-space target.</summary>
         public void LookAt(Vector3 target) => LookAt(target, Vector3.Up);
@@ -144,26 +109,6 @@ namespace Urho
             node.Parent = this;
             children.Add(node);
         }
-
-        public void RemoveChild(Node node)
-        {
-            if (node != null && children.Remove(node))
-            {
-                node.Parent = null;
-            }
-        }
-
-        public void RemoveAllChildren()
-        {
-            foreach (var child in children)
-            {
-                child.Parent = null;
-            }
-            children.Clear();
-        }
-
-        /// <summary>Detaches the node from its parent.</summary>
-        public void Remove() => Parent?.RemoveChild(this);
 
         /// <summary>The first child of that name; with <paramref name="recursive"/>, searched depth-first below this node.</summary>
         public Node GetChild(string name, bool recursive = false)
@@ -219,19 +164,6 @@ namespace Urho
             return children.Select(c => c.GetComponent<T>(true)).FirstOrDefault(c => c != null);
         }
 
-        /// <summary>
-        /// Runs the actions one after another. No frames are drawn here, so each action takes its
-        /// end state at once and the task is complete on return.
-        /// </summary>
-        public Task RunActionsAsync(params FiniteTimeAction[] actions)
-        {
-            foreach (var action in actions)
-            {
-                action.Finish(this);
-            }
-            return Task.CompletedTask;
-        }
-
         /// <summary>True when this node and all its ancestors are enabled.</summary>
         internal bool IsEnabledInHierarchy => Enabled && (Parent == null || Parent.IsEnabledInHierarchy);
 
@@ -258,9 +190,7 @@ namespace Urho
     /// <summary>A hit of <see cref="Octree.Raycast"/>.</summary>
     public struct RayQueryResult
     {
-        public Vector3 Position;
         public float Distance;
-        public Drawable Drawable;
         public Node Node;
     }
 
@@ -278,12 +208,12 @@ namespace Urho
             }
             foreach (var node in root.SelfAndDescendants().Where(n => n.IsEnabledInHierarchy))
             {
-                foreach (var drawable in node.Components.OfType<Drawable>().Where(d => d.Enabled))
+                foreach (var drawable in node.Components.OfType<Drawable>())
                 {
                     var distance = ray.HitDistance(drawable.WorldBoundingBox);
                     if (distance <= maxDistance)
                     {
-                        results.Add(new RayQueryResult { Position = ray.Project(distance), Distance = distance, Drawable = drawable, Node = node });
+                        results.Add(new RayQueryResult { Distance = distance, Node = node });
                     }
                 }
             }
@@ -325,26 +255,9 @@ namespace Urho
         }
     }
 
-    /// <summary>Draws a model with a material.</summary>
-    public class StaticModel : Drawable
-    {
-        public Model Model { get; set; }
-
-        public Material Material { get; set; }
-
-        public void SetMaterial(Material material) => Material = material;
-
-        public override BoundingBox BoundingBox => Model?.BoundingBox ?? default;
-    }
-
     /// <summary>Kinds of primitives of a <see cref="CustomGeometry"/>.</summary>
     public enum PrimitiveType
     {
-        TriangleList,
-        LineList,
-        PointList,
-        TriangleStrip,
-        LineStrip,
         TriangleFan
     }
 
@@ -352,17 +265,11 @@ namespace Urho
     public class CustomGeometry : Drawable
     {
         private readonly List<List<Vector3>> geometries = new List<List<Vector3>>();
-        private readonly List<PrimitiveType> primitiveTypes = new List<PrimitiveType>();
         private List<Vector3> current;
 
         public Material Material { get; set; }
 
         public void SetMaterial(Material material) => Material = material;
-
-        /// <summary>Vertices of each geometry, in the node's space.</summary>
-        public IReadOnlyList<IReadOnlyList<Vector3>> Vertices => geometries;
-
-        public PrimitiveType GetPrimitiveType(int index) => primitiveTypes[index];
 
         /// <summary>Starts (or restarts) the geometry at <paramref name="index"/>.</summary>
         public void BeginGeometry(uint index, PrimitiveType type)
@@ -370,24 +277,12 @@ namespace Urho
             while (geometries.Count <= index)
             {
                 geometries.Add(new List<Vector3>());
-                primitiveTypes.Add(PrimitiveType.TriangleList);
             }
             current = geometries[(int)index];
             current.Clear();
-            primitiveTypes[(int)index] = type;
         }
 
         public void DefineVertex(Vector3 position) => current?.Add(position);
-
-        /// <summary>Normals only matter to lighting, which is not done here.</summary>
-        public void DefineNormal(Vector3 normal)
-        {
-        }
-
-        /// <summary>Vertex colours only matter to drawing, which is not done here.</summary>
-        public void DefineColor(Color color)
-        {
-        }
 
         public void Commit() => current = null;
 
@@ -405,72 +300,30 @@ namespace Urho
         }
     }
 
-    /// <summary>Kinds of light.</summary>
-    public enum LightType
-    {
-        Directional,
-        Spot,
-        Point
-    }
-
-    /// <summary>A light source; its direction is its node's forward axis.</summary>
-    public class Light : Component
-    {
-        public LightType LightType { get; set; } = LightType.Point;
-
-        public Color Color { get; set; } = Color.White;
-
-        public float Brightness { get; set; } = 1f;
-
-        public float Range { get; set; } = 10f;
-    }
-
     /// <summary>
     /// A camera: its node's forward axis is the view direction. Screen coordinates given to it are
     /// normalised (0..1, y down).
     /// </summary>
     public class Camera : Component
     {
-        private float aspectRatio = 1f;
-
         /// <summary>Vertical field of view in degrees.</summary>
-        public float Fov { get; set; } = 45f;
+        public float Fov { get; } = 45f;
 
-        public float NearClip { get; set; } = 0.1f;
-
-        public float FarClip { get; set; } = 1000f;
-
-        public bool Orthographic { get; set; }
-
-        /// <summary>Height of the view in world units when orthographic.</summary>
-        public float OrthoSize { get; set; } = 20f;
-
-        public float Zoom { get; set; } = 1f;
-
-        /// <summary>True while the aspect ratio follows the graphics size of the current application.</summary>
-        public bool AutoAspectRatio { get; set; } = true;
-
+        /// <summary>Follows the graphics size of the current application.</summary>
         public float AspectRatio
         {
             get
             {
                 var graphics = Application.Current?.Graphics;
-                return AutoAspectRatio && graphics != null && graphics.Width > 0 && graphics.Height > 0
+                return graphics != null && graphics.Width > 0 && graphics.Height > 0
                     ? (float)graphics.Width / graphics.Height
-                    : aspectRatio;
-            }
-            set
-            {
-                aspectRatio = value;
-                AutoAspectRatio = false;
+                    : 1f;
             }
         }
 
         private Vector2 HalfViewSize(float depth)
         {
-            var halfHeight = Orthographic
-                ? OrthoSize / 2 / Zoom
-                : (float)Math.Tan(MathHelper.DegreesToRadians(Fov) / 2) / Zoom * depth;
+            var halfHeight = (float)Math.Tan(MathHelper.DegreesToRadians(Fov) / 2) * depth;
             return new Vector2(halfHeight * AspectRatio, halfHeight);
         }
 
@@ -479,21 +332,18 @@ namespace Urho
         {
             var half = HalfViewSize(1);
             var offset = new Vector3((2 * x - 1) * half.X, (1 - 2 * y) * half.Y, 0);
-            var rotation = Node.WorldRotation;
-            return Orthographic
-                ? new Ray(Node.WorldPosition + rotation * offset, rotation * Vector3.Forward)
-                : new Ray(Node.WorldPosition, rotation * (offset + Vector3.Forward));
+            return new Ray(Node.WorldPosition, Node.WorldRotation * (offset + Vector3.Forward));
         }
 
-        /// <summary>The normalised screen point of a world position; points behind a perspective camera give NaN.</summary>
+        /// <summary>The normalised screen point of a world position; points behind the camera give NaN.</summary>
         public Vector2 WorldToScreenPoint(Vector3 worldPosition)
         {
             var local = Node.WorldRotation.Inverse * (worldPosition - Node.WorldPosition);
-            if (!Orthographic && local.Z <= 0)
+            if (local.Z <= 0)
             {
                 return new Vector2(float.NaN, float.NaN);
             }
-            var half = HalfViewSize(Orthographic ? 1 : local.Z);
+            var half = HalfViewSize(local.Z);
             return new Vector2((local.X / half.X + 1) / 2, (1 - local.Y / half.Y) / 2);
         }
     }

@@ -23,6 +23,7 @@ using Oblanor.Storage.Index.Api;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Xunit;
+using static DalbeNex.Tests.Shared.Screens;
 using FrontApp = DalbeNex.Mobile.App.Frontend.App;
 using LinkAction = DalbeNex.Mobile.App.Shared.LinkHandling.Action;
 
@@ -45,7 +46,7 @@ namespace DalbeNex.Tests.CarFinderCms
         [Fact]
         public void APreciseFixSetsTheCarLocationThatARestartShowsAgain()
         {
-            var frame = StartApp();
+            var frame = app.StartApp();
             Tap(MenuButton(frame, BaseConfigAccess.Shared.StartPageButtonCarfinderTitle["en"]));
             Assert.IsType<CarFinderPseudoPage>(frame.CurrentPage);
             var map = Descendants(frame.Detail).OfType<CarFinderMapView>().Single();
@@ -63,7 +64,7 @@ namespace DalbeNex.Tests.CarFinderCms
             setLocation.Command.Execute(null);
 
             Assert.Equal(49.4175, StoredSettings().CarLocationLatitude);
-            frame = StartApp();
+            frame = app.StartApp();
             Tap(MenuButton(frame, BaseConfigAccess.Shared.StartPageButtonCarfinderTitle["en"]));
             var location = Descendants(frame.Detail).OfType<CarFinderMapView>().Single().CarLocation;
             Assert.Equal((49.4175, 11.1123), (location.Latitude, location.Longitude));
@@ -73,7 +74,7 @@ namespace DalbeNex.Tests.CarFinderCms
         public void TheNoteIsKeptAndPhotosAreTakenShownAndDeleted()
         {
             DependencyService.RegisterSingleton<I_CameraPresenter>(new Camera());
-            var frame = StartApp();
+            var frame = app.StartApp();
             Tap(MenuButton(frame, BaseConfigAccess.Shared.StartPageButtonCarfinderTitle["en"]));
             var openNote = Descendants(frame.Detail).OfType<StackLayout>().Single(s => s.GestureRecognizers.Count > 0);
             ((TapGestureRecognizer)openNote.GestureRecognizers[0]).Command.Execute(null);
@@ -100,7 +101,7 @@ namespace DalbeNex.Tests.CarFinderCms
         [Fact]
         public void TheMenuShowsCmsPagesWithTheirBannerAndTheirLinksAreHandled()
         {
-            var frame = StartApp();
+            var frame = app.StartApp();
             Tap(MenuButton(frame, "Imprint"));
             Assert.IsType<CmsPseudoPage>(frame.CurrentPage);
             Assert.Contains("Imprint", Descendants(frame.Detail).OfType<Label>().Select(l => l.Text));
@@ -129,14 +130,6 @@ namespace DalbeNex.Tests.CarFinderCms
             Assert.Contains("<h1>Privacy</h1>", ((HtmlWebViewSource)Descendants(frame.Detail).OfType<CustomWebView>().Single().Source).Html);
         }
 
-        private PseudoPageFrame StartApp()
-        {
-            Forms.Init(new Android.App.Activity(), null);
-            DependencyService.RegisterSingleton<I_FolderResolver>(new Folders { UserFolder = app.UserDir });
-            CultureInfo.DefaultThreadCurrentUICulture = CultureInfo.CurrentUICulture = CultureInfo.GetCultureInfo("en");
-            return (PseudoPageFrame)new FrontApp().MainPage;
-        }
-
         private UserSettings StoredSettings()
         {
             using (var index = new LuceneIndexFactoryResolver().LuceneIndexFactory().CreateDirectoryIndex(LuceneDataManager.IndexFolderPath(LuceneIndexConfigId.UserDataIndex, AppFixture.Language, app.UserDir)))
@@ -150,23 +143,6 @@ namespace DalbeNex.Tests.CarFinderCms
         private static Button MenuButton(PseudoPageFrame frame, string text)
         {
             return Descendants(frame.Flyout).OfType<Button>().Single(b => b.Text == text);
-        }
-
-        private static void Tap(Button button)
-        {
-            button.Command.Execute(null);
-        }
-
-        private static IEnumerable<Element> Descendants(Element element)
-        {
-            return new[] { element }.Concat(((IElementController)element).LogicalChildren.SelectMany(Descendants));
-        }
-
-        private class Folders : I_FolderResolver
-        {
-            public string UserFolder { get; set; }
-
-            public string PhotoTargetFolder => UserFolder;
         }
 
         /// <summary>

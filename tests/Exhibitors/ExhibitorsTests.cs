@@ -19,6 +19,7 @@ using DalbeNex.Mobile.Shared.Models;
 using DalbeNex.Tests.Shared;
 using Xamarin.Forms;
 using Xunit;
+using static DalbeNex.Tests.Shared.Screens;
 using FrontApp = DalbeNex.Mobile.App.Frontend.App;
 
 namespace DalbeNex.Tests.Exhibitors
@@ -68,7 +69,7 @@ namespace DalbeNex.Tests.Exhibitors
             var frame = OpenPlan();
             TapRow(frame, 0, 0);
             Assert.Equal(NavigationTarget.ExhibitorDetail, frame.CurrentPage.Target);
-            Assert.Superset(new HashSet<string> { "Acme Microsystems", "Germany", "Erika Muster\nerika.muster@acme.example", "https://acme.example/", "Microcontrollers" }, Texts(frame));
+            Assert.Superset(new HashSet<string> { "Acme Microsystems", "Germany", "Erika Muster\nerika.muster@acme.example", "https://acme.example/", "Microcontrollers" }, Texts(frame).ToHashSet());
 
             TapRow(frame, 0, 0);
             Assert.Equal(NavigationTarget.ProductDetail, frame.CurrentPage.Target);
@@ -177,40 +178,10 @@ namespace DalbeNex.Tests.Exhibitors
         /// </summary>
         private PseudoPageFrame OpenPlan()
         {
-            Forms.Init(new Android.App.Activity(), null);
-            DependencyService.RegisterSingleton<I_FolderResolver>(new Folders { UserFolder = app.UserDir });
-            CultureInfo.DefaultThreadCurrentUICulture = CultureInfo.CurrentUICulture = CultureInfo.GetCultureInfo("en");
-            var frame = (PseudoPageFrame)new FrontApp().MainPage;
+            var frame = app.StartApp();
             Tap(frame.Detail, BaseConfigAccess.Shared.StartPageButtonExhibitorsAndProductsTitle["en"]);
             Assert.IsType<PlanListPage>(frame.CurrentPage);
             return frame;
-        }
-
-        private static void Tap(Element root, string text)
-        {
-            Tap(root, e => (e as Label)?.Text == text || (e as Button)?.Text == text);
-        }
-
-        /// <summary>
-        /// Taps the first element that matches: its button, or the tap recognizer of it or of its nearest parent having one
-        /// </summary>
-        private static void Tap(Element root, Func<Element, bool> match)
-        {
-            for (var element = Descendants(root).First(match); ; element = element.Parent)
-            {
-                if (element is Button button)
-                {
-                    ((IButtonController)button).SendClicked();
-                    return;
-                }
-
-                var tap = (element as View)?.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault();
-                if (tap != null)
-                {
-                    tap.Command.Execute(tap.CommandParameter);
-                    return;
-                }
-            }
         }
 
         /// <summary>
@@ -239,21 +210,5 @@ namespace DalbeNex.Tests.Exhibitors
             return List(frame, n).ItemsSource.Cast<ExhibitorProductItemVM>().Select(i => i.MainText).ToList();
         }
 
-        private static HashSet<string> Texts(PseudoPageFrame frame)
-        {
-            return Descendants(frame.Detail).Select(e => (e as Label)?.Text ?? (e as Button)?.Text).Where(t => t != null).ToHashSet();
-        }
-
-        private static IEnumerable<Element> Descendants(Element element)
-        {
-            return new[] { element }.Concat(((IElementController)element).LogicalChildren.SelectMany(Descendants));
-        }
-
-        private class Folders : I_FolderResolver
-        {
-            public string UserFolder { get; set; }
-
-            public string PhotoTargetFolder => UserFolder;
-        }
     }
 }

@@ -15,6 +15,7 @@ using DalbeNex.Tests.Shared;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Xunit;
+using static DalbeNex.Tests.Shared.Screens;
 using FrontApp = DalbeNex.Mobile.App.Frontend.App;
 using LinkAction = DalbeNex.Mobile.App.Shared.LinkHandling.Action;
 
@@ -37,7 +38,7 @@ namespace DalbeNex.Tests.Frontend
         [Fact]
         public void TheAppShowsTheStartPageWithTheBaseConfigTexts()
         {
-            var frame = StartApp();
+            var frame = app.StartApp();
             Assert.IsType<StartPage>(frame.CurrentPage);
             var config = BaseConfigAccess.Shared;
             var texts = Descendants(frame.Detail).OfType<Label>().Select(l => l.Text).ToList();
@@ -57,7 +58,7 @@ namespace DalbeNex.Tests.Frontend
         [Fact]
         public void ChangeAppStateNavigatesBroadcastsAndOpensDetails()
         {
-            var frame = StartApp();
+            var frame = app.StartApp();
             var start = frame.CurrentPage;
             var events = new TestPage(NavigationTarget.Events, false);
             TestPage detail = null;
@@ -96,7 +97,7 @@ namespace DalbeNex.Tests.Frontend
         [Fact]
         public void HandleLinkActsPerAction()
         {
-            var frame = StartApp();
+            var frame = app.StartApp();
             TestPage detail = null;
             var saved = new Dictionary<NavigationTarget, Func<AppStateInformation, PseudoPageBase>>(PseudoPageFrame.PageFactories);
             PseudoPageFrame.PageFactories[NavigationTarget.ProductDetail] = info => detail = new TestPage(NavigationTarget.ProductDetail, true, info);
@@ -131,7 +132,7 @@ namespace DalbeNex.Tests.Frontend
         [Fact]
         public async Task TheBellStartsTheSyncTheCheckOffered()
         {
-            var frame = StartApp();
+            var frame = app.StartApp();
             var start = frame.CurrentPage;
             app.AppendTables("{\"Type\":\"Exhibitor\",\"Data\":{\"ID\":\"1901\",\"Name\":\"Bell Labs\",\"SortName\":\"Bell Labs\",\"Country\":\"Germany\"}}");
 
@@ -163,7 +164,7 @@ namespace DalbeNex.Tests.Frontend
         [Fact]
         public void TheLanguageSwitchReadsTheDataOfTheOtherLanguage()
         {
-            var frame = StartApp();
+            var frame = app.StartApp();
             var saved = new Dictionary<NavigationTarget, Func<AppStateInformation, PseudoPageBase>>(PseudoPageFrame.PageFactories);
             PseudoPageFrame.PageFactories[NavigationTarget.Events] = info => new TestPage(NavigationTarget.Events, false) { Icon = OptionalMenuTypes.Language };
             try
@@ -193,37 +194,9 @@ namespace DalbeNex.Tests.Frontend
             }
         }
 
-        /// <summary>
-        /// Starts the platform and a new App as MainActivity does, with the fixture's user folder.
-        /// </summary>
-        private PseudoPageFrame StartApp()
-        {
-            Forms.Init(new Android.App.Activity(), null);
-            DependencyService.RegisterSingleton<I_FolderResolver>(new Folders { UserFolder = app.UserDir });
-            CultureInfo.DefaultThreadCurrentUICulture = CultureInfo.CurrentUICulture = CultureInfo.GetCultureInfo("en");
-            return (PseudoPageFrame)new FrontApp().MainPage;
-        }
-
         private static Button OptionalIcon(PseudoPageFrame frame)
         {
             return Descendants(frame.Detail).OfType<Grid>().First().Children.OfType<Button>().Last();
-        }
-
-        private static void Tap(Button button)
-        {
-            button.Command.Execute(null);
-        }
-
-        private static IEnumerable<Element> Descendants(Element element)
-        {
-            return new[] { element }.Concat(((IElementController)element).LogicalChildren.SelectMany(Descendants));
-        }
-
-        private class Folders : I_FolderResolver
-        {
-            public string UserFolder { get; set; }
-
-            public string PhotoTargetFolder => UserFolder;
         }
 
         /// <summary>

@@ -18,6 +18,7 @@ using DalbeNex.Tests.Shared;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Xunit;
+using static DalbeNex.Tests.Shared.Screens;
 using FrontApp = DalbeNex.Mobile.App.Frontend.App;
 
 namespace DalbeNex.Tests.Programme
@@ -39,7 +40,7 @@ namespace DalbeNex.Tests.Programme
         [Fact]
         public void StartLeadsThroughAGroupAndARowToAnEventWithItsSpeakers()
         {
-            var frame = StartApp();
+            var frame = app.StartApp();
             Tap(frame.Detail, "Programme");
             Assert.IsType<EventsPseudoPage>(frame.CurrentPage);
             Assert.Contains("Guided hall tours", Texts(frame));
@@ -63,7 +64,7 @@ namespace DalbeNex.Tests.Programme
         [Fact]
         public void TheStarPutsAnEventOnTheWatchListAndTakesItOff()
         {
-            var frame = StartApp();
+            var frame = app.StartApp();
             Open(SyncTypes.Event, "e2");
             var watched = WatchListAccess.Shared.IsWatched(WatchListItemType.Event, "e2");
             Tap(frame.Detail, e => e is Image image && ((FileImageSource)image.Source).File.Contains("Favourite"));
@@ -81,7 +82,7 @@ namespace DalbeNex.Tests.Programme
         {
             var calendar = new RecordingCalendar();
             DependencyService.RegisterSingleton<I_CalendarAccess>(calendar);
-            var frame = StartApp();
+            var frame = app.StartApp();
             Open(SyncTypes.SingleEvent, "se1");
             Tap(frame.Detail, Localization.Calendar_AddEvent_Button);
             Assert.Equal("se1", Assert.Single(calendar.Added).ID);
@@ -90,7 +91,7 @@ namespace DalbeNex.Tests.Programme
         [Fact]
         public void ContactAndWebsiteGoThroughTheLinks()
         {
-            var frame = StartApp();
+            var frame = app.StartApp();
             Open(SyncTypes.EventRow, "er1");
             Tap(frame.Detail, Localization.DetailPage_Contact_EnquiryButton_Text);
             Assert.Contains(new Uri("mailto:office@conference.example"), AndroidPlatformServices.OpenedUris);
@@ -104,7 +105,7 @@ namespace DalbeNex.Tests.Programme
         [Fact]
         public void AnEventLeadsToItsRowAndItsSpeakers()
         {
-            var frame = StartApp();
+            var frame = app.StartApp();
             Open(SyncTypes.Event, "e1");
             Tap(frame.Detail, "Secure boot");
             Assert.Contains("Session 1: Secure boot", Texts(frame));
@@ -118,7 +119,7 @@ namespace DalbeNex.Tests.Programme
         [Fact]
         public void TheListViewGroupsTheEventsByDay()
         {
-            var frame = StartApp();
+            var frame = app.StartApp();
             Tap(frame.Detail, "Programme");
             Tap(frame.Detail, e => e is Image image && ((FileImageSource)image.Source).File == "IconDark_BottomToggleList.png");
 
@@ -139,7 +140,7 @@ namespace DalbeNex.Tests.Programme
         [Fact]
         public void AHighlightOpensItsEvent()
         {
-            var frame = StartApp();
+            var frame = app.StartApp();
             Tap(frame.Detail, "Programme");
             Tap(frame.Detail, Localization.Highlights);
             Assert.Equal("Highlights", frame.CurrentPage.NavigationBarConfiguration.Title);
@@ -154,7 +155,7 @@ namespace DalbeNex.Tests.Programme
         [Fact]
         public void TheSearchNarrowsTheSpeakers()
         {
-            var frame = StartApp();
+            var frame = app.StartApp();
             Tap(frame.Flyout, Localization.PageTitle_RefereeList);
             Assert.Equal(2, List(frame).ItemsSource.Cast<object>().Count());
 
@@ -165,7 +166,7 @@ namespace DalbeNex.Tests.Programme
         [Fact]
         public async Task NewDataReachTheProgrammeAndUnknownEventsOpenNothing()
         {
-            var frame = StartApp();
+            var frame = app.StartApp();
             Tap(frame.Detail, "Programme");
             Open(SyncTypes.Event, "e9");
             Assert.IsType<EventsPseudoPage>(frame.CurrentPage);
@@ -187,47 +188,12 @@ namespace DalbeNex.Tests.Programme
             }
         }
 
-        private PseudoPageFrame StartApp()
-        {
-            Forms.Init(new Android.App.Activity(), null);
-            DependencyService.RegisterSingleton<I_FolderResolver>(new Folders { UserFolder = app.UserDir });
-            CultureInfo.DefaultThreadCurrentUICulture = CultureInfo.CurrentUICulture = CultureInfo.GetCultureInfo("en");
-            return (PseudoPageFrame)new FrontApp().MainPage;
-        }
-
         /// <summary>
         /// Opens an object's detail as a notification tap does
         /// </summary>
         private static void Open(SyncTypes type, string id)
         {
             PseudoPageFrame.ChangeAppState(NavigationTarget.CurrentActivePage, new AppStateInformation().Add(NavInfoKey.SyncType, type).Add(NavInfoKey.SyncItemId, id));
-        }
-
-        private static void Tap(Element root, string text)
-        {
-            Tap(root, e => (e as Label)?.Text == text || (e as Button)?.Text == text);
-        }
-
-        /// <summary>
-        /// Taps the first element that matches: its button, or the tap recognizer of it or of its nearest parent having one
-        /// </summary>
-        private static void Tap(Element root, Func<Element, bool> match)
-        {
-            for (var element = Descendants(root).First(match); ; element = element.Parent)
-            {
-                if (element is Button button)
-                {
-                    ((IButtonController)button).SendClicked();
-                    return;
-                }
-
-                var tap = (element as View)?.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault();
-                if (tap != null)
-                {
-                    tap.Command.Execute(tap.CommandParameter);
-                    return;
-                }
-            }
         }
 
         /// <summary>
@@ -251,23 +217,6 @@ namespace DalbeNex.Tests.Programme
         private static CustomListView List(PseudoPageFrame frame)
         {
             return Descendants(frame.Detail).OfType<CustomListView>().Single(l => l.IsVisible);
-        }
-
-        private static List<string> Texts(PseudoPageFrame frame)
-        {
-            return Descendants(frame.Detail).Select(e => (e as Label)?.Text ?? (e as Button)?.Text).Where(t => t != null).ToList();
-        }
-
-        private static IEnumerable<Element> Descendants(Element element)
-        {
-            return new[] { element }.Concat(((IElementController)element).LogicalChildren.SelectMany(Descendants));
-        }
-
-        private class Folders : I_FolderResolver
-        {
-            public string UserFolder { get; set; }
-
-            public string PhotoTargetFolder => UserFolder;
         }
 
         private class RecordingCalendar : I_CalendarAccess

@@ -20,6 +20,7 @@ using JavaSide;
 using WindowsAzure.Messaging;
 using Xamarin.Forms;
 using Xunit;
+using static DalbeNex.Tests.Shared.Screens;
 using FrontApp = DalbeNex.Mobile.App.Frontend.App;
 using TagHandler = DalbeNex.Mobile.App.Shared.Notifications.TagHandler;
 
@@ -124,11 +125,5 @@ namespace DalbeNex.Tests.Start
             return (MainActivity)ActivityStarter.Launch(typeof(MainActivity), new Intent("android.intent.action.MAIN"));
         }
 
-        private class Folders : I_FolderResolver
-        {
-            public string UserFolder { get; set; }
-
-            public string PhotoTargetFolder => UserFolder;
-        }
     }
 }

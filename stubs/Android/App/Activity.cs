@@ -31,8 +31,6 @@ namespace Android.App
 
         public ScreenOrientation RequestedOrientation { get; set; }
 
-        public bool IsFinishing { get; private set; }
-
         protected virtual void OnCreate(Bundle savedInstanceState)
         {
         }
@@ -98,7 +96,6 @@ namespace Android.App
 
         public virtual void Finish()
         {
-            IsFinishing = true;
             ActivityStarter.Remove(this);
         }
 
@@ -114,12 +111,6 @@ namespace Android.App
         public void PerformResume() => OnResume();
 
         public void PerformPause() => OnPause();
-
-        public void PerformDestroy()
-        {
-            OnDestroy();
-            ActivityStarter.Remove(this);
-        }
 
         public void PerformNewIntent(Intent intent) => OnNewIntent(intent);
 

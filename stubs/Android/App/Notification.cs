@@ -40,12 +40,6 @@ namespace Android.App
 
         public Bundle Extras { get; } = new Bundle();
 
-        public string ChannelId { get; internal set; }
-
-        public int Icon { get; internal set; }
-
-        public int Defaults { get; internal set; }
-
         public PendingIntent ContentIntent { get; set; }
 
         public NotificationFlags Flags { get; set; }
@@ -57,30 +51,18 @@ namespace Android.App
         public NotificationChannel(string id, string name, NotificationImportance importance)
         {
             Id = id;
-            Name = name;
-            Importance = importance;
         }
 
         public string Id { get; }
 
-        public string Name { get; }
-
-        public NotificationImportance Importance { get; }
-
         public string Description { get; set; }
-
-        public bool Lights { get; private set; }
-
-        public bool Vibration { get; private set; }
 
         public void EnableLights(bool lights)
         {
-            Lights = lights;
         }
 
         public void EnableVibration(bool vibration)
         {
-            Vibration = vibration;
         }
     }
 

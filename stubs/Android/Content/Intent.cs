@@ -1,5 +1,5 @@
-// Stand-in for Mono.Android's Android.Content.Intent: an action, data, flags, the activity class
-// it names and a real extras map, so a started intent carries what the caller put in.
+// Stand-in for Mono.Android's Android.Content.Intent: an action, flags, the activity class it
+// names and a real extras map, so a started intent carries what the caller put in.
 using System;
 using Android.OS;
 
@@ -35,8 +35,6 @@ namespace Android.Content
 
         public string Action { get; private set; }
 
-        public Android.Net.Uri Data { get; private set; }
-
         public ActivityFlags Flags { get; private set; }
 
         /// <summary>The activity class the intent names (the stand-in's form of its component), or null.</summary>
@@ -65,7 +63,6 @@ namespace Android.Content
 
         public Intent SetData(Android.Net.Uri data)
         {
-            Data = data;
             return this;
         }
 
@@ -101,11 +98,5 @@ namespace Android.Content
     /// <summary>The arguments of a dialog button click.</summary>
     public class DialogClickEventArgs : EventArgs
     {
-        public DialogClickEventArgs(int which)
-        {
-            Which = which;
-        }
-
-        public int Which { get; }
     }
 }

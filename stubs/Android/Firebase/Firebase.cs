@@ -6,14 +6,6 @@ using System;
 using System.Collections.Generic;
 using Android.App;
 
-namespace Firebase
-{
-    /// <summary>The Firebase app; the app names only its namespace.</summary>
-    public class FirebaseApp : Java.Lang.Object
-    {
-    }
-}
-
 namespace Firebase.Iid
 {
     /// <summary>The app instance's id at Firebase and its push token.</summary>

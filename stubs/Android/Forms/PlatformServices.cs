@@ -27,14 +27,8 @@ namespace Xamarin.Forms.Platform.Android
         private static readonly BlockingCollection<Action> queue = new BlockingCollection<Action>();
         private static Thread mainThread;
 
-        /// <summary>True once a host runs the loop.</summary>
-        public static bool IsAttached => mainThread != null;
-
         /// <summary>True on the main thread, and on every thread while no host runs the loop.</summary>
         public static bool IsMainThread => mainThread == null || mainThread == Thread.CurrentThread;
-
-        /// <summary>Number of actions waiting.</summary>
-        public static int PendingCount => queue.Count;
 
         /// <summary>Makes the calling thread the main thread, with a synchronization context that posts to the loop.</summary>
         public static void Attach()

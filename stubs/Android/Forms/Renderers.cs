@@ -26,10 +26,6 @@ namespace Xamarin.Forms.Platform.Android
     /// <summary>A renderer: the native side of a Xamarin.Forms element.</summary>
     public interface IVisualElementRenderer : IRegisterable
     {
-        VisualElement Element { get; }
-
-        AView View { get; }
-
         void SetElement(VisualElement element);
     }
 
@@ -46,10 +42,6 @@ namespace Xamarin.Forms.Platform.Android
         }
 
         public TElement Element { get; private set; }
-
-        VisualElement IVisualElementRenderer.Element => Element;
-
-        public AView View => this;
 
         /// <summary>When true, the child views of the element are packaged by the renderer; only kept as a flag here.</summary>
         protected bool AutoPackage { get; set; } = true;
@@ -136,10 +128,6 @@ namespace Xamarin.Forms.Platform.Android
 
     public class LabelRenderer : ViewRenderer<Label, global::Android.Widget.TextView>
     {
-        public LabelRenderer(AContext context) : base(context)
-        {
-        }
-
         [Obsolete("This constructor is obsolete as of version 2.5. Please use LabelRenderer(Context) instead.")]
         public LabelRenderer()
         {
@@ -168,10 +156,6 @@ namespace Xamarin.Forms.Platform.Android
 
     public class EntryRenderer : ViewRenderer<Entry, FormsEditText>
     {
-        public EntryRenderer(AContext context) : base(context)
-        {
-        }
-
         [Obsolete("This constructor is obsolete as of version 2.5. Please use EntryRenderer(Context) instead.")]
         public EntryRenderer()
         {
@@ -192,10 +176,6 @@ namespace Xamarin.Forms.Platform.Android
 
     public class EditorRenderer : ViewRenderer<Editor, FormsEditText>
     {
-        public EditorRenderer(AContext context) : base(context)
-        {
-        }
-
         [Obsolete("This constructor is obsolete as of version 2.5. Please use EditorRenderer(Context) instead.")]
         public EditorRenderer()
         {
@@ -215,10 +195,6 @@ namespace Xamarin.Forms.Platform.Android
 
     public class SwitchRenderer : ViewRenderer<Switch, global::Android.Widget.Switch>
     {
-        public SwitchRenderer(AContext context) : base(context)
-        {
-        }
-
         [Obsolete("This constructor is obsolete as of version 2.5. Please use SwitchRenderer(Context) instead.")]
         public SwitchRenderer()
         {
@@ -233,11 +209,6 @@ namespace Xamarin.Forms.Platform.Android
         {
         }
 
-        [Obsolete("This constructor is obsolete as of version 2.5. Please use ImageRenderer(Context) instead.")]
-        public ImageRenderer()
-        {
-        }
-
         protected override global::Android.Widget.ImageView CreateNativeControl() => new global::Android.Widget.ImageView(Context);
     }
 
@@ -247,20 +218,11 @@ namespace Xamarin.Forms.Platform.Android
         {
         }
 
-        [Obsolete("This constructor is obsolete as of version 2.5. Please use ListViewRenderer(Context) instead.")]
-        public ListViewRenderer()
-        {
-        }
-
         protected override global::Android.Widget.ListView CreateNativeControl() => new global::Android.Widget.ListView(Context);
     }
 
     public class WebViewRenderer : ViewRenderer<WebView, global::Android.Webkit.WebView>
     {
-        public WebViewRenderer(AContext context) : base(context)
-        {
-        }
-
         [Obsolete("This constructor is obsolete as of version 2.5. Please use WebViewRenderer(Context) instead.")]
         public WebViewRenderer()
         {
@@ -272,10 +234,6 @@ namespace Xamarin.Forms.Platform.Android
     /// <summary>The renderer of scroll views (on a device a nested scroll view holding the content).</summary>
     public class ScrollViewRenderer : VisualElementRenderer<ScrollView>
     {
-        public ScrollViewRenderer(AContext context) : base(context)
-        {
-        }
-
         [Obsolete("This constructor is obsolete as of version 2.5. Please use ScrollViewRenderer(Context) instead.")]
         public ScrollViewRenderer()
         {

@@ -1,6 +1,5 @@
 // Stand-in for Google Maps (Xamarin.GooglePlayServices.Maps). The map draws nothing: it keeps its
-// markers, camera, type and settings, and GetMapAsync hands the map over at once.
-using System.Collections.Generic;
+// type and settings, and GetMapAsync hands the map over at once.
 using Android.Content;
 using Android.Gms.Maps.Model;
 using Android.OS;
@@ -24,20 +23,11 @@ namespace Android.Gms.Maps
     /// <summary>A change of the camera: a target and a zoom level.</summary>
     public sealed class CameraUpdate : Java.Lang.Object
     {
-        internal CameraUpdate(LatLng target, float zoom)
-        {
-            Target = target;
-            Zoom = zoom;
-        }
-
-        internal LatLng Target { get; }
-
-        internal float Zoom { get; }
     }
 
     public static class CameraUpdateFactory
     {
-        public static CameraUpdate NewLatLngZoom(LatLng latLng, float zoom) => new CameraUpdate(latLng, zoom);
+        public static CameraUpdate NewLatLngZoom(LatLng latLng, float zoom) => new CameraUpdate();
     }
 
     /// <summary>Which map controls are shown.</summary>
@@ -48,14 +38,11 @@ namespace Android.Gms.Maps
         public bool MapToolbarEnabled { get; set; } = true;
     }
 
-    /// <summary>A map: markers, camera, type and settings.</summary>
+    /// <summary>A map: type and settings; markers and camera are not kept.</summary>
     public sealed class GoogleMap : Java.Lang.Object
     {
         public const int MapTypeNormal = 1;
         public const int MapTypeSatellite = 2;
-
-        readonly List<Marker> markers = new List<Marker>();
-        IOnMapClickListener clickListener;
 
         internal GoogleMap()
         {
@@ -63,7 +50,6 @@ namespace Android.Gms.Maps
 
         public interface IOnMapClickListener : IJavaObject
         {
-            void OnMapClick(LatLng point);
         }
 
         public int MapType { get; set; } = MapTypeNormal;
@@ -72,53 +58,27 @@ namespace Android.Gms.Maps
 
         public UiSettings UiSettings { get; } = new UiSettings();
 
-        /// <summary>Where the camera looks and its zoom level.</summary>
-        public CameraPosition CameraPosition { get; private set; } = new CameraPosition(new LatLng(0, 0), 2);
-
-        public IList<Marker> Markers
-        {
-            get { lock (markers) return markers.ToArray(); }
-        }
-
         public Marker AddMarker(MarkerOptions options)
         {
-            var marker = new Marker(options.Position, options.Title);
-            lock (markers)
-            {
-                markers.Add(marker);
-            }
-            return marker;
+            return new Marker();
         }
 
         /// <summary>Removes all markers.</summary>
         public void Clear()
         {
-            lock (markers)
-            {
-                markers.Clear();
-            }
         }
 
         public void MoveCamera(CameraUpdate update)
         {
-            CameraPosition = new CameraPosition(update.Target, update.Zoom);
         }
 
         /// <summary>Moves the camera (the animation takes no time here).</summary>
         public void AnimateCamera(CameraUpdate update)
         {
-            MoveCamera(update);
         }
 
         public void SetOnMapClickListener(IOnMapClickListener listener)
         {
-            clickListener = listener;
-        }
-
-        /// <summary>A tap on the map at point (the host's hook).</summary>
-        public void PerformClick(LatLng point)
-        {
-            clickListener?.OnMapClick(point);
         }
     }
 
@@ -169,36 +129,16 @@ namespace Android.Gms.Maps.Model
         public double Longitude { get; }
     }
 
-    /// <summary>Where the camera looks and its zoom level.</summary>
-    public sealed class CameraPosition : Java.Lang.Object
-    {
-        public CameraPosition(LatLng target, float zoom)
-        {
-            Target = target;
-            Zoom = zoom;
-        }
-
-        public LatLng Target { get; }
-
-        public float Zoom { get; }
-    }
-
     /// <summary>How a new marker looks.</summary>
     public sealed class MarkerOptions : Java.Lang.Object
     {
-        public LatLng Position { get; private set; }
-
-        public string Title { get; private set; }
-
         public MarkerOptions SetPosition(LatLng position)
         {
-            Position = position;
             return this;
         }
 
         public MarkerOptions SetTitle(string title)
         {
-            Title = title;
             return this;
         }
     }
@@ -206,23 +146,14 @@ namespace Android.Gms.Maps.Model
     /// <summary>A marker on the map.</summary>
     public sealed class Marker : Java.Lang.Object
     {
-        internal Marker(LatLng position, string title)
+        internal Marker()
         {
-            Position = position;
-            Title = title;
         }
-
-        public LatLng Position { get; }
-
-        public string Title { get; }
 
         public string Snippet { get; set; }
 
-        public bool IsInfoWindowShown { get; private set; }
-
         public void ShowInfoWindow()
         {
-            IsInfoWindowShown = true;
         }
     }
 }

@@ -7,24 +7,12 @@ using System.IO;
 
 namespace Android.Graphics
 {
-    /// <summary>An ARGB colour.</summary>
+    /// <summary>An ARGB colour; nothing is drawn, so no one reads its channels.</summary>
     public struct Color
     {
         public Color(int r, int g, int b, int a)
         {
-            R = (byte)r;
-            G = (byte)g;
-            B = (byte)b;
-            A = (byte)a;
         }
-
-        public byte R { get; }
-
-        public byte G { get; }
-
-        public byte B { get; }
-
-        public byte A { get; }
 
         public static Color Transparent => new Color(0, 0, 0, 0);
     }
@@ -39,14 +27,11 @@ namespace Android.Graphics
     {
         public sealed class Mode : Java.Lang.Object
         {
-            Mode(string name)
+            Mode()
             {
-                Name = name;
             }
 
-            public string Name { get; }
-
-            public static Mode SrcIn { get; } = new Mode("SRC_IN");
+            public static Mode SrcIn { get; } = new Mode();
         }
     }
 
@@ -55,13 +40,7 @@ namespace Android.Graphics
     {
         public PorterDuffColorFilter(Color color, PorterDuff.Mode mode)
         {
-            Color = color;
-            Mode = mode;
         }
-
-        public Color Color { get; }
-
-        public PorterDuff.Mode Mode { get; }
     }
 
     /// <summary>A 2D affine transform: x' = a*x + b*y + c, y' = d*x + e*y + f.</summary>
@@ -123,8 +102,6 @@ namespace Android.Graphics
 
         public int Height { get; }
 
-        public bool IsRecycled { get; private set; }
-
         public sealed class Config : Java.Lang.Object
         {
             public static Config Argb8888 { get; } = new Config();
@@ -156,7 +133,6 @@ namespace Android.Graphics
 
         public void Recycle()
         {
-            IsRecycled = true;
         }
 
         /// <summary>Reads a PNG or JPEG file's size; null for a file that is neither.</summary>

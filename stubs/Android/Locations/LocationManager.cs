@@ -20,7 +20,6 @@ namespace Android.Locations
 
     public enum Availability
     {
-        Available = 2,
     }
 
     /// <summary>What a location provider must offer.</summary>
@@ -41,10 +40,7 @@ namespace Android.Locations
 
         public Location(string provider)
         {
-            Provider = provider;
         }
-
-        public string Provider { get; }
 
         public double Latitude { get; set; }
 
@@ -67,12 +63,6 @@ namespace Android.Locations
     public interface ILocationListener : IJavaObject
     {
         void OnLocationChanged(Location location);
-
-        void OnProviderDisabled(string provider);
-
-        void OnProviderEnabled(string provider);
-
-        void OnStatusChanged(string provider, Availability status, Bundle extras);
     }
 
     /// <summary>The location service.</summary>

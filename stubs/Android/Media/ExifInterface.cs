@@ -9,10 +9,7 @@ namespace Android.Media
 
         public ExifInterface(string filename)
         {
-            FileName = filename;
         }
-
-        public string FileName { get; }
 
         /// <summary>The tag's value, or defaultValue when the file lacks it.</summary>
         public int GetAttributeInt(string tag, int defaultValue) => defaultValue;

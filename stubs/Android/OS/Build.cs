@@ -52,7 +52,7 @@ namespace Android.OS
     {
         public WakeLock NewWakeLock(WakeLockFlags levelAndFlags, string tag)
         {
-            return new WakeLock(levelAndFlags, tag);
+            return new WakeLock(tag);
         }
 
         /// <summary>A reference-counted lock: held while acquired more often than released.</summary>
@@ -60,17 +60,12 @@ namespace Android.OS
         {
             int count;
 
-            internal WakeLock(WakeLockFlags flags, string tag)
+            internal WakeLock(string tag)
             {
-                Flags = flags;
                 Tag = tag;
             }
 
-            public WakeLockFlags Flags { get; }
-
             public string Tag { get; }
-
-            public bool IsHeld => count > 0;
 
             public void Acquire()
             {

@@ -13,11 +13,6 @@ namespace Android.OS
     {
         readonly Dictionary<string, object> values = new Dictionary<string, object>();
 
-        public ICollection<string> KeySet()
-        {
-            lock (values) return new List<string>(values.Keys);
-        }
-
         /// <summary>The value under key, of any type, or null.</summary>
         public object Get(string key)
         {

@@ -11,7 +11,6 @@ namespace Android.Runtime
     {
         DoNotTransfer = 0,
         TransferLocalRef = 1,
-        TransferGlobalRef = 2,
     }
 
     /// <summary>One JNI argument: a primitive or an object handle.</summary>

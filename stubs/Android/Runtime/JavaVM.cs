@@ -3,8 +3,7 @@
 // side", defined with Define(...).Method(...); JavaSide/ holds the app's Java libraries). A Java
 // call runs, in this order: the managed peer's method of that [Register] name and signature (a
 // managed class implementing a Java interface or overriding a bound method), the Java-side
-// method of the object's class or a superclass, else it is reported through MethodMissing and
-// returns the default value.
+// method of the object's class or a superclass, else it returns the default value.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -100,9 +99,6 @@ namespace Android.Runtime
         static readonly Dictionary<string, IntPtr> memberIds = new Dictionary<string, IntPtr>();
         static readonly List<(JClass Class, string Name, string Signature)> members = new List<(JClass, string, string)>();
         static long lastHandle;
-
-        /// <summary>Raised with "class.method(signature)" for each call that nothing implements.</summary>
-        public static event Action<string> MethodMissing;
 
         static JavaVM()
         {
@@ -285,7 +281,6 @@ namespace Android.Runtime
             var body = (isVirtual && self != null ? self.Class : cls).Find(name, signature);
             if (body != null)
                 return body(self, args);
-            MethodMissing?.Invoke(cls.Name + "." + name + signature);
             return null;
         }
 

@@ -22,12 +22,10 @@ namespace Android.Runtime
         public RegisterAttribute(string name, string signature, string connector) : this(name)
         {
             Signature = signature;
-            Connector = connector;
         }
 
         public string Name { get; }
         public string Signature { get; set; }
-        public string Connector { get; set; }
 
         /// <summary>True on bound Java types: no Java class is generated for them.</summary>
         public bool DoNotGenerateAcw { get; set; }

@@ -43,16 +43,12 @@ namespace Android.Support.V4.App
 
         public class Builder : Java.Lang.Object
         {
-            readonly string channelId;
             string title;
             string text;
-            int icon;
-            int defaults;
             Style style;
 
             public Builder(Context context, string channelId)
             {
-                this.channelId = channelId;
             }
 
             public Builder SetContentTitle(string title)
@@ -69,13 +65,11 @@ namespace Android.Support.V4.App
 
             public Builder SetSmallIcon(int icon)
             {
-                this.icon = icon;
                 return this;
             }
 
             public Builder SetDefaults(int defaults)
             {
-                this.defaults = defaults;
                 return this;
             }
 
@@ -87,7 +81,7 @@ namespace Android.Support.V4.App
 
             public Notification Build()
             {
-                var notification = new Notification { ChannelId = channelId, Icon = icon, Defaults = defaults };
+                var notification = new Notification();
                 notification.Extras.Put(Notification.ExtraTitle, title);
                 notification.Extras.Put(Notification.ExtraText, text);
                 style?.Apply(notification);

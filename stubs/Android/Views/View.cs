@@ -69,9 +69,7 @@ namespace Android.Views
 
     public enum SurfaceOrientation
     {
-        Rotation0 = 0,
         Rotation90 = 1,
-        Rotation180 = 2,
         Rotation270 = 3,
     }
 
@@ -79,14 +77,13 @@ namespace Android.Views
     [Flags]
     public enum GravityFlags
     {
-        NoGravity = 0,
     }
 
     /// <summary>The screen's display.</summary>
     public class Display : Java.Lang.Object
     {
         /// <summary>The rotation from the natural (portrait) orientation.</summary>
-        public SurfaceOrientation Rotation { get; set; }
+        public SurfaceOrientation Rotation { get; }
     }
 
     public interface IWindowManager : IJavaObject

@@ -21,14 +21,11 @@ namespace Android.Webkit
         {
         }
 
-        /// <summary>The height of the rendered page; nothing is rendered, so it stays 0 unless set.</summary>
-        public int ContentHeight { get; set; }
-
-        public WebViewClient WebViewClient { get; private set; } = new WebViewClient();
+        /// <summary>The height of the rendered page; nothing is rendered, so it stays 0.</summary>
+        public int ContentHeight { get; }
 
         public void SetWebViewClient(WebViewClient client)
         {
-            WebViewClient = client;
         }
     }
 

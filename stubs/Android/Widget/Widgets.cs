@@ -21,18 +21,12 @@ namespace Android.Widget
 
         public string Hint { get; set; }
 
-        public Color HintTextColor { get; private set; }
-
-        public int MaxLines { get; private set; } = int.MaxValue;
-
         public void SetMaxLines(int maxLines)
         {
-            MaxLines = maxLines;
         }
 
         public void SetHintTextColor(Color color)
         {
-            HintTextColor = color;
         }
     }
 
@@ -91,19 +85,10 @@ namespace Android.Widget
         {
             public ItemSelectedEventArgs(AdapterView parent, View view, int position, long id)
             {
-                Parent = parent;
-                View = view;
                 Position = position;
-                Id = id;
             }
 
-            public AdapterView Parent { get; }
-
-            public View View { get; }
-
             public int Position { get; }
-
-            public long Id { get; }
         }
     }
 
@@ -115,46 +100,33 @@ namespace Android.Widget
         {
         }
 
-        public int Selector { get; private set; }
-
         public Color CacheColorHint { get; set; }
 
         /// <summary>Sets the drawable (by resource id) that marks the pressed item.</summary>
         public void SetSelector(int resID)
         {
-            Selector = resID;
         }
     }
 
     public enum SpinnerMode
     {
         Dialog = 0,
-        Dropdown = 1,
     }
 
     /// <summary>An adapter a spinner can show.</summary>
     public interface ISpinnerAdapter : IJavaObject
     {
-        int Count { get; }
     }
 
     /// <summary>Shows the items of a list, one layout per item.</summary>
     public class ArrayAdapter<T> : Java.Lang.Object, ISpinnerAdapter
     {
-        readonly IList<T> objects;
-
         public ArrayAdapter(Context context, int textViewResourceId, IList<T> objects)
         {
-            this.objects = objects;
         }
-
-        public int Count => objects.Count;
-
-        public int DropDownViewResource { get; private set; }
 
         public void SetDropDownViewResource(int resource)
         {
-            DropDownViewResource = resource;
         }
     }
 
@@ -166,16 +138,11 @@ namespace Android.Widget
         public Spinner(Context context, SpinnerMode mode)
             : base(context)
         {
-            Mode = mode;
         }
-
-        public SpinnerMode Mode { get; }
 
         public ISpinnerAdapter Adapter { get; set; }
 
         public event EventHandler<ItemSelectedEventArgs> ItemSelected;
-
-        public int SelectedItemPosition => selection;
 
         /// <summary>Selects the item at position; a change is reported through ItemSelected.</summary>
         public void SetSelection(int position)

@@ -15,7 +15,7 @@ namespace Android.Content.Res
     public sealed class AssetManager : Java.Lang.Object
     {
         /// <summary>The assets folder; by default Assets beside the program.</summary>
-        public static string Folder { get; set; } = Path.Combine(AppContext.BaseDirectory, "Assets");
+        public static string Folder { get; } = Path.Combine(AppContext.BaseDirectory, "Assets");
 
         /// <summary>Opens the asset at a path relative to the assets folder.</summary>
         public Stream Open(string fileName)
@@ -28,7 +28,7 @@ namespace Android.Content.Res
     public sealed class Resources : Java.Lang.Object
     {
         /// <summary>The resource folder holding values/*.xml; by default Resources beside the program.</summary>
-        public static string Folder { get; set; } = Path.Combine(AppContext.BaseDirectory, "Resources");
+        public static string Folder { get; } = Path.Combine(AppContext.BaseDirectory, "Resources");
 
         static readonly Dictionary<(string, int), string> names = new Dictionary<(string, int), string>();
 
