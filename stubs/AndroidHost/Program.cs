@@ -41,6 +41,7 @@ namespace Stubs.AndroidHost
         private static Screen screen;
         private static bool quit;
         private static int shownIntents;
+        private static int shownUris;
 
         /// <summary>Usage: AndroidHost [DATAFOLDER [DEVICEFOLDER]]; the server's data folder defaults to stubs/SyncServer/data, the device folder to a new one.</summary>
         public static int Main(string[] args)
@@ -212,6 +213,13 @@ namespace Stubs.AndroidHost
                 Console.WriteLine("the app asked another app: " + other.Intent.Action);
             }
             shownIntents = started.Count;
+            // Links handed to the system (browser, mail) since the last print.
+            var opened = AndroidPlatformServices.OpenedUris;
+            foreach (var uri in opened.Skip(shownUris))
+            {
+                Console.WriteLine("the app opened in the system: " + uri);
+            }
+            shownUris = opened.Count;
             Console.WriteLine("----------------------------");
         }
 

@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Text;
+using System.Text.RegularExpressions;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using Xamarin.Forms.Platform.Android;
@@ -111,6 +112,14 @@ namespace Stubs.AndroidHost
                     if (!string.IsNullOrEmpty(page))
                     {
                         Line(depth, "web: " + page);
+                    }
+                    if (html != null && renderers.TryGetValue(web, out var renderer) && renderer is ViewRenderer<WebView, global::Android.Webkit.WebView> webRenderer)
+                    {
+                        foreach (Match link in Regex.Matches(html, "href=\"([^\"]+)\""))
+                        {
+                            var url = link.Groups[1].Value;
+                            Line(depth + 1, Target(_ => webRenderer.Control.TapLink(url)) + "link: " + url);
+                        }
                     }
                     break;
                 case DalbeNex.Mobile.App.Frontend.Views.CarFinderMapView map:

@@ -1,5 +1,5 @@
 // Stand-in for Mono.Android's Android.Webkit: WebView with its client, and the request a link
-// tap hands to the client. No page is rendered.
+// tap hands to the client (a host taps links with TapLink). No page is rendered.
 using System;
 using Android.Content;
 using Android.Runtime;
@@ -26,6 +26,25 @@ namespace Android.Webkit
 
         public void SetWebViewClient(WebViewClient client)
         {
+            this.client = client;
+        }
+
+        private WebViewClient client;
+
+        /// <summary>A tap on a link of the page: the client decides whether the app handles it, as on a device.</summary>
+        public bool TapLink(string url)
+        {
+            return client != null && client.ShouldOverrideUrlLoading(this, new WebResourceRequest(Android.Net.Uri.Parse(url)));
+        }
+
+        private class WebResourceRequest : Java.Lang.Object, IWebResourceRequest
+        {
+            public WebResourceRequest(Android.Net.Uri url)
+            {
+                Url = url;
+            }
+
+            public Android.Net.Uri Url { get; }
         }
     }
 
