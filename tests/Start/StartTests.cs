@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
+using System.Threading.Tasks;
 using Android;
 using Android.App;
 using Android.Content;
@@ -11,9 +12,11 @@ using DalbeNex.Mobile.App.App_Android.PlatformSpecificCode;
 using DalbeNex.Mobile.App.Frontend.Pages;
 using DalbeNex.Mobile.App.Frontend.PseudoPages;
 using DalbeNex.Mobile.App.Shared.Configuration;
+using DalbeNex.Mobile.App.Shared.DataAccess;
 using DalbeNex.Mobile.App.Shared.Interfaces;
 using DalbeNex.Mobile.App.Shared.ModelAccess;
 using DalbeNex.Mobile.Shared;
+using DalbeNex.Mobile.Shared.Models;
 using DalbeNex.Tests.Shared;
 using Firebase.Messaging;
 using JavaSide;
@@ -102,6 +105,35 @@ namespace DalbeNex.Tests.Start
                 {
                     PseudoPageFrame.PageFactories[NavigationTarget.ExhibitorDetail] = factory;
                 }
+            }
+        }
+
+        [Fact]
+        public async Task AChangeMessageIsShownAndSyncedOnlyForAWatchedObject()
+        {
+            Launch();
+            DependencyService.RegisterSingleton<I_NotificationHandler>(app.Notifications);
+            var synced = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
+            SyncManager.SyncProcessStatusChangedHandler onStatus = (s, e) => { if (e.NewStatus == SyncProcessStatusChangedEventArgs.SyncStatus.SyncFinished) synced.TrySetResult(true); };
+            SyncManager.Shared.OnSyncProcessStatusChanged += onStatus;
+            WatchListAccess.Shared.Add(WatchListItemType.Event, "e1", null, null);
+            var before = app.Notifications.Sent.Count;
+            try
+            {
+                foreach (var id in new[] { "e2", "e1" })
+                {
+                    FirebaseMessagingService.Deliver(new RemoteMessage(new Dictionary<string, string>
+                    {
+                        { "custom", "{\"notification-type\":\"automatic\",\"object-type\":\"event\",\"object-id\":\"" + id + "\",\"change-type\":\"change\",\"change-element\":\"location\"}" },
+                    }));
+                }
+                Assert.Equal(new[] { "e1" }, app.Notifications.Sent.Skip(before).Select(n => n.ObjectId));
+                await synced.Task.WaitAsync(TimeSpan.FromSeconds(30));
+            }
+            finally
+            {
+                SyncManager.Shared.OnSyncProcessStatusChanged -= onStatus;
+                WatchListAccess.Shared.Remove(WatchListItemType.Event, "e1");
             }
         }
 

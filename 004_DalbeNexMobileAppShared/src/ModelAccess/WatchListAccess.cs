@@ -148,7 +148,7 @@ namespace DalbeNex.Mobile.App.Shared.ModelAccess
                 case SyncTypes.Exhibitor:
                     watchListItemType = WatchListItemType.Exhibitor;
                     return true;
-                case SyncTypes.Events:
+                case SyncTypes.Event:
                     watchListItemType = WatchListItemType.Event;
                     return true;
                 case SyncTypes.SingleEvent:
