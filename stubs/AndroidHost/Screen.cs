@@ -1,7 +1,7 @@
 // The host's part: shows the app's screen as text. Walks the Xamarin.Forms element tree of the
 // current page, one line an element, and numbers what a finger can act on (buttons, tappable
 // views, list rows, fields, switches). Elements whose type the app gave a renderer get it, as
-// the platform attaches renderers to what it shows.
+// the platform attaches renderers to what it shows. An alert or prompt the app waits on follows.
 using System;
 using System.Globalization;
 using System.Collections.Generic;
@@ -34,6 +34,22 @@ namespace Stubs.AndroidHost
             targets.Clear();
             text = new StringBuilder();
             Walk(page, 0);
+            switch (FormsApplicationActivity.Dialog)
+            {
+                case AlertArguments alert:
+                    Line(0, "dialog: " + string.Join(" ", alert.Title, alert.Message).Trim());
+                    if (alert.Accept != null)
+                    {
+                        Line(1, Target(_ => alert.SetResult(true)) + "button: " + alert.Accept);
+                    }
+                    Line(1, Target(_ => alert.SetResult(false)) + "button: " + alert.Cancel);
+                    break;
+                case PromptArguments prompt:
+                    Line(0, "dialog: " + string.Join(" ", prompt.Title, prompt.Message).Trim());
+                    Line(1, Target(typed => prompt.SetResult(typed ?? prompt.InitialValue)) + "entry: " + prompt.InitialValue);
+                    Line(1, Target(_ => prompt.SetResult(null)) + "button: " + prompt.Cancel);
+                    break;
+            }
             return text.ToString();
         }
 

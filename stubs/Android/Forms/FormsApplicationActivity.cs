@@ -1,10 +1,13 @@
 // Stand-in for Xamarin.Forms.Platform.Android: FormsApplicationActivity, the activity that shows a
 // Xamarin.Forms application. No native views are made: the page tree itself is the screen, which
 // a host reads from Application.Current.MainPage. The activity gives the page the screen's size
-// and tells the application and its pages about the lifecycle, as the platform does.
+// and tells the application and its pages about the lifecycle, as the platform does, and keeps
+// the alert or prompt a page shows until a host answers it.
 using System;
 using System.ComponentModel;
 using System.Linq;
+using System.Threading.Tasks;
+using Xamarin.Forms.Internals;
 
 namespace Xamarin.Forms.Platform.Android
 {
@@ -15,9 +18,16 @@ namespace Xamarin.Forms.Platform.Android
         private Page shownPage;
         private bool started;
 
+        /// <summary>The AlertArguments or PromptArguments a page shows, until it is answered with SetResult.</summary>
+        public static object Dialog { get; private set; }
+
         /// <summary>Makes the application current and shows its main page.</summary>
         protected void LoadApplication(Application application)
         {
+            MessagingCenter.Unsubscribe<Page, AlertArguments>(this, Page.AlertSignalName);
+            MessagingCenter.Unsubscribe<Page, PromptArguments>(this, Page.PromptSignalName);
+            MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (page, alert) => ShowDialog(alert, alert.Result.Task));
+            MessagingCenter.Subscribe<Page, PromptArguments>(this, Page.PromptSignalName, (page, prompt) => ShowDialog(prompt, prompt.Result.Task));
             if (application == null)
             {
                 throw new ArgumentNullException(nameof(application));
@@ -32,6 +42,12 @@ namespace Xamarin.Forms.Platform.Android
             application.PropertyChanged += OnApplicationPropertyChanged;
             application.DescendantAdded += OnDescendantAdded;
             ShowPage(application.MainPage);
+        }
+
+        private static void ShowDialog(object dialog, Task answered)
+        {
+            Dialog = dialog;
+            answered.ContinueWith(_ => Dialog = Dialog == dialog ? null : Dialog);
         }
 
         /// <summary>The first resume starts the application; later ones resume it.</summary>
