@@ -41,7 +41,6 @@ namespace DalbeNex.Tests.Start
         public StartTests(AppFixture app)
         {
             this.app = app;
-            DependencyService.RegisterSingleton<I_FolderResolver>(new Folders { UserFolder = app.UserDir });
             DependencyService.Register<I_NotificationHandler, NotificationHandler>();
         }
 
@@ -152,9 +151,9 @@ namespace DalbeNex.Tests.Start
             AltBeaconLibrary.ScanCycle(new (string, int, int, int)[0]);
         }
 
-        private static MainActivity Launch()
+        private MainActivity Launch()
         {
-            return (MainActivity)ActivityStarter.Launch(typeof(MainActivity), new Intent("android.intent.action.MAIN"));
+            return new HostedApp(app).Activity;
         }
 
     }
