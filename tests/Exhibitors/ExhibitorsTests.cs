@@ -42,24 +42,24 @@ namespace DalbeNex.Tests.Exhibitors
         public void ThePlanPageListsByTheSearchTheHallAndTheNewProducts()
         {
             var frame = OpenPlan();
-            Assert.Equal(new[] { "Acme Microsystems", "Bitwerk Software", "Circuit Labs", "Delta Sensorik" }, Rows(frame, 0));
+            Assert.Equal(new[] { "Acme Microsystems", "Beta Example Software", "Circuit Labs", "Delta Example Sensors" }, Rows(frame, 0));
             Assert.Equal("Hall 1 / 1-100", ((ExhibitorProductItemVM)Items(frame, 0)[0]).DescriptionText);
 
             var search = Descendants(frame.Detail).OfType<Entry>().Single();
             search.Text = "kernel";
-            Assert.Equal(new[] { "Bitwerk Software" }, Rows(frame, 0));
-            Assert.Equal(new[] { "Bitwerk RTOS 5" }, Rows(frame, 1));
+            Assert.Equal(new[] { "Beta Example Software" }, Rows(frame, 0));
+            Assert.Equal(new[] { "Beta RTOS 5" }, Rows(frame, 1));
             search.Text = "";
 
-            // Delta Sensorik shares the booth in hall 3.
+            // Delta Example Sensors shares the booth in hall 3.
             Descendants(frame.Detail).OfType<Picker>().Single().SelectedItem = "3";
-            Assert.Equal(new[] { "Circuit Labs", "Delta Sensorik" }, Rows(frame, 0));
+            Assert.Equal(new[] { "Circuit Labs", "Delta Example Sensors" }, Rows(frame, 0));
             Assert.Equal(new[] { "LP-2 logic probe" }, Rows(frame, 1));
             Descendants(frame.Detail).OfType<Picker>().Single().SelectedItem = Localization.All_Halls;
 
             PseudoPageFrame.ChangeAppState(NavigationTarget.StartPage, null);
             Tap(frame.Detail, BaseConfigAccess.Shared.StartPageButtonNewProductsTitle["en"]);
-            Assert.Equal(new[] { "AX-7 microcontroller", "Bitwerk RTOS 5" }, Rows(frame, 1));
+            Assert.Equal(new[] { "AX-7 microcontroller", "Beta RTOS 5" }, Rows(frame, 1));
             Assert.Equal(PlanListTab.ProductTab, ((PlanListPageFragmentVM(frame)).CurrentFloorPlanTab));
         }
 
@@ -103,7 +103,7 @@ namespace DalbeNex.Tests.Exhibitors
                 Tap(frame.Flyout, Localization.PageTitle_Favourites);
                 Assert.IsType<PlanListPage>(frame.CurrentPage);
                 Assert.Contains(Localization.PageTitle_Favourites, Texts(frame));
-                Assert.Equal(new[] { "Bitwerk Software" }, Rows(frame, 0));
+                Assert.Equal(new[] { "Beta Example Software" }, Rows(frame, 0));
                 Assert.Equal(new[] { "LP-2 logic probe" }, Rows(frame, 1));
                 var day = Assert.Single(List(frame, 2).ItemsSource.Cast<IEnumerable>());
                 Assert.Equal("Dr. Anna Becker", Assert.Single(day.Cast<WatchedEventItemVM>()).SpeakerName);
@@ -155,7 +155,7 @@ namespace DalbeNex.Tests.Exhibitors
             plan.Input.SendTouchEnd(1, point.X, point.Y);
             Assert.Equal(NavigationTarget.ExhibitorList, frame.CurrentPage.Target);
             TapRow(frame, 0, 1);
-            Assert.Contains("Delta Sensorik", Texts(frame));
+            Assert.Contains("Delta Example Sensors", Texts(frame));
 
             Tap(frame.Detail, e => e is Button b && b.Text == "<");
             Tap(frame.Detail, e => e is Button b && b.Text == "<");

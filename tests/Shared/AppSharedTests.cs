@@ -226,7 +226,7 @@ namespace DalbeNex.Tests.Shared
                 NotificationHandler.ResolveMessage(Notification.CreateChangeNotification("e1", SyncTypes.Event, NotificationChangeElement.DateTime)));
             Assert.Equal(string.Format(Localization.Notification_Event_Changed_LocationAndDateTime, "Panel: Sensors at the edge"),
                 NotificationHandler.ResolveMessage(Notification.CreateChangeNotification("se1", SyncTypes.SingleEvent, NotificationChangeElement.DateTimeAndLocation)));
-            Assert.Equal(string.Format(Localization.Notification_Exhibitor_Changed_Location, "Bitwerk Software"),
+            Assert.Equal(string.Format(Localization.Notification_Exhibitor_Changed_Location, "Beta Example Software"),
                 NotificationHandler.ResolveMessage(Notification.CreateChangeNotification("1002", SyncTypes.Exhibitor, NotificationChangeElement.Location)));
             Assert.Equal(string.Format(Localization.Notification_Event_Deleted, "Key storage in small devices"),
                 NotificationHandler.ResolveMessage(Notification.CreateDeleteNotification("e2", SyncTypes.Event)));
