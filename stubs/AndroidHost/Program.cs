@@ -33,6 +33,8 @@ namespace Stubs.AndroidHost
   open N                    tap posted notification N
   beacons [MAJOR.MINOR[@RSSI] ...]   one Bluetooth scan cycle: the fair's beacons in range
   gps LAT LNG [ACCURACY]    a GPS fix
+  compass DEGREES           a compass reading: the heading in degrees
+  map LAT LNG               tap the map shown (car finder) at that point
   photo FILE                the camera app returns FILE as the photo taken
   wait [SECONDS]            let the app run (default 3 s), then print the screen
   quit";
@@ -155,6 +157,13 @@ namespace Stubs.AndroidHost
                         fix.Accuracy = (float)Number(words[3]);
                     }
                     ((Android.Locations.LocationManager)activity.GetSystemService(Context.LocationService)).SetTestProviderLocation("gps", fix);
+                    break;
+                case "compass":
+                    var sensors = (Android.Hardware.SensorManager)activity.GetSystemService(Context.SensorService);
+                    sensors.InjectSensorData(sensors.GetDefaultSensor(Android.Hardware.SensorType.Orientation), new[] { (float)Number(words[1]) });
+                    break;
+                case "map":
+                    screen.TapMap(Number(words[1]), Number(words[2]));
                     break;
                 case "photo":
                     var camera = DeviceRecorder.StartedIntents.LastOrDefault(s => s.Intent.Action == Android.Provider.MediaStore.ActionImageCapture)

@@ -22,6 +22,7 @@ namespace Stubs.AndroidHost
         private readonly global::Android.Content.Context context;
         private readonly List<Action<string>> targets = new List<Action<string>>();
         private StringBuilder text;
+        private global::Android.Gms.Maps.MapView shownMap;
 
         public Screen(global::Android.Content.Context context)
         {
@@ -32,6 +33,7 @@ namespace Stubs.AndroidHost
         public string Print(Page page)
         {
             targets.Clear();
+            shownMap = null;
             text = new StringBuilder();
             Walk(page, 0);
             switch (FormsApplicationActivity.Dialog)
@@ -61,6 +63,12 @@ namespace Stubs.AndroidHost
                 throw new ArgumentException("no element " + n + " on the screen");
             }
             targets[n - 1](typed);
+        }
+
+        /// <summary>Taps the map of the last print at the point.</summary>
+        public void TapMap(double latitude, double longitude)
+        {
+            (shownMap ?? throw new InvalidOperationException("no map on the screen")).Tap(new global::Android.Gms.Maps.Model.LatLng(latitude, longitude));
         }
 
         private void Walk(Element element, int depth)
@@ -108,7 +116,7 @@ namespace Stubs.AndroidHost
                     Line(depth, Target(_ => ((IButtonController)imageButton).SendClicked()) + "button: " + Describe(imageButton.Source));
                     break;
                 case Image image:
-                    Line(depth, "image: " + Describe(image.Source));
+                    Line(depth, "image: " + Describe(image.Source) + (image.Rotation != 0 ? string.Format(CultureInfo.InvariantCulture, " (turned {0}°)", image.Rotation) : ""));
                     break;
                 case Entry entry:
                     Line(depth, Target(t => Type(entry, t)) + "entry: " + (entry.Text ?? "") + (string.IsNullOrEmpty(entry.Placeholder) ? "" : " (" + entry.Placeholder + ")"));
@@ -140,6 +148,7 @@ namespace Stubs.AndroidHost
                     break;
                 case DalbeNex.Mobile.App.Frontend.Views.CarFinderMapView map:
                     Line(depth, "map: " + (map.CarLocation == null ? "no car marked" : string.Format(CultureInfo.InvariantCulture, "car at {0}, {1}", map.CarLocation.Latitude, map.CarLocation.Longitude)));
+                    shownMap = renderers.TryGetValue(map, out var mapRenderer) ? (mapRenderer as ViewRenderer<DalbeNex.Mobile.App.Frontend.Views.CarFinderMapView, global::Android.Gms.Maps.MapView>)?.Control : null;
                     break;
                 case ListView list:
                     WalkRows(list, depth);

@@ -7,6 +7,7 @@ using Android;
 using Android.App;
 using Android.Content;
 using Android.Content.PM;
+using Android.Hardware;
 using DalbeNex.Mobile.App.App_Android;
 using DalbeNex.Mobile.App.App_Android.PlatformSpecificCode;
 using DalbeNex.Mobile.App.Frontend.Pages;
@@ -149,6 +150,20 @@ namespace DalbeNex.Tests.Start
             var posted = DeviceRecorder.Notifications.Last().Notification;
             Assert.Equal("Welcome to hall 1!", posted.Extras.GetString(Android.App.Notification.ExtraText));
             AltBeaconLibrary.ScanCycle(new (string, int, int, int)[0]);
+        }
+
+        [Fact]
+        public void ACompassReadingTurnsTheArrowOnThePlan()
+        {
+            // The compass is one for the process: an app of an earlier test may still poll it.
+            DependencyService.Get<I_CompassManager>().EndPoll();
+            var host = new HostedApp(app);
+            host.Tap(BaseConfigAccess.Shared.StartPageButtonExhibitorsAndProductsTitle["en"]);
+            Assert.DoesNotContain("turned", host.Print());
+
+            var sensors = (SensorManager)host.Activity.GetSystemService(Context.SensorService);
+            sensors.InjectSensorData(sensors.GetDefaultSensor(SensorType.Orientation), new[] { 90f });
+            Assert.Contains("image: IconDark_ViewDirectionMap.png (turned 90°)", host.Print());
         }
 
         private MainActivity Launch()

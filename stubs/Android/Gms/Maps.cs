@@ -1,5 +1,6 @@
 // Stand-in for Google Maps (Xamarin.GooglePlayServices.Maps). The map draws nothing: it keeps its
-// type and settings, and GetMapAsync hands the map over at once.
+// type, settings and click listener, and GetMapAsync hands the map over at once; a host taps the
+// map at a point with MapView.Tap.
 using Android.Content;
 using Android.Gms.Maps.Model;
 using Android.OS;
@@ -38,11 +39,13 @@ namespace Android.Gms.Maps
         public bool MapToolbarEnabled { get; set; } = true;
     }
 
-    /// <summary>A map: type and settings; markers and camera are not kept.</summary>
+    /// <summary>A map: type, settings and click listener; markers and camera are not kept.</summary>
     public sealed class GoogleMap : Java.Lang.Object
     {
         public const int MapTypeNormal = 1;
         public const int MapTypeSatellite = 2;
+
+        IOnMapClickListener clickListener;
 
         internal GoogleMap()
         {
@@ -50,6 +53,7 @@ namespace Android.Gms.Maps
 
         public interface IOnMapClickListener : IJavaObject
         {
+            void OnMapClick(LatLng point);
         }
 
         public int MapType { get; set; } = MapTypeNormal;
@@ -79,6 +83,12 @@ namespace Android.Gms.Maps
 
         public void SetOnMapClickListener(IOnMapClickListener listener)
         {
+            clickListener = listener;
+        }
+
+        internal void Click(LatLng point)
+        {
+            clickListener?.OnMapClick(point);
         }
     }
 
@@ -99,6 +109,12 @@ namespace Android.Gms.Maps
 
         public void OnResume()
         {
+        }
+
+        /// <summary>A tap on the map at the point: the map's click listener gets it (the host's hook).</summary>
+        public void Tap(LatLng point)
+        {
+            map?.Click(point);
         }
 
         /// <summary>Hands the view's map to the callback (it is ready at once).</summary>
