@@ -44,6 +44,7 @@ namespace Stubs.AndroidHost
         private static bool quit;
         private static int shownIntents;
         private static int shownUris;
+        private static string shownRegistration;
 
         /// <summary>Usage: AndroidHost [DATAFOLDER [DEVICEFOLDER]]; the server's data folder defaults to stubs/SyncServer/data, the device folder to a new one.</summary>
         public static int Main(string[] args)
@@ -229,6 +230,13 @@ namespace Stubs.AndroidHost
                 Console.WriteLine("the app opened in the system: " + uri);
             }
             shownUris = opened.Count;
+            // The device's registration at the push hub, when it has changed (a new token or new tags).
+            var registration = WindowsAzure.Messaging.NotificationHub.Registrations.LastOrDefault();
+            if (registration != null && registration.RegistrationId != shownRegistration)
+            {
+                Console.WriteLine("the app registered for push: token {0}, tags: {1}", registration.PNSHandle, string.Join(", ", registration.Tags));
+                shownRegistration = registration.RegistrationId;
+            }
             Console.WriteLine("----------------------------");
         }
 

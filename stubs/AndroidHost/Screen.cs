@@ -130,6 +130,14 @@ namespace Stubs.AndroidHost
                 case Switch toggle:
                     Line(depth, Target(_ => toggle.IsToggled = !toggle.IsToggled) + "switch: " + (toggle.IsToggled ? "on" : "off"));
                     break;
+                case DalbeNex.Mobile.App.Frontend.Views.AdWebView ad:
+                    // A banner's page holds no text: its ad id and size (004 AdContentManager's template) say what it shows.
+                    var banner = Regex.Match((ad.Source as HtmlWebViewSource)?.Html ?? "", "id=\"([^\"]*)\" style=\"width:(\\w+)px;height:(\\w+)px");
+                    if (banner.Success)
+                    {
+                        Line(depth, "ad banner: " + banner.Groups[1].Value + " (" + banner.Groups[2].Value + " x " + banner.Groups[3].Value + ")");
+                    }
+                    break;
                 case WebView web:
                     var html = (web.Source as HtmlWebViewSource)?.Html;
                     var page = html != null ? global::Android.Text.Html.FromHtml(html).ToString().Trim() : (web.Source as UrlWebViewSource)?.Url;
