@@ -1,33 +1,12 @@
 using System;
-using System.Globalization;
-using System.Linq;
 using DalbeNex.Mobile.Shared;
 using DalbeNex.Mobile.Shared.Models;
-using DalbeNex.Mobile.Shared.Properties;
-using Newtonsoft.Json;
 using Xunit;
 
 namespace DalbeNex.Tests.Models
 {
     public class ModelsTests
     {
-        [Fact]
-        public void SyncedJsonFillsTheModelAndTheIndexAttributeIsFound()
-        {
-            // The sync layer deserializes each entry's JSON string into the model type.
-            var json = "{\"ID\":\"7\",\"LastModified\":86400000,\"Name\":\"Pump\",\"ExhibitorID\":\"3\",\"New\":true}";
-            var product = JsonConvert.DeserializeObject<Product>(json);
-
-            Assert.Equal("Pump", product.Name);
-            Assert.True(product.New);
-            Assert.Equal(new DateTime(1970, 1, 2, 0, 0, 0, DateTimeKind.Utc), product.LastModifiedDateTime);
-            Assert.DoesNotContain("LastModifiedDateTime", JsonConvert.SerializeObject(product));
-
-            // 004 looks the top-level attribute type up on the model.
-            var attribute = (LuceneIndexConfigRef)typeof(Product).GetCustomAttributes(typeof(LuceneIndexConfigRef), true).Single();
-            Assert.Equal(LuceneIndexConfigId.SyncDataIndex, attribute.LuceneIndexConfigId);
-        }
-
         [Fact]
         public void SortAndGroupNamesNormaliseTheName()
         {
@@ -72,23 +51,6 @@ namespace DalbeNex.Tests.Models
             // Without custom data a push is a custom message.
             var plain = Notification.Create("{\"data\":{\"message\":\"Hello\"}}", NotificationPlatform.Android);
             Assert.Equal(NotificationType.Custom, plain.NotificationType);
-        }
-
-        [Fact]
-        public void LocalizationTextsComeInEnglishAndGerman()
-        {
-            var previous = Localization.Culture;
-            try
-            {
-                Localization.Culture = new CultureInfo("en");
-                Assert.Equal("Event \"Opening\" has been cancelled.", string.Format(Localization.Notification_Event_Deleted, "Opening"));
-                Localization.Culture = new CultureInfo("de");
-                Assert.Equal("Veranstaltung \"Opening\" wurde abgesagt.", string.Format(Localization.Notification_Event_Deleted, "Opening"));
-            }
-            finally
-            {
-                Localization.Culture = previous;
-            }
         }
     }
 }

@@ -1,9 +1,10 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
-using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
+using Android.App;
+using Android.Content;
+using Android.Provider;
 using DalbeNex.Mobile.App.Frontend.Controls;
 using DalbeNex.Mobile.App.Frontend.Pages;
 using DalbeNex.Mobile.App.Frontend.Properties;
@@ -19,7 +20,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Xunit;
 using static DalbeNex.Tests.Shared.Screens;
-using FrontApp = DalbeNex.Mobile.App.Frontend.App;
 
 namespace DalbeNex.Tests.Programme
 {
@@ -38,27 +38,21 @@ namespace DalbeNex.Tests.Programme
         }
 
         [Fact]
-        public void StartLeadsThroughAGroupAndARowToAnEventWithItsSpeakers()
+        public void StartLeadsThroughAGroupAndARowToAnEventWithItsRowAndItsSpeaker()
         {
-            var frame = app.StartApp();
-            Tap(frame.Detail, "Programme");
-            Assert.IsType<EventsPseudoPage>(frame.CurrentPage);
-            Assert.Contains("Guided hall tours", Texts(frame));
+            var host = new HostedApp(app);
+            host.Tap("Programme");
+            host.Tap("Embedded conference");
+            host.Tap("Secure boot");
+            host.Tap("Keynote: Trust from the first instruction");
+            Assert.Contains("\"Conference room A\"", host.Print());
 
-            Tap(frame.Detail, "Embedded conference");
-            Assert.Contains("Conference website", Texts(frame));
-            TapRow(frame, (CongressItemVM i) => i.Title == "Secure boot");
-            Assert.Contains("Session 1: Secure boot", Texts(frame));
-            TapRow(frame, (EventListItemVM i) => i.MainText == "Keynote: Trust from the first instruction");
-
-            Assert.IsType<EventDetailPseudoPage>(frame.CurrentPage);
-            Assert.Superset(new HashSet<string> { "Keynote", "Conference / Secure boot", "Conference room A" }, Texts(frame).ToHashSet());
-            var speaker = Assert.Single(List(frame).ItemsSource.Cast<SpeakerItemVM>());
-            Assert.Equal(("Dr. Anna Becker", "Acme Microsystems, CTO"), (speaker.SpeakerName, speaker.SpeakerCompany));
-
-            // Back goes down the stack.
-            ((IButtonController)Descendants(frame.Detail).OfType<Button>().First(b => b.Text == "<")).SendClicked();
-            Assert.Contains("Session 1: Secure boot", Texts(frame));
+            host.Tap("button: Secure boot");
+            Assert.Contains("\"Session 1: Secure boot\"", host.Print());
+            host.Tap("button: <");
+            host.Tap("Dr. Anna Becker");
+            Assert.IsType<RefereePseudoPage>(host.Frame.CurrentPage);
+            Assert.Equal("Becker", Assert.Single(List(host.Frame).ItemsSource.Cast<RefereeData>()).Referee.LastName);
         }
 
         [Fact]
@@ -74,18 +68,18 @@ namespace DalbeNex.Tests.Programme
             Assert.Equal(watched, WatchListAccess.Shared.IsWatched(WatchListItemType.Event, "e2"));
         }
 
-        /// <summary>
-        /// 007's CalendarAccess is not in the tests' build yet: a recording double stands in for it.
-        /// </summary>
         [Fact]
         public void AddToCalendarHandsTheEventToTheCalendar()
         {
-            var calendar = new RecordingCalendar();
-            DependencyService.RegisterSingleton<I_CalendarAccess>(calendar);
-            var frame = app.StartApp();
-            Open(SyncTypes.SingleEvent, "se1");
-            Tap(frame.Detail, Localization.Calendar_AddEvent_Button);
-            Assert.Equal("se1", Assert.Single(calendar.Added).ID);
+            var host = new HostedApp(app);
+            host.Tap("Programme");
+            host.Tap("Exhibitor forum");
+            host.Tap("Panel: Sensors at the edge");
+            host.Tap("Add to calendar");
+            var intent = DeviceRecorder.StartedIntents.Last().Intent;
+            Assert.Equal(Intent.ActionInsert, intent.Action);
+            Assert.Equal("embedded world: Panel: Sensors at the edge", intent.GetStringExtra(CalendarContract.Events.InterfaceConsts.Title));
+            Assert.Equal("Forum, hall 3", intent.GetStringExtra(CalendarContract.Events.InterfaceConsts.EventLocation));
         }
 
         [Fact]
@@ -100,20 +94,6 @@ namespace DalbeNex.Tests.Programme
             Tap(frame.Detail, "Conference");
             Tap(frame.Detail, "Conference website");
             Assert.Contains(new Uri("https://conference.example/"), AndroidPlatformServices.OpenedUris);
-        }
-
-        [Fact]
-        public void AnEventLeadsToItsRowAndItsSpeakers()
-        {
-            var frame = app.StartApp();
-            Open(SyncTypes.Event, "e1");
-            Tap(frame.Detail, "Secure boot");
-            Assert.Contains("Session 1: Secure boot", Texts(frame));
-
-            Open(SyncTypes.Event, "e1");
-            TapRow(frame, (SpeakerItemVM s) => s.SpeakerName == "Dr. Anna Becker");
-            Assert.IsType<RefereePseudoPage>(frame.CurrentPage);
-            Assert.Equal("Becker", Assert.Single(List(frame).ItemsSource.Cast<RefereeData>()).Referee.LastName);
         }
 
         [Fact]
@@ -217,17 +197,6 @@ namespace DalbeNex.Tests.Programme
         private static CustomListView List(PseudoPageFrame frame)
         {
             return Descendants(frame.Detail).OfType<CustomListView>().Single(l => l.IsVisible);
-        }
-
-        private class RecordingCalendar : I_CalendarAccess
-        {
-            public readonly List<TimedEvent> Added = new List<TimedEvent>();
-
-            public Task<bool> AddAppointment(TimedEvent timedEvent)
-            {
-                Added.Add(timedEvent);
-                return Task.FromResult(true);
-            }
         }
     }
 }

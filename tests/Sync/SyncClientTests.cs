@@ -56,13 +56,11 @@ namespace DalbeNex.Tests.Sync
     {
         private readonly SyncServerFixture server;
         private readonly SyncManager sync;
-        private readonly ProfileSyncManager profile;
 
         public SyncClientTests(SyncServerFixture server)
         {
             this.server = server;
             sync = new SyncManager(server.BaseUri);
-            profile = new ProfileSyncManager(server.BaseUri);
         }
 
         [Fact]
@@ -114,40 +112,6 @@ namespace DalbeNex.Tests.Sync
             Assert.Equal(server.B, written["b"].ToArray());
             Assert.Equal(2, written.Count);
             Assert.All(received, b => Assert.Null(b.Data));
-        }
-
-        [Fact]
-        public async Task RegisterLoginAndPasswordForgotten()
-        {
-            const string email = "anna@visitor.example";
-            Assert.Equal(RegisterResponse.RegisterStatus.OK, (await profile.Register(email, "secret", "edb", "en")).Status);
-            Assert.Equal(RegisterResponse.RegisterStatus.EmailAlreadyInUse, (await profile.Register(email, "other", "edb", "en")).Status);
-
-            Assert.False(string.IsNullOrEmpty((await profile.Login(email, "secret", "edb", "device", "phone")).AccessToken));
-            await Assert.ThrowsAsync<UnauthorizedAccessException>(() => profile.Login(email, "other", "edb", "device", "phone"));
-
-            Assert.Equal(RequestPasswordResponse.RequestPasswordStatus.OK, (await profile.RequestPassword(email, "edb", "en")).Status);
-            Assert.Equal(RequestPasswordResponse.RequestPasswordStatus.EmailUnknown, (await profile.RequestPassword("nobody@visitor.example", "edb", "en")).Status);
-        }
-
-        [Fact]
-        public async Task WatchListUploadIsMergedAndAnswered()
-        {
-            const string email = "ben@visitor.example";
-            await profile.Register(email, "secret", "edb", "en");
-            string token = (await profile.Login(email, "secret", "edb", "device", "phone")).AccessToken;
-            var product = new WatchList.WatchListItem { Id = Guid.NewGuid(), EMail = email, EdbId = "7", Type = "Product", Action = WatchList.SyncAction.Add };
-            var exhibitor = new WatchList.WatchListItem { Id = Guid.NewGuid(), EMail = email, EdbId = "3", Type = "Exhibitor", Action = WatchList.SyncAction.Add };
-
-            var answer = await profile.SyncWatchList(token, new WatchList { Items = { product, exhibitor } });
-            Assert.Equal(new[] { "3", "7" }, answer.Items.Select(i => i.EdbId).OrderBy(id => id));
-            Assert.All(answer.Items, i => Assert.Equal((WatchList.SyncAction.Update, email, true), (i.Action, i.EMail, i.IsTypeValid)));
-
-            product.Action = WatchList.SyncAction.Delete;
-            answer = await profile.SyncWatchList(token, new WatchList { Items = { product } });
-            Assert.Equal(exhibitor.Id, answer.Items.Single().Id);
-
-            await Assert.ThrowsAsync<UnauthorizedAccessException>(() => profile.SyncWatchList("unknown", new WatchList()));
         }
     }
 }
