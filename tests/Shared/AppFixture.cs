@@ -76,10 +76,13 @@ namespace DalbeNex.Tests.Shared
             DependencyService.RegisterSingleton<I_BeaconManager>(BeaconManager);
 
             LuceneDataManager.Initialize(Language, UserDir);
-            // The fair's config turns on location beacons.
+            // The fair's config turns on location beacons; it is stored as the sync stores its data.
             var config = BaseConfigAccess.Shared;
             config.ActivateLocationBeacons = true;
-            BaseConfigAccess.Save(config);
+            SyncInsertAccess.Shared.StartSyncInsert();
+            SyncInsertAccess.Shared.InsertOrReplace(config, null);
+            SyncInsertAccess.Shared.Commit();
+            SyncInsertAccess.Shared.EndSyncInsert();
             BaseConfigAccess.Reload();
             BinariesManager.Initialize(UserDir);
             BeaconHandler.Initialize();

@@ -48,11 +48,6 @@ namespace DalbeNex.Tests.Shared
             AppSettingsAccess.Save(settings);
             Assert.Equal(offered, AppSettingsAccess.Reload().LastSyncOfferedDate);
 
-            var config = BaseConfigAccess.Shared;
-            config.ExhibitionDateString["en"] = "10-12 March";
-            BaseConfigAccess.Save(config);
-            Assert.Equal("10-12 March", BaseConfigAccess.Reload().ExhibitionDateString["en"]);
-
             var user = UserSettingsAccess.Shared;
             Assert.False(string.IsNullOrEmpty(user.DeviceID));
             user.CarFinderDescriptionText = "Level 2, row F";

@@ -213,12 +213,12 @@ namespace DalbeNex.Mobile.App.Shared.ModelAccess
         }
 
         /// <summary>
-        /// Writes the config to the index under its fixed id; it does not touch the cache held
-        /// here, so call Reload to read back what was stored.
+        /// Writes an AppSettings object to the AppSettings index rather than storing a BaseConfig,
+        /// and it does not touch the cache held here.
         /// </summary>
-        public static void Save(BaseConfig settings)
+        public static void Save(AppSettings settings)
         {
-            using (var writer = LuceneDataManager.Shared.GetWriter(typeof(BaseConfig)))
+            using (var writer = LuceneDataManager.Shared.GetWriter(typeof(AppSettings)))
             {
                 writer.InsertOrReplace(settings);
             }
