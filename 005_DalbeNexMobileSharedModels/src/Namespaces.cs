@@ -8,13 +8,3 @@ namespace DalbeNex.Mobile.Shared.LayoutProperties.ComponentProperties
     {
     }
 }
-
-namespace DalbeNex.Mobile.Shared.Given.Localization
-{
-    /// <summary>
-    /// Declares the namespace of the given localization.
-    /// </summary>
-    public static class NamespaceDoc
-    {
-    }
-}

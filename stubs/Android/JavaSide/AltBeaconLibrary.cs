@@ -32,8 +32,7 @@ namespace JavaSide
                     self["id2"] = a[2];
                     self["id3"] = a[3];
                     return null;
-                })
-                .Method("getUniqueId", "()Ljava/lang/String;", Get("uniqueId"));
+                });
             var beacon = JavaVM.Define(Package + "Beacon")
                 .Method("getRssi", "()I", Get("rssi"));
             for (int i = 1; i <= 3; i++)

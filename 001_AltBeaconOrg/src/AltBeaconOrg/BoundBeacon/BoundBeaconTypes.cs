@@ -131,17 +131,6 @@ namespace AltBeaconOrg.BoundBeacon {
 			}
 		}
 
-		static IntPtr id_getUniqueId;
-		public unsafe string UniqueId {
-			// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='Region']/method[@name='getUniqueId' and count(parameter)=0]"
-			[Register ("getUniqueId", "()Ljava/lang/String;", "")]
-			get {
-				if (id_getUniqueId == IntPtr.Zero)
-					id_getUniqueId = JNIEnv.GetMethodID (class_ref, "getUniqueId", "()Ljava/lang/String;");
-				return JNIEnv.GetString (JNIEnv.CallObjectMethod  (Handle, id_getUniqueId), JniHandleOwnership.TransferLocalRef);
-			}
-		}
-
 		static IntPtr id_getId1;
 		public unsafe AltBeaconOrg.BoundBeacon.Identifier Id1 {
 			// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='Region']/method[@name='getId1' and count(parameter)=0]"
