@@ -1,9 +1,9 @@
+using DalbeNex.Mobile.App.Frontend.Pages;
+using DalbeNex.Mobile.App.Frontend.ViewModels.Bases;
+using Xamarin.Forms;
+
 namespace DalbeNex.Mobile.App.Frontend.Fragments
 {
-    using DalbeNex.Mobile.App.Frontend.Pages;
-    using DalbeNex.Mobile.App.Frontend.ViewModels.Bases;
-    using Xamarin.Forms;
-
     /// <summary>
     /// A fragment of a pseudo page, laid out for the page's orientation
     /// </summary>

@@ -1,13 +1,13 @@
+using DalbeNex.Mobile.App.Frontend.Controls;
+using DalbeNex.Mobile.App.Frontend.Converters;
+using DalbeNex.Mobile.App.Frontend.Pages;
+using DalbeNex.Mobile.App.Frontend.Properties;
+using DalbeNex.Mobile.App.Frontend.ViewModels;
+using DalbeNex.Mobile.App.Shared.ModelAccess;
+using Xamarin.Forms;
+
 namespace DalbeNex.Mobile.App.Frontend.Fragments
 {
-    using DalbeNex.Mobile.App.Frontend.Controls;
-    using DalbeNex.Mobile.App.Frontend.Converters;
-    using DalbeNex.Mobile.App.Frontend.Pages;
-    using DalbeNex.Mobile.App.Frontend.Properties;
-    using DalbeNex.Mobile.App.Frontend.ViewModels;
-    using DalbeNex.Mobile.App.Shared.ModelAccess;
-    using Xamarin.Forms;
-
     /// <summary>
     /// The speaker list: each speaker's name and company, or a message when none matches
     /// </summary>

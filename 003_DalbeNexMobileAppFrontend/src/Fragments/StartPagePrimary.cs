@@ -1,11 +1,11 @@
+using System;
+using DalbeNex.Mobile.App.Frontend.Pages;
+using DalbeNex.Mobile.App.Frontend.ViewModels;
+using DalbeNex.Mobile.App.Frontend.Views;
+using Xamarin.Forms;
+
 namespace DalbeNex.Mobile.App.Frontend.Fragments
 {
-    using System;
-    using DalbeNex.Mobile.App.Frontend.Pages;
-    using DalbeNex.Mobile.App.Frontend.ViewModels;
-    using DalbeNex.Mobile.App.Frontend.Views;
-    using Xamarin.Forms;
-
     /// <summary>
     /// The upper (left) half of the start page: the exhibition's name and dates and the start banner
     /// </summary>

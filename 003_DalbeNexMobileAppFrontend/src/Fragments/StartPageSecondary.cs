@@ -1,9 +1,9 @@
+using DalbeNex.Mobile.App.Frontend.Pages;
+using DalbeNex.Mobile.App.Frontend.ViewModels;
+using Xamarin.Forms;
+
 namespace DalbeNex.Mobile.App.Frontend.Fragments
 {
-    using DalbeNex.Mobile.App.Frontend.Pages;
-    using DalbeNex.Mobile.App.Frontend.ViewModels;
-    using Xamarin.Forms;
-
     /// <summary>
     /// The lower (right) half of the start page: the start buttons, each with title and subtitle
     /// </summary>
