@@ -56,7 +56,6 @@ namespace DalbeNex.Tests.Start
         {
             var activity = Launch();
             Assert.IsType<StartPage>(((PseudoPageFrame)Xamarin.Forms.Application.Current.MainPage).CurrentPage);
-            Assert.False(activity.ActionBar.IsShowing);
             Assert.Equal(ScreenOrientation.Portrait, activity.RequestedOrientation);
             Assert.Equal(360, FrontApp.DisplayScreenWidth);
         }

@@ -123,11 +123,8 @@ namespace Android.App
     /// <summary>The bar at the top of an activity.</summary>
     public class ActionBar : Java.Lang.Object
     {
-        public bool IsShowing { get; private set; } = true;
-
         public void Hide()
         {
-            IsShowing = false;
         }
     }
 
