@@ -217,7 +217,11 @@ namespace Stubs.AndroidHost
             switch (source)
             {
                 case FileImageSource file:
-                    return file.File;
+                    // A picture file on the device (a photo) shows its size in pixels.
+                    using (var codec = SkiaSharp.SKCodec.Create(file.File))
+                    {
+                        return codec == null ? file.File : string.Format("{0} ({1}x{2})", file.File, codec.Info.Width, codec.Info.Height);
+                    }
                 case UriImageSource uri:
                     return uri.Uri?.ToString();
                 case null:
