@@ -3,16 +3,18 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
+using Android.App;
+using Android.Content;
+using Android.Locations;
+using Android.Provider;
 using DalbeNex.Mobile.App;
 using DalbeNex.Mobile.App.Frontend.Controls;
 using DalbeNex.Mobile.App.Frontend.Fragments;
 using DalbeNex.Mobile.App.Frontend.Pages;
 using DalbeNex.Mobile.App.Frontend.Properties;
 using DalbeNex.Mobile.App.Frontend.PseudoPages;
-using DalbeNex.Mobile.App.Frontend.ViewModels;
 using DalbeNex.Mobile.App.Frontend.Views;
 using DalbeNex.Mobile.App.Shared.DataAccess;
-using DalbeNex.Mobile.App.Shared.Interfaces;
 using DalbeNex.Mobile.App.Shared.LinkHandling;
 using DalbeNex.Mobile.App.Shared.ModelAccess;
 using DalbeNex.Mobile.Shared;
@@ -20,6 +22,7 @@ using DalbeNex.Mobile.Shared.Models;
 using DalbeNex.Tests.Shared;
 using Newtonsoft.Json;
 using Oblanor.Storage.Index.Api;
+using SkiaSharp;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Xunit;
@@ -30,8 +33,8 @@ using LinkAction = DalbeNex.Mobile.App.Shared.LinkHandling.Action;
 namespace DalbeNex.Tests.CarFinderCms
 {
     /// <summary>
-    /// The car finder, its note and photos, and the CMS pages, reached from the start of the App.
-    /// 007 is not referenced here: the map renderer's calls and the camera are played by the test.
+    /// The car finder as the host starts the app (007's map renderer and camera), its note and
+    /// photos, and the CMS pages.
     /// </summary>
     [Collection("App")]
     public class CarFinderCmsTests
@@ -46,56 +49,51 @@ namespace DalbeNex.Tests.CarFinderCms
         [Fact]
         public void APreciseFixSetsTheCarLocationThatARestartShowsAgain()
         {
-            var frame = app.StartApp();
-            Tap(MenuButton(frame, BaseConfigAccess.Shared.StartPageButtonCarfinderTitle["en"]));
-            Assert.IsType<CarFinderPseudoPage>(frame.CurrentPage);
-            var map = Descendants(frame.Detail).OfType<CarFinderMapView>().Single();
-            var setLocation = Descendants(frame.Detail).OfType<Button>().Single(b => b.Text == Localization.CarFinderMapPage_Button_SetLocationTitle);
-            var warning = Descendants(frame.Detail).OfType<Frame>().Single();
-
-            // The renderer marks the host's last fix when asked.
-            map.SetCurrentPositionAsCarLocationHandler = () => map.DisseminateCarLocationSet(new CarLocation(49.4175, 11.1123));
-            map.DisseminateLocationAccuracyUpdate(80);
+            var phone = new HostedApp(app);
+            phone.Tap("Car finder");
+            Fix(phone, 80);
+            Assert.Contains(Localization.CarFinderMapPage_NoLocationWarning, phone.Print());
+            var setLocation = Descendants(phone.Frame.Detail).OfType<Button>().Single(b => b.Text == Localization.CarFinderMapPage_Button_SetLocationTitle);
             Assert.False(setLocation.IsEnabled);
-            Assert.True(warning.IsVisible);
-            map.DisseminateLocationAccuracyUpdate(5);
+            Fix(phone, 5);
+            Assert.DoesNotContain(Localization.CarFinderMapPage_NoLocationWarning, phone.Print());
             Assert.True(setLocation.IsEnabled);
-            Assert.False(warning.IsVisible);
-            setLocation.Command.Execute(null);
+            phone.Tap(Localization.CarFinderMapPage_Button_SetLocationTitle);
 
             Assert.Equal(49.4175, StoredSettings().CarLocationLatitude);
-            frame = app.StartApp();
-            Tap(MenuButton(frame, BaseConfigAccess.Shared.StartPageButtonCarfinderTitle["en"]));
-            var location = Descendants(frame.Detail).OfType<CarFinderMapView>().Single().CarLocation;
-            Assert.Equal((49.4175, 11.1123), (location.Latitude, location.Longitude));
+            phone = new HostedApp(app);
+            phone.Tap("Car finder");
+            Assert.Contains("map: car at 49.4175, 11.1123", phone.Print());
         }
 
         [Fact]
-        public void TheNoteIsKeptAndPhotosAreTakenShownAndDeleted()
+        public void TheNoteIsKeptAndPhotosAreTakenScaledShownAndDeleted()
         {
-            DependencyService.RegisterSingleton<I_CameraPresenter>(new Camera());
-            var frame = app.StartApp();
-            Tap(MenuButton(frame, BaseConfigAccess.Shared.StartPageButtonCarfinderTitle["en"]));
-            var openNote = Descendants(frame.Detail).OfType<StackLayout>().Single(s => s.GestureRecognizers.Count > 0);
-            ((TapGestureRecognizer)openNote.GestureRecognizers[0]).Command.Execute(null);
-            Assert.IsType<CarFinderNotePseudoPage>(frame.CurrentPage);
-
-            Descendants(frame.Detail).OfType<CustomEditor>().Single().Text = "Level 2, row C";
+            var phone = new HostedApp(app);
+            phone.Tap("Car finder");
+            phone.Tap(Localization.CarFinderMapPage_AddNotePhotos);
+            phone.Type("editor:", "Level 2, row C");
             Assert.Equal("Level 2, row C", StoredSettings().CarFinderDescriptionText);
 
-            var vm = (CarFinderNoteVM)Descendants(frame.Detail).OfType<CarFinderNoteDialogFragment>().Single().BindingContext;
-            vm.TakePhoto1Command.Execute(null);
+            // A 4000 x 3000 photo is shrunk to the 1080 pixels wide screen.
+            phone.Tap("IconCustom_Add.png");
+            var taken = Path.Combine(app.Root, "taken.jpg");
+            using (var bitmap = new SKBitmap(4000, 3000))
+            using (var file = File.Create(taken))
+            {
+                bitmap.Encode(file, SKEncodedImageFormat.Jpeg, 80);
+            }
+            AnswerCamera(taken);
             var path = CarFinderPhotoManager.Shared.PhotoFilePath(0);
-            var photo = Descendants(frame.Detail).OfType<Image>().Single(i => (i.Source as FileImageSource)?.File == path);
-            Assert.True(photo.IsVisible);
+            Assert.Contains("image: " + path + " (1080x810)", phone.Print());
 
-            vm.DeletePhotosCommand.Execute(null);
+            phone.Tap("IconDark_Trash.png", Localization.CarFinderPhotoPage_Label_Photos);
             Assert.False(File.Exists(path));
-            Assert.False(photo.IsVisible);
+            Assert.DoesNotContain(path, phone.Print());
 
             // Back on the map, the bottom bar tells of the note.
-            Tap(Descendants(frame.Detail).OfType<Grid>().First().Children.OfType<Button>().First());
-            Assert.Contains(Localization.CarFinderMapPage_ShowNotePhotos, Descendants(frame.Detail).OfType<Label>().Select(l => l.Text));
+            phone.Tap("button: <");
+            Assert.Contains(Localization.CarFinderMapPage_ShowNotePhotos, phone.Print());
         }
 
         [Fact]
@@ -145,16 +143,19 @@ namespace DalbeNex.Tests.CarFinderCms
             return Descendants(frame.Flyout).OfType<Button>().Single(b => b.Text == text);
         }
 
-        /// <summary>
-        /// The host's camera: writes a picture to the file and reports it
-        /// </summary>
-        private class Camera : I_CameraPresenter
+        /// <summary>A fix of the gps with the accuracy in metres, as the host's gps command gives it.</summary>
+        private static void Fix(HostedApp phone, float accuracy)
         {
-            public void PresentCameraApp(string imageFilePath, PhotoTakenHandler photoTakenHandler)
-            {
-                File.WriteAllBytes(imageFilePath, new byte[] { 0x89, 0x50, 0x4E, 0x47 });
-                photoTakenHandler(imageFilePath);
-            }
+            var fix = new Android.Locations.Location(LocationManager.GpsProvider) { Latitude = 49.4175, Longitude = 11.1123, Accuracy = accuracy };
+            ((LocationManager)phone.Activity.GetSystemService(Context.LocationService)).SetTestProviderLocation(LocationManager.GpsProvider, fix);
+        }
+
+        /// <summary>The camera app returns the file as the photo, as the host's photo command answers it.</summary>
+        private static void AnswerCamera(string file)
+        {
+            var camera = DeviceRecorder.StartedIntents.Last(s => s.Intent.Action == MediaStore.ActionImageCapture);
+            File.Copy(file, ((Android.Net.Uri)camera.Intent.Extras.Get(MediaStore.ExtraOutput)).Path, true);
+            ((Activity)camera.From).PerformActivityResult(camera.RequestCode, Result.Ok, null);
         }
     }
 }

@@ -14,7 +14,8 @@ namespace DalbeNex.Tests.Shared
     /// <summary>
     /// The app as the host starts it: MainActivity launched with the launch intent and resumed,
     /// on the App fixture's data; its screen is the host's print, and a test acts on an element
-    /// by a text of its lines, as a user reads the screen.
+    /// by a text of its lines, as a user reads the screen. As in the host, each act is followed by
+    /// a print, which gives what is shown its renderers.
     /// </summary>
     public sealed class HostedApp
     {
@@ -40,23 +41,25 @@ namespace DalbeNex.Tests.Shared
             return text;
         }
 
-        /// <summary>Taps the element whose line, or a line within it, holds the text.</summary>
-        public void Tap(string text)
+        /// <summary>Taps the element whose line, or a line within it, holds the text; with below, the first such line under the line holding below.</summary>
+        public void Tap(string text, string below = null)
         {
-            screen.Act(Number(text), null);
+            screen.Act(Number(text, below), null);
+            Print();
         }
 
         /// <summary>Types into the field whose line holds the text.</summary>
         public void Type(string text, string typed)
         {
             screen.Act(Number(text), typed);
+            Print();
         }
 
         /// <summary>The number of the first line holding the text, or of the nearest numbered line that holds that line.</summary>
-        private int Number(string text)
+        private int Number(string text, string below = null)
         {
             Print();
-            var i = Array.FindIndex(lines, l => l.Contains(text));
+            var i = Array.FindIndex(lines, Array.FindIndex(lines, l => below != null && l.Contains(below)) + 1, l => l.Contains(text));
             for (var depth = i < 0 ? 0 : Indent(lines[i]) + 1; i >= 0; i--)
             {
                 if (Indent(lines[i]) < depth)
