@@ -25,7 +25,8 @@ namespace Stubs.AndroidHost
     {
         private const string Help = @"commands:
   screen | (empty line)     print the screen
-  tap N                     tap element N (button, tappable view, list row, switch)
+  tap N                     tap element N (button, tappable view, list row, switch, a shape of a 3D scene);
+                            on a picker its items are listed, and the next tap chooses one
   type N TEXT               type TEXT into field N
   back                      press the back key
   pause | resume            send the app to the background and back

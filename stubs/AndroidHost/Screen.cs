@@ -1,7 +1,8 @@
 // The host's part: shows the app's screen as text. Walks the Xamarin.Forms element tree of the
 // current page, one line an element, and numbers what a finger can act on (buttons, tappable
-// views, list rows, fields, switches). Elements whose type the app gave a renderer get it, as
-// the platform attaches renderers to what it shows. An alert or prompt the app waits on follows.
+// views, list rows, fields, switches, pickers, the shapes of a 3D scene). Elements whose type the
+// app gave a renderer get it, as the platform attaches renderers to what it shows. An alert or
+// prompt the app waits on follows, or the items of a tapped picker.
 using System;
 using System.Globalization;
 using System.Collections.Generic;
@@ -22,6 +23,9 @@ namespace Stubs.AndroidHost
         private readonly global::Android.Content.Context context;
         private readonly List<Action<string>> targets = new List<Action<string>>();
         private StringBuilder text;
+
+        /// <summary>The picker whose list of items is open, until a tap chooses one or goes elsewhere.</summary>
+        private Picker openPicker;
 
         public Screen(global::Android.Content.Context context)
         {
@@ -50,6 +54,16 @@ namespace Stubs.AndroidHost
                     Line(1, Target(_ => prompt.SetResult(null)) + "button: " + prompt.Cancel);
                     break;
             }
+            var picker = openPicker;
+            if (picker != null)
+            {
+                Line(0, "picker: " + picker.Title);
+                for (int i = 0; i < picker.Items.Count; i++)
+                {
+                    var index = i;
+                    Line(1, Target(_ => picker.SelectedIndex = index) + "item: " + picker.Items[i]);
+                }
+            }
             return text.ToString();
         }
 
@@ -60,6 +74,7 @@ namespace Stubs.AndroidHost
             {
                 throw new ArgumentException("no element " + n + " on the screen");
             }
+            openPicker = null;
             targets[n - 1](typed);
         }
 
@@ -121,6 +136,12 @@ namespace Stubs.AndroidHost
                     break;
                 case Switch toggle:
                     Line(depth, Target(_ => toggle.IsToggled = !toggle.IsToggled) + "switch: " + (toggle.IsToggled ? "on" : "off"));
+                    break;
+                case Picker picker:
+                    Line(depth, (picker.IsEnabled ? Target(_ => openPicker = picker) : "") + "picker: " + (picker.SelectedIndex >= 0 ? picker.Items[picker.SelectedIndex] : picker.Title));
+                    break;
+                case Urho.Forms.UrhoSurface surface:
+                    WalkScene(surface.Application, depth);
                     break;
                 case WebView web:
                     var html = (web.Source as HtmlWebViewSource)?.Html;
@@ -203,6 +224,67 @@ namespace Stubs.AndroidHost
                     Line(depth, prefix);
                     break;
             }
+        }
+
+        /// <summary>
+        /// The shapes of the 3D scene as its camera shows them on the surface, each with the texts
+        /// lying on it and its mark (the app's colours for a selected, highlighted or favourite
+        /// shape); a tap plays a finger on its middle through the app's touch input.
+        /// </summary>
+        private void WalkScene(Urho.Application app, int depth)
+        {
+            var viewport = app?.Renderer.GetViewport(0);
+            if (viewport == null)
+            {
+                return;
+            }
+            var shapes = Shown(viewport.Scene).SelectMany(n => n.Components.OfType<Urho.CustomGeometry>()).ToList();
+            // A text belongs to the smallest shape under it.
+            var texts = Shown(viewport.Scene).SelectMany(n => n.Components.OfType<Urho.Gui.Text3D>()).ToLookup(label => shapes
+                .Where(shape => Under(shape.WorldBoundingBox, label.Node.WorldPosition))
+                .OrderBy(shape => shape.WorldBoundingBox.Size.X * shape.WorldBoundingBox.Size.Z)
+                .FirstOrDefault());
+            var marks = new Dictionary<Urho.Color, string>
+            {
+                [ToUrho(DalbeNex.Mobile.App.Frontend.App.SecondaryColor)] = " (selected)",
+                [ToUrho(DalbeNex.Mobile.App.Frontend.App.PrimaryColor)] = " (highlighted)",
+                [ToUrho(DalbeNex.Mobile.App.Frontend.App.Shared.GetColor(DalbeNex.Mobile.App.Frontend.App.AppResourceColors.FavouriteColor))] = " (favourite)",
+            };
+            Line(depth, "3D scene:");
+            foreach (var shape in shapes)
+            {
+                var middle = shape.WorldBoundingBox.Center;
+                var seen = viewport.Camera.WorldToScreenPoint(middle);
+                if (!(seen.X >= 0 && seen.X <= 1 && seen.Y >= 0 && seen.Y <= 1))
+                {
+                    continue;
+                }
+                var point = viewport.WorldToScreenPoint(middle);
+                var tap = Target(_ =>
+                {
+                    app.Input.SendTouchBegin(1, point.X, point.Y);
+                    app.Input.SendTouchEnd(1, point.X, point.Y);
+                });
+                var mark = shape.Material != null && marks.TryGetValue(shape.Material.DiffuseColor, out var word) ? word : "";
+                Line(depth + 1, tap + shape.Node.Name + string.Concat(texts[shape].Select(label => " \"" + label.Text + "\"")) + mark);
+            }
+        }
+
+        /// <summary>The enabled nodes, below enabled parents.</summary>
+        private static IEnumerable<Urho.Node> Shown(Urho.Node node)
+        {
+            return node.Enabled ? new[] { node }.Concat(node.Children.SelectMany(Shown)) : Enumerable.Empty<Urho.Node>();
+        }
+
+        /// <summary>Whether the point lies over the box, seen from above.</summary>
+        private static bool Under(Urho.BoundingBox box, Urho.Vector3 point)
+        {
+            return point.X >= box.Min.X && point.X <= box.Max.X && point.Z >= box.Min.Z && point.Z <= box.Max.Z;
+        }
+
+        private static Urho.Color ToUrho(Color color)
+        {
+            return new Urho.Color((float)color.R, (float)color.G, (float)color.B, (float)color.A);
         }
 
         private static void Type(InputView input, string typed)

@@ -4,10 +4,8 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Globalization;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using DalbeNex.Mobile.App.Frontend.Controls;
-using DalbeNex.Mobile.App.Frontend.FloorPlan;
 using DalbeNex.Mobile.App.Frontend.Fragments;
 using DalbeNex.Mobile.App.Frontend.Pages;
 using DalbeNex.Mobile.App.Frontend.Properties;
@@ -20,7 +18,6 @@ using DalbeNex.Tests.Shared;
 using Xamarin.Forms;
 using Xunit;
 using static DalbeNex.Tests.Shared.Screens;
-using FrontApp = DalbeNex.Mobile.App.Frontend.App;
 
 namespace DalbeNex.Tests.Exhibitors
 {
@@ -120,52 +117,41 @@ namespace DalbeNex.Tests.Exhibitors
         }
 
         [Fact]
-        public void TheFloorPlanOpensHallsMarksFoundBoothsAndOpensATappedBooth()
+        public void TheFloorPlanOpensATappedHallMarksFoundBoothsAndOpensATappedBooth()
         {
-            var frame = OpenPlan();
-            var fragment = Descendants(frame.Detail).OfType<FloorPlanFragment>().Single();
-            var field = typeof(FloorPlanFragment).GetField("urhoFloorPlan", BindingFlags.Instance | BindingFlags.NonPublic);
+            var hosted = new HostedApp(app);
+            hosted.Tap(BaseConfigAccess.Shared.StartPageButtonExhibitorsAndProductsTitle["en"]);
+            // The plan is shown a few seconds after the page appears.
             var watch = Stopwatch.StartNew();
-            UrhoFloorPlan plan;
-            while ((plan = (UrhoFloorPlan)field.GetValue(fragment)) == null && watch.Elapsed < TimeSpan.FromSeconds(20))
+            while (!hosted.Print().Contains("Hall:3 ") && watch.Elapsed < TimeSpan.FromSeconds(20))
             {
                 Thread.Sleep(100);
             }
 
-            Assert.NotNull(plan);
-            plan.Graphics.Width = 360;
-            plan.Graphics.Height = 400;
-            var scene = plan.Renderer.GetViewport(0).Scene;
-            Assert.True(scene.GetChild("Compound").Enabled);
-
-            Descendants(frame.Detail).OfType<Picker>().Single().SelectedItem = "3";
-            Assert.False(scene.GetChild("Compound").Enabled);
-            Assert.True(scene.GetChild("Hall 3").Enabled);
-            var back = Descendants(frame.Detail).OfType<Button>().First(b => b.Text == "<");
-            Assert.True(back.IsVisible);
+            // A tapped hall is shown alone, and the lists keep what is in it.
+            hosted.Tap("Hall:3 ");
+            var screen = hosted.Print();
+            Assert.DoesNotContain("Hall:", screen);
+            Assert.Contains("picker: 3", screen);
+            Assert.DoesNotContain("Acme Microsystems", screen);
 
             // The booth of the found exhibitor takes the primary colour.
-            Descendants(frame.Detail).OfType<Entry>().Single().Text = "logic";
-            Assert.Equal(FrontApp.PrimaryColor.R, Booth(scene, "b3-300").Material.DiffuseColor.R, 3);
-            Descendants(frame.Detail).OfType<Entry>().Single().Text = "";
+            hosted.Type("entry:", "logic");
+            Assert.Contains("Booth:b3-300 \"3-300\" (highlighted)", hosted.Print());
+            hosted.Type("entry:", "");
 
             // The booth is shared: a tap lists its exhibitors.
-            var point = plan.Renderer.GetViewport(0).WorldToScreenPoint(Booth(scene, "b3-300").WorldBoundingBox.Center);
-            plan.Input.SendTouchBegin(1, point.X, point.Y);
-            plan.Input.SendTouchEnd(1, point.X, point.Y);
-            Assert.Equal(NavigationTarget.ExhibitorList, frame.CurrentPage.Target);
-            TapRow(frame, 0, 1);
-            Assert.Contains("Delta Example Sensors", Texts(frame));
+            hosted.Tap("Booth:b3-300");
+            Assert.Equal(NavigationTarget.ExhibitorList, hosted.Frame.CurrentPage.Target);
+            Assert.Contains("Delta Example Sensors", hosted.Print());
 
-            Tap(frame.Detail, e => e is Button b && b.Text == "<");
-            Tap(frame.Detail, e => e is Button b && b.Text == "<");
-            ((IButtonController)back).SendClicked();
-            Assert.True(scene.GetChild("Compound").Enabled);
-        }
-
-        private static Urho.CustomGeometry Booth(Urho.Scene scene, string id)
-        {
-            return scene.GetChild("Booth:" + id, true).GetComponent<Urho.CustomGeometry>();
+            // Back to the compound, where a booth of one exhibitor opens it.
+            hosted.Tap("button: <");
+            hosted.Tap("button: <");
+            hosted.Tap("Hall:2 ");
+            hosted.Tap("Booth:b2-200");
+            Assert.Equal(NavigationTarget.ExhibitorDetail, hosted.Frame.CurrentPage.Target);
+            Assert.Contains("Beta Example Software", hosted.Print());
         }
 
         private static FairMainItemsListVM PlanListPageFragmentVM(PseudoPageFrame frame)

@@ -1,6 +1,6 @@
 // Stand-in for UrhoSharp (Urho.Forms): the Xamarin.Forms view that shows an Urho app. Nothing
-// draws: the view only starts the app on the caller's thread and passes its size on as the
-// graphics size.
+// draws: the view only starts the app on the caller's thread, passes its size on as the
+// graphics size, and tells a host which app it shows.
 using System;
 using System.Reflection;
 using System.Threading.Tasks;
@@ -16,6 +16,9 @@ namespace Urho.Forms
         {
             SizeChanged += (sender, e) => PassSizeOn();
         }
+
+        /// <summary>The app the surface shows, for a host that prints its scene and plays touches on it.</summary>
+        public Application Application => application;
 
         /// <summary>
         /// Stops the app shown before, creates T through its (ApplicationOptions) constructor,
