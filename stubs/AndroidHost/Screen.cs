@@ -26,6 +26,7 @@ namespace Stubs.AndroidHost
 
         /// <summary>The picker whose list of items is open, until a tap chooses one or goes elsewhere.</summary>
         private Picker openPicker;
+        private bool pickerShown;
 
         public Screen(global::Android.Content.Context context)
         {
@@ -37,6 +38,7 @@ namespace Stubs.AndroidHost
         {
             targets.Clear();
             text = new StringBuilder();
+            pickerShown = false;
             Walk(page, 0);
             switch (FormsApplicationActivity.Dialog)
             {
@@ -54,7 +56,9 @@ namespace Stubs.AndroidHost
                     Line(1, Target(_ => prompt.SetResult(null)) + "button: " + prompt.Cancel);
                     break;
             }
-            var picker = openPicker;
+            // The list closes when its picker is no longer on the screen.
+            var picker = pickerShown ? openPicker : null;
+            openPicker = picker;
             if (picker != null)
             {
                 Line(0, "picker: " + picker.Title);
@@ -139,6 +143,7 @@ namespace Stubs.AndroidHost
                     break;
                 case Picker picker:
                     Line(depth, (picker.IsEnabled ? Target(_ => openPicker = picker) : "") + "picker: " + (picker.SelectedIndex >= 0 ? picker.Items[picker.SelectedIndex] : picker.Title));
+                    pickerShown |= picker == openPicker;
                     break;
                 case Urho.Forms.UrhoSurface surface:
                     WalkScene(surface.Application, depth);
