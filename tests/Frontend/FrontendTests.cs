@@ -162,34 +162,28 @@ namespace DalbeNex.Tests.Frontend
         }
 
         [Fact]
-        public void TheLanguageSwitchReadsTheDataOfTheOtherLanguage()
+        public void TheLanguageSwitchShowsThePagesAndTheDataOfTheOtherLanguage()
         {
-            var frame = app.StartApp();
-            var saved = new Dictionary<NavigationTarget, Func<AppStateInformation, PseudoPageBase>>(PseudoPageFrame.PageFactories);
-            PseudoPageFrame.PageFactories[NavigationTarget.Events] = info => new TestPage(NavigationTarget.Events, false) { Icon = OptionalMenuTypes.Language };
+            var screen = new HostedApp(app);
+            screen.Tap("Exhibitors & products");
+            Assert.Contains("Acme Microsystems", screen.Print());
             try
             {
-                PseudoPageFrame.ChangeAppState(NavigationTarget.Events, new AppStateInformation());
-                var page = frame.CurrentPage;
-                Assert.True(CacheManager.Shared.Exhibitors.Get("1001").ItemFound);
+                // No German data are synced. The plan list opened again is the German one.
+                screen.Tap("button: DE");
+                screen.Tap("\u2630");
+                screen.Tap("Aussteller & Produkte");
+                Assert.Contains("\"Keine Einträge gefunden.\"", screen.Print());
+                Assert.DoesNotContain("Acme Microsystems", screen.Print());
 
-                Tap(OptionalIcon(frame));
-                Assert.Equal("de", FrontApp.Shared.CurrentLanguage);
-                Assert.False(CacheManager.Shared.Exhibitors.Get("1001").ItemFound);
-                Assert.Equal("Favoriten", Localization.PageTitle_Favourites);
-                Assert.NotSame(page, frame.CurrentPage);
-                Assert.Equal(NavigationTarget.Events, frame.CurrentPage.Target);
-
-                Tap(OptionalIcon(frame));
-                Assert.Equal("en", FrontApp.Shared.CurrentLanguage);
-                Assert.True(CacheManager.Shared.Exhibitors.Get("1001").ItemFound);
+                screen.Tap("button: EN");
+                Assert.Contains("Acme Microsystems", screen.Print());
             }
             finally
             {
-                Restore(saved);
                 if (FrontApp.Shared.CurrentLanguage != "en")
                 {
-                    Tap(OptionalIcon(frame));
+                    Tap(OptionalIcon(screen.Frame));
                 }
             }
         }
@@ -214,8 +208,6 @@ namespace DalbeNex.Tests.Frontend
             }
 
             public AppStateInformation Created { get; }
-
-            public OptionalMenuTypes Icon { set => NavigationBarConfiguration.OptionalMenuType = value; }
 
             public override bool IsGrouped => grouped;
 

@@ -171,10 +171,11 @@ namespace DalbeNex.Mobile.App.Frontend.Pages
         internal void Rebuild()
         {
             var target = top.Target;
+            // Built before the old pages are dropped: what it broadcasts while built finds them, not the fallback.
+            top = PageFactories[target](new AppStateInformation());
             var removed = pages.Concat(group).ToList();
             pages.Clear();
             group.Clear();
-            top = PageFactories[target](new AppStateInformation());
             pages.Add(top);
             BuildMenu();
             Show(top, target, new AppStateInformation(), removed, null);
