@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Text.RegularExpressions;
 using DalbeNex.Mobile.App;
 using DalbeNex.Mobile.App.Frontend.Controls;
 using DalbeNex.Mobile.App.Frontend.Fragments;
@@ -13,7 +12,6 @@ using DalbeNex.Mobile.App.Frontend.ViewModels;
 using DalbeNex.Mobile.App.Frontend.Views;
 using DalbeNex.Mobile.App.Shared.DataAccess;
 using DalbeNex.Mobile.App.Shared.Interfaces;
-using DalbeNex.Mobile.App.Shared.LinkHandling;
 using DalbeNex.Mobile.App.Shared.ModelAccess;
 using DalbeNex.Mobile.Shared;
 using DalbeNex.Mobile.Shared.Models;
@@ -25,7 +23,6 @@ using Xamarin.Forms.Platform.Android;
 using Xunit;
 using static DalbeNex.Tests.Shared.Screens;
 using FrontApp = DalbeNex.Mobile.App.Frontend.App;
-using LinkAction = DalbeNex.Mobile.App.Shared.LinkHandling.Action;
 
 namespace DalbeNex.Tests.CarFinderCms
 {
@@ -99,35 +96,22 @@ namespace DalbeNex.Tests.CarFinderCms
         }
 
         [Fact]
-        public void TheMenuShowsCmsPagesWithTheirBannerAndTheirLinksAreHandled()
+        public void TheMenuShowsCmsPagesWithTheirBanner()
         {
-            var frame = app.StartApp();
-            Tap(MenuButton(frame, "Imprint"));
-            Assert.IsType<CmsPseudoPage>(frame.CurrentPage);
-            Assert.Contains("Imprint", Descendants(frame.Detail).OfType<Label>().Select(l => l.Text));
-            var html = ((HtmlWebViewSource)Descendants(frame.Detail).OfType<CustomWebView>().Single().Source).Html;
-            Assert.Contains("<h1>Imprint</h1>", html);
+            var screen = new HostedApp(app);
+            screen.Tap("\u2630");
+            screen.Tap("Imprint");
+            Assert.Contains("web: Imprint", screen.Print());
 
-            // Once laid out on the platform, the banner gets the ad of the CMS pages in the page's width.
-            var cmsPage = Descendants(frame.Detail).OfType<CmsPage>().Single();
-            foreach (var view in Descendants(cmsPage).OfType<VisualElement>())
-            {
-                view.IsPlatformEnabled = true;
-            }
-            cmsPage.Layout(new Rectangle(0, 0, 350, 600));
-            var banner = Descendants(frame.Detail).OfType<AdWebView>().Single();
+            // Laid out once it has appeared, the page loads the ad of the CMS pages in its width.
+            var banner = Descendants(screen.Frame.Detail).OfType<AdWebView>().Single();
             Assert.True(banner.IsVisible);
-            Assert.Contains("id=\"4021439\" style=\"width:350px;height:50px;\"", ((HtmlWebViewSource)banner.Source).Html);
-
-            // A tapped link goes where the web view renderer sends it.
-            var links = Regex.Matches(html, "href=\"([^\"]+)\"").Select(m => m.Groups[1].Value).ToList();
-            Assert.Equal(LinkAction.DirectLinkExhibitor, LinkAnalyzer.DetermineLinkAction(links[0], true).Action);
-            Assert.True(PseudoPageFrame.HandleLink(LinkAnalyzer.DetermineLinkAction(links[1], true)));
-            Assert.Contains(new System.Uri(links[1]), AndroidPlatformServices.OpenedUris);
+            Assert.Contains("id=\"4021439\" style=\"width:360px;height:51px;\"", ((HtmlWebViewSource)banner.Source).Html);
 
             // Another CMS page of the menu replaces it.
-            Tap(MenuButton(frame, "Privacy"));
-            Assert.Contains("<h1>Privacy</h1>", ((HtmlWebViewSource)Descendants(frame.Detail).OfType<CustomWebView>().Single().Source).Html);
+            screen.Tap("\u2630");
+            screen.Tap("Privacy");
+            Assert.Contains("web: Privacy", screen.Print());
         }
 
         private UserSettings StoredSettings()

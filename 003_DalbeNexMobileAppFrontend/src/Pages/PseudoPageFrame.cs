@@ -285,7 +285,6 @@ namespace DalbeNex.Mobile.App.Frontend.Pages
 
             CurrentPage = page;
             page.NavigationBarConfiguration.PropertyChanged += OnNavigationBarChanged;
-            body.Content = page.CurrentOrientationContentView;
             IsGestureEnabled = page.EnableNavigationPanePanGesture;
             var becameCurrent = page != previous;
             foreach (var livePage in pages.Concat(group).Concat(removed).ToList())
@@ -299,6 +298,8 @@ namespace DalbeNex.Mobile.App.Frontend.Pages
                     closeGroup);
             }
 
+            // As on a device, the page appears before it is laid out.
+            body.Content = page.CurrentOrientationContentView;
             OnNavigationBarChanged(null, null);
         }
 
