@@ -116,7 +116,7 @@ namespace DalbeNex.Tests.Shared
             var info = await checkDone.Task.WaitAsync(TimeSpan.FromSeconds(30));
             SyncManager.Shared.OnSyncUpdateAvailable -= onCheck;
 
-            // The caches are renewed after the final status is reported.
+            // The caches are renewed, and the apps told, after the final status is reported; added last, this handler runs last.
             var syncDone = new TaskCompletionSource<SyncStatus>(TaskCreationOptions.RunContinuationsAsynchronously);
             var cachesRenewed = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
             SyncManager.SyncProcessStatusChangedHandler onStatus = (s, e) =>
@@ -124,14 +124,14 @@ namespace DalbeNex.Tests.Shared
                 if (e.NewStatus != SyncStatus.SyncStarted)
                     syncDone.TrySetResult(e.NewStatus);
             };
-            EventHandler onRenewed = (s, e) => cachesRenewed.TrySetResult(true);
+            SyncManager.NewDataAvailableHandler onRenewed = (s, e) => cachesRenewed.TrySetResult(true);
             SyncManager.Shared.OnSyncProcessStatusChanged += onStatus;
-            CacheManager.Shared.OnNewDataAvailable += onRenewed;
+            SyncManager.Shared.OnNewDataAvailable += onRenewed;
             SyncManager.Shared.StartSync(info, true);
             var status = await syncDone.Task.WaitAsync(TimeSpan.FromSeconds(60));
             await cachesRenewed.Task.WaitAsync(TimeSpan.FromSeconds(60));
             SyncManager.Shared.OnSyncProcessStatusChanged -= onStatus;
-            CacheManager.Shared.OnNewDataAvailable -= onRenewed;
+            SyncManager.Shared.OnNewDataAvailable -= onRenewed;
             return (info, status);
         }
 

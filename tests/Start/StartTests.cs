@@ -113,8 +113,9 @@ namespace DalbeNex.Tests.Start
             Launch();
             DependencyService.RegisterSingleton<I_NotificationHandler>(app.Notifications);
             var synced = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
-            SyncManager.SyncProcessStatusChangedHandler onStatus = (s, e) => { if (e.NewStatus == SyncProcessStatusChangedEventArgs.SyncStatus.SyncFinished) synced.TrySetResult(true); };
-            SyncManager.Shared.OnSyncProcessStatusChanged += onStatus;
+            // Added after the App's handler, this one runs once the App has taken in the sync's data.
+            SyncManager.NewDataAvailableHandler onData = (s, e) => synced.TrySetResult(true);
+            SyncManager.Shared.OnNewDataAvailable += onData;
             WatchListAccess.Shared.Add(WatchListItemType.Event, "e1", null, null);
             var before = app.Notifications.Sent.Count;
             try
@@ -131,7 +132,7 @@ namespace DalbeNex.Tests.Start
             }
             finally
             {
-                SyncManager.Shared.OnSyncProcessStatusChanged -= onStatus;
+                SyncManager.Shared.OnNewDataAvailable -= onData;
                 WatchListAccess.Shared.Remove(WatchListItemType.Event, "e1");
             }
         }

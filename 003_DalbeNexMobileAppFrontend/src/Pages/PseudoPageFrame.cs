@@ -300,6 +300,12 @@ namespace DalbeNex.Mobile.App.Frontend.Pages
 
             // As on a device, the page appears before it is laid out.
             body.Content = page.CurrentOrientationContentView;
+            if (information.ContainsKey<bool>(NavInfoKey.NewSyncDataReady))
+            {
+                // The menu shows the synced captions of the CMS pages.
+                BuildMenu();
+            }
+
             OnNavigationBarChanged(null, null);
         }
 
