@@ -125,20 +125,20 @@ namespace DalbeNex.Mobile.App.Frontend.FloorPlan
         /// Shows a booth at a point of the plan's view instead of its middle, e.g. in the window a
         /// detail page leaves open
         /// </summary>
-        /// <param name="boothId">The booth's id</param>
+        /// <param name="boothId">The booth's number</param>
         /// <param name="selectedX">Where the booth is to appear</param>
         /// <param name="selectedY">Where the booth is to appear</param>
         /// <param name="originX">The middle of the view</param>
         /// <param name="originY">The middle of the view</param>
         public void FocusOnPseudoBoothPoint(string boothId, double selectedX, double selectedY, double originX, double originY)
         {
-            var booth = CacheManager.Shared.Booths.Get(boothId);
-            if (!booth.ItemFound)
+            var booth = CacheManager.Shared.Booths.GetAll().FirstOrDefault(b => b.Model.BoothID == boothId);
+            if (booth == null)
             {
                 return;
             }
 
-            NavigateToBooth(booth.Item);
+            NavigateToBooth(booth);
 
             // World units per unit of the view at the camera's distance; the camera moves against
             // the offset so that the booth moves with it.

@@ -41,7 +41,7 @@ namespace DalbeNex.Mobile.App.Frontend.ViewModels
             Exhibitor = exhibitor;
             var booth = exhibitor?.FirstBooth;
             BoothName = booth?.HallName;
-            BoothId = booth?.Model.ID;
+            BoothId = booth?.Model.BoothID;
             var contact = exhibitor?.ExhibitorContact?.Model;
             Address = exhibitor?.Model.Country;
             ContactDetails = contact == null ? null : $"{contact.Firstname} {contact.Lastname}\n{contact.Email}".Trim();
@@ -180,7 +180,7 @@ namespace DalbeNex.Mobile.App.Frontend.ViewModels
         public string BoothName { get; }
 
         /// <summary>
-        /// Gets the exhibitor's booth, which the plan shows in the window
+        /// Gets the number of the exhibitor's booth, which the plan shows in the window
         /// </summary>
         public string BoothId { get; }
 
