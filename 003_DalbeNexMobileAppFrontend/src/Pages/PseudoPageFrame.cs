@@ -395,7 +395,8 @@ namespace DalbeNex.Mobile.App.Frontend.Pages
                         if (target == NavigationTarget.Floorplan || target == NavigationTarget.WatchList)
                         {
                             ChangeAppState(NavigationTarget.Floorplan, new AppStateInformation().Add(NavInfoKey.PlanListMode,
-                                target == NavigationTarget.WatchList ? PlanListMode.Favourites : PlanListMode.Default));
+                                target == NavigationTarget.WatchList ? PlanListMode.Favourites : PlanListMode.Default)
+                                .Add(NavInfoKey.FilterCollection, FilterCollectionVM.WithoutCategories()));
                             return;
                         }
 

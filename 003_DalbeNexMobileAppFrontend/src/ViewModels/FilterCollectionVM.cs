@@ -68,5 +68,16 @@ namespace DalbeNex.Mobile.App.Frontend.ViewModels
                 return filterCollection;
             }
         }
+
+        /// <summary>
+        /// Gets the exhibitors' and products' filter collection without the category a detail page set
+        /// </summary>
+        /// <returns>The filter collection</returns>
+        public static FilterCollectionVM WithoutCategories()
+        {
+            var filterCollection = Get(FilterCollectionTarget.ExhibitorsProducts);
+            filterCollection.CategoryIds.Clear();
+            return filterCollection;
+        }
     }
 }

@@ -37,7 +37,8 @@ namespace DalbeNex.Mobile.App.Frontend.ViewModels
             config.StartBannerId.TryGetValue(language, out bannerId);
 
             OpenExhibitorsAndProductsCommand = new Command(() => PseudoPageFrame.ChangeAppState(NavigationTarget.Floorplan,
-                new AppStateInformation().Add(NavInfoKey.PlanListMode, PlanListMode.Default)));
+                new AppStateInformation().Add(NavInfoKey.PlanListMode, PlanListMode.Default)
+                    .Add(NavInfoKey.FilterCollection, FilterCollectionVM.WithoutCategories())));
             OpenEventsCommand = new Command(() => PseudoPageFrame.ChangeAppState(NavigationTarget.Events, new AppStateInformation()));
             OpenCarFinderCommand = new Command(() => PseudoPageFrame.ChangeAppState(NavigationTarget.CarFinder, new AppStateInformation()));
             OpenNewProductsCommand = new Command(() => PseudoPageFrame.ChangeAppState(NavigationTarget.Floorplan,
