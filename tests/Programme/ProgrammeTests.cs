@@ -153,14 +153,29 @@ namespace DalbeNex.Tests.Programme
         }
 
         [Fact]
-        public void TheSearchNarrowsTheSpeakers()
+        public void ASpeakerTeaserOrASpeakerOfAnEventNarrowsTheSpeakersByTheSearchField()
         {
-            var frame = app.StartApp();
-            Tap(frame.Flyout, Localization.PageTitle_RefereeList);
-            Assert.Equal(2, List(frame).ItemsSource.Cast<object>().Count());
+            var screen = new HostedApp(app);
+            screen.Tap("Programme");
+            screen.Tap("Highlights");
+            screen.Tap("Meet the moderator");
+            Assert.Contains("entry: Weber", screen.Print());
+            Assert.DoesNotContain("Anna Becker", screen.Print());
 
-            Descendants(frame.Detail).OfType<Entry>().Single().Text = "weber";
-            Assert.Equal("Jonas Weber", Assert.Single(List(frame).ItemsSource.Cast<RefereeData>()).FullName);
+            screen.Tap("\u2630");
+            screen.Tap("Programme");
+            screen.Tap("All events");
+            screen.Tap("Keynote: Trust from the first instruction");
+            screen.Tap("Dr. Anna Becker");
+            Assert.Contains("entry: Becker", screen.Print());
+            Assert.DoesNotContain("Jonas Weber", screen.Print());
+
+            // Cleared, the field lists everyone, also when the speakers are opened from the menu.
+            screen.Type("entry: Becker", "");
+            screen.Tap("\u2630");
+            screen.Tap(Localization.PageTitle_RefereeList);
+            Assert.Contains("Jonas Weber", screen.Print());
+            Assert.Contains("Anna Becker", screen.Print());
         }
 
         [Fact]

@@ -109,6 +109,8 @@ namespace DalbeNex.Mobile.App.Frontend.PseudoPages
                 if (filterCollection.FilterTarget == this.ToolBarVM.CurrentFilterCollection.FilterTarget)
                 {
                     (this.RefereePageVM as RefereePageVM)?.LoadListData(filterCollection);
+                    // The search field shows the search text, also one set by another page.
+                    this.ToolBarVM.SetFilterCollectionTarget(filterCollection.FilterTarget);
                 }
             }
         }

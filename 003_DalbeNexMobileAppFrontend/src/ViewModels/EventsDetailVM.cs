@@ -3,7 +3,6 @@ namespace DalbeNex.Mobile.App.Frontend.ViewModels
     using System.Collections.Generic;
     using System.Linq;
     using System.Windows.Input;
-    using DalbeNex.Mobile.App.Frontend.Pages;
     using DalbeNex.Mobile.App.Frontend.PseudoPages;
     using DalbeNex.Mobile.App.Shared.BusinessModels;
     using DalbeNex.Mobile.App.Shared.DataAccess;
@@ -48,9 +47,7 @@ namespace DalbeNex.Mobile.App.Frontend.ViewModels
             });
             AddToCalendarCommand = new Command(() => DependencyService.Get<I_CalendarAccess>().AddAppointment(timedEvent));
             OpenRowCommand = new Command(() => EventDetailPseudoPage.Open(row));
-            SpeakerTappedCommand = new Command<SpeakerItemVM>(speaker => PseudoPageFrame.ChangeAppState(NavigationTarget.Referees,
-                new AppStateInformation().Add(NavInfoKey.FilterCollection,
-                    new FilterCollectionVM(FilterCollectionTarget.Speakers) { SearchText = speaker.Referee.Model.LastName })));
+            SpeakerTappedCommand = new Command<SpeakerItemVM>(speaker => RefereePageVM.Open(speaker.Referee.Model.LastName));
         }
 
         /// <summary>

@@ -30,6 +30,11 @@ namespace DalbeNex.Mobile.App.Frontend.ViewModels
                 {
                     EventDetailVMBase.OpenLink(teaser.Model.AlternativeUrl);
                 }
+                else if (teaser.Model.ReferenceType == (int)ReferenceType.Referee)
+                {
+                    // There is no page of a speaker: the speakers are shown narrowed to this one.
+                    RefereePageVM.Open(CacheManager.Shared.Referees.Get(teaser.Model.ReferenceId).Item?.Model.LastName);
+                }
                 else
                 {
                     EventDetailPseudoPage.Open(teaser.TeaserSyncType, teaser.Model.ReferenceId);

@@ -1,6 +1,7 @@
 namespace DalbeNex.Mobile.App.Frontend.ViewModels
 {
     using System.Collections.Generic;
+    using DalbeNex.Mobile.App.Frontend.Pages;
     using DalbeNex.Mobile.App.Frontend.ViewModels.Bases;
     using DalbeNex.Mobile.App.Shared.ModelAccess;
 
@@ -51,6 +52,17 @@ namespace DalbeNex.Mobile.App.Frontend.ViewModels
         {
             FilterCollection = filterCollection;
             ListItems = RefereeAccess.Shared.GetReferees(filterCollection?.SearchText);
+        }
+
+        /// <summary>
+        /// Opens the speakers narrowed by a search text, which the speakers' search field shows
+        /// </summary>
+        /// <param name="searchText">The search text, e.g. a speaker's last name</param>
+        public static void Open(string searchText)
+        {
+            var filterCollection = FilterCollectionVM.Get(FilterCollectionTarget.Speakers);
+            filterCollection.SearchText = searchText;
+            PseudoPageFrame.ChangeAppState(NavigationTarget.Referees, new AppStateInformation().Add(NavInfoKey.FilterCollection, filterCollection));
         }
     }
 }
