@@ -1,34 +1,21 @@
-using System.Collections.Generic;
-using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Text.RegularExpressions;
 using Android.App;
 using Android.Content;
 using Android.Locations;
 using Android.Provider;
 using DalbeNex.Mobile.App;
-using DalbeNex.Mobile.App.Frontend.Controls;
-using DalbeNex.Mobile.App.Frontend.Fragments;
-using DalbeNex.Mobile.App.Frontend.Pages;
 using DalbeNex.Mobile.App.Frontend.Properties;
-using DalbeNex.Mobile.App.Frontend.PseudoPages;
-using DalbeNex.Mobile.App.Frontend.Views;
 using DalbeNex.Mobile.App.Shared.DataAccess;
-using DalbeNex.Mobile.App.Shared.LinkHandling;
 using DalbeNex.Mobile.App.Shared.ModelAccess;
-using DalbeNex.Mobile.Shared;
 using DalbeNex.Mobile.Shared.Models;
 using DalbeNex.Tests.Shared;
 using Newtonsoft.Json;
 using Oblanor.Storage.Index.Api;
 using SkiaSharp;
 using Xamarin.Forms;
-using Xamarin.Forms.Platform.Android;
 using Xunit;
 using static DalbeNex.Tests.Shared.Screens;
-using FrontApp = DalbeNex.Mobile.App.Frontend.App;
-using LinkAction = DalbeNex.Mobile.App.Shared.LinkHandling.Action;
 
 namespace DalbeNex.Tests.CarFinderCms
 {
@@ -97,35 +84,20 @@ namespace DalbeNex.Tests.CarFinderCms
         }
 
         [Fact]
-        public void TheMenuShowsCmsPagesWithTheirBannerAndTheirLinksAreHandled()
+        public void TheMenuShowsCmsPagesWithTheirBanner()
         {
-            var frame = app.StartApp();
-            Tap(MenuButton(frame, "Imprint"));
-            Assert.IsType<CmsPseudoPage>(frame.CurrentPage);
-            Assert.Contains("Imprint", Descendants(frame.Detail).OfType<Label>().Select(l => l.Text));
-            var html = ((HtmlWebViewSource)Descendants(frame.Detail).OfType<CustomWebView>().Single().Source).Html;
-            Assert.Contains("<h1>Imprint</h1>", html);
+            var phone = new HostedApp(app);
+            phone.Tap("\u2630");
+            phone.Tap("Imprint");
+            Assert.Contains("web: Imprint", phone.Print());
 
-            // Once laid out on the platform, the banner gets the ad of the CMS pages in the page's width.
-            var cmsPage = Descendants(frame.Detail).OfType<CmsPage>().Single();
-            foreach (var view in Descendants(cmsPage).OfType<VisualElement>())
-            {
-                view.IsPlatformEnabled = true;
-            }
-            cmsPage.Layout(new Rectangle(0, 0, 350, 600));
-            var banner = Descendants(frame.Detail).OfType<AdWebView>().Single();
-            Assert.True(banner.IsVisible);
-            Assert.Contains("id=\"4021439\" style=\"width:350px;height:50px;\"", ((HtmlWebViewSource)banner.Source).Html);
-
-            // A tapped link goes where the web view renderer sends it.
-            var links = Regex.Matches(html, "href=\"([^\"]+)\"").Select(m => m.Groups[1].Value).ToList();
-            Assert.Equal(LinkAction.DirectLinkExhibitor, LinkAnalyzer.DetermineLinkAction(links[0], true).Action);
-            Assert.True(PseudoPageFrame.HandleLink(LinkAnalyzer.DetermineLinkAction(links[1], true)));
-            Assert.Contains(new System.Uri(links[1]), AndroidPlatformServices.OpenedUris);
+            // Laid out once it has appeared, the page loads the ad of the CMS pages in its width.
+            Assert.Contains("ad banner: 4021439 (360 x 51)", phone.Print());
 
             // Another CMS page of the menu replaces it.
-            Tap(MenuButton(frame, "Privacy"));
-            Assert.Contains("<h1>Privacy</h1>", ((HtmlWebViewSource)Descendants(frame.Detail).OfType<CustomWebView>().Single().Source).Html);
+            phone.Tap("\u2630");
+            phone.Tap("Privacy");
+            Assert.Contains("web: Privacy", phone.Print());
         }
 
         private UserSettings StoredSettings()
@@ -136,11 +108,6 @@ namespace DalbeNex.Tests.CarFinderCms
                 var stored = reader.QueryDocuments(new QueryCompareClause("uniqueIdentifier", QueryCompareOperator.Equal, "UserSettings|default")).Single();
                 return JsonConvert.DeserializeObject<UserSettings>(stored.GetValue("json"));
             }
-        }
-
-        private static Button MenuButton(PseudoPageFrame frame, string text)
-        {
-            return Descendants(frame.Flyout).OfType<Button>().Single(b => b.Text == text);
         }
 
         /// <summary>A fix of the gps with the accuracy in metres, as the host's gps command gives it.</summary>

@@ -171,10 +171,11 @@ namespace DalbeNex.Mobile.App.Frontend.Pages
         internal void Rebuild()
         {
             var target = top.Target;
+            // Built before the old pages are dropped: what it broadcasts while built finds them, not the fallback.
+            top = PageFactories[target](new AppStateInformation());
             var removed = pages.Concat(group).ToList();
             pages.Clear();
             group.Clear();
-            top = PageFactories[target](new AppStateInformation());
             pages.Add(top);
             BuildMenu();
             Show(top, target, new AppStateInformation(), removed, null);
@@ -284,7 +285,6 @@ namespace DalbeNex.Mobile.App.Frontend.Pages
 
             CurrentPage = page;
             page.NavigationBarConfiguration.PropertyChanged += OnNavigationBarChanged;
-            body.Content = page.CurrentOrientationContentView;
             IsGestureEnabled = page.EnableNavigationPanePanGesture;
             var becameCurrent = page != previous;
             foreach (var livePage in pages.Concat(group).Concat(removed).ToList())
@@ -296,6 +296,14 @@ namespace DalbeNex.Mobile.App.Frontend.Pages
                     becameCurrent && livePage == page && group.Count == 1 && group[0] == page,
                     removed.Contains(livePage),
                     closeGroup);
+            }
+
+            // As on a device, the page appears before it is laid out.
+            body.Content = page.CurrentOrientationContentView;
+            if (information.ContainsKey<bool>(NavInfoKey.NewSyncDataReady))
+            {
+                // The menu shows the synced captions of the CMS pages.
+                BuildMenu();
             }
 
             OnNavigationBarChanged(null, null);
@@ -387,7 +395,8 @@ namespace DalbeNex.Mobile.App.Frontend.Pages
                         if (target == NavigationTarget.Floorplan || target == NavigationTarget.WatchList)
                         {
                             ChangeAppState(NavigationTarget.Floorplan, new AppStateInformation().Add(NavInfoKey.PlanListMode,
-                                target == NavigationTarget.WatchList ? PlanListMode.Favourites : PlanListMode.Default));
+                                target == NavigationTarget.WatchList ? PlanListMode.Favourites : PlanListMode.Default)
+                                .Add(NavInfoKey.FilterCollection, FilterCollectionVM.WithoutCategories()));
                             return;
                         }
 
