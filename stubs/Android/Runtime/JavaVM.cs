@@ -105,6 +105,7 @@ namespace Android.Runtime
             Class("java/lang/Object").Method("<init>", "()V", (self, args) => null);
             // The application's class path.
             JavaSide.AltBeaconLibrary.Load();
+            JavaSide.SdlLibrary.Load();
         }
 
         /// <summary>The class of that JNI name ("java/lang/String"); an unknown name gets an empty class.</summary>
