@@ -47,7 +47,7 @@ namespace Xamarin.Forms.Platform.Android
         private static void ShowDialog(object dialog, Task answered)
         {
             Dialog = dialog;
-            answered.ContinueWith(_ => Dialog = Dialog == dialog ? null : Dialog);
+            answered.ContinueWith(_ => Dialog = Dialog == dialog ? null : Dialog, TaskContinuationOptions.ExecuteSynchronously);
         }
 
         /// <summary>The first resume starts the application; later ones resume it.</summary>
