@@ -124,12 +124,13 @@ namespace Oblanor.Storage.Index.Provider
             else if (index < 0)
                 lookup |= HIGH_BIT;
 
-            return new BitsDocIdSetIterator(bitSet, equals, lookup);
+            return new BitsDocIdSetIterator(bitSet, equals, lookup, false);
         }
 
         public DocIdSetIterator CreateDocIdSetIterator(IndexReader reader, bool isIn, System.Collections.Generic.IList<string> values)
         {
             int lookup = 0;
+            bool hasNull = false;
             for (int ii = 0; ii < values.Count; ii++)
             {
                 int index = BinarySearchLookup(values[ii]);
@@ -137,9 +138,16 @@ namespace Oblanor.Storage.Index.Provider
                     lookup |= 1 << (index - 1);
                 else if (index < 0)
                     lookup |= HIGH_BIT;
+                else
+                    hasNull = true;
             }
 
-            return new BitsDocIdSetIterator(bitSet, isIn, lookup);
+            // An empty list matches no document; null in the list also matches documents without
+            // a value.
+            if (lookup == 0 && !hasNull)
+                lookup = HIGH_BIT;
+
+            return new BitsDocIdSetIterator(bitSet, isIn, lookup, hasNull);
         }
 
         /// <summary>
@@ -152,14 +160,16 @@ namespace Oblanor.Storage.Index.Provider
             private readonly int maxDoc;
             private readonly bool equals;
             private readonly int lookup;
+            private readonly bool orEmpty;
             private int current = -1;
 
-            public BitsDocIdSetIterator(IDocumentBitSet bitSet, bool equals, int lookup)
+            public BitsDocIdSetIterator(IDocumentBitSet bitSet, bool equals, int lookup, bool orEmpty)
             {
                 this.bitSet = bitSet;
                 this.maxDoc = bitSet.MaxDocs;
                 this.equals = equals;
                 this.lookup = lookup;
+                this.orEmpty = orEmpty;
             }
 
             public override int Advance(int target)
@@ -189,7 +199,7 @@ namespace Oblanor.Storage.Index.Provider
                         if ((bits == 0) == this.equals)
                             return target;
                     }
-                    else if (((bits & this.lookup) > 0) == this.equals)
+                    else if (((bits & this.lookup) > 0 || (this.orEmpty && bits == 0)) == this.equals)
                         return target;
 
                     target++;

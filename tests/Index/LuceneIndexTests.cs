@@ -223,6 +223,8 @@ namespace DalbeNex.Tests.Index
                 Assert.Equal(count - 1, notIn.Length);
                 Assert.Contains("none", notIn);
                 Assert.Equal(new[] { "none" }, Ids(index, new QuerySetClause("v", new string[] { null })));
+                Assert.Empty(Ids(index, new QuerySetClause("v", new string[0])));
+                Assert.Equal(new[] { "d1", "d" + (count / 2 + 1), "none" }, Ids(index, new QuerySetClause("v", new[] { "v1", null })));
 
                 using (var reader = index.CreateIndexReader())
                 {
