@@ -136,7 +136,7 @@ namespace Oblanor.Storage.Index.Provider
          if (clause == null)
          {
             var docs = new List<int>();
-            using (TermDocs termDocs = reader.TermDocs())
+            using (TermDocs termDocs = reader.TermDocs((Term)null))
             {
                // A maxCount of 0 or less means no limit.
                while ((maxCount <= 0 || docs.Count < maxCount) && termDocs.Next())

@@ -121,9 +121,13 @@ namespace Lucene.Net.Index
             return new LuceneTermDocs(Inner, LiveDocs, null, true);
         }
 
-        /// <summary>The live documents holding the term.</summary>
+        /// <summary>The live documents holding the term; a null term gives all live documents.</summary>
         public virtual TermDocs TermDocs(Term term)
         {
+            if (term == null)
+            {
+                return TermDocs();
+            }
             var docs = L48Index.MultiFields.GetTermDocsEnum(
                 Inner, LiveDocs, term.Field, new L48Util.BytesRef(term.Text), L48Index.DocsFlags.NONE);
             return new LuceneTermDocs(Inner, LiveDocs, docs, false);
