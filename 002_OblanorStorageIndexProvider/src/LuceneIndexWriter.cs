@@ -26,6 +26,7 @@ namespace Oblanor.Storage.Index.Provider
       private IndexReader reader;
       private bool hasChanges;
       private bool disposed;
+      private int activeSearches;
 
       private readonly Dictionary<LuceneTerm, LuceneWriterDocument> changedDocs
          = new Dictionary<LuceneTerm, LuceneWriterDocument>();
@@ -127,10 +128,10 @@ namespace Oblanor.Storage.Index.Provider
          {
             transaction.OpenTransaction();
 
-            // The batch is flushed once pending changes plus deletions reach CacheSize. For
-            // example, with the default of 1000, 600 changes plus 400 deletions trigger a flush
-            // before the next entry.
-            if (changedDocs.Count + deletedDocs.Count >= this.CacheSize)
+            // The batch is flushed once pending changes plus deletions reach CacheSize, unless a
+            // Search enumeration is running. For example, with the default of 1000, 600 changes
+            // plus 400 deletions trigger a flush before the next entry.
+            if (changedDocs.Count + deletedDocs.Count >= this.CacheSize && Volatile.Read(ref activeSearches) == 0)
             {
                Flush();
             }
@@ -160,7 +161,7 @@ namespace Oblanor.Storage.Index.Provider
          {
             transaction.OpenTransaction();
 
-            if (changedDocs.Count + deletedDocs.Count >= this.CacheSize)
+            if (changedDocs.Count + deletedDocs.Count >= this.CacheSize && Volatile.Read(ref activeSearches) == 0)
             {
                Flush();
             }
@@ -178,11 +179,19 @@ namespace Oblanor.Storage.Index.Provider
       public IEnumerable<ILuceneReaderDocument> Search(LuceneTerm term)
       {
          CheckUnDisposed();
-         var searchTerm = CreateTerm(term);
-         var docs = reader.TermDocs(searchTerm);
-         while (docs.Next())
+         Interlocked.Increment(ref activeSearches);
+         try
          {
-            yield return new LuceneReaderDocument(this, docs.Doc);
+            var searchTerm = CreateTerm(term);
+            var docs = reader.TermDocs(searchTerm);
+            while (docs.Next())
+            {
+               yield return new LuceneReaderDocument(this, docs.Doc);
+            }
+         }
+         finally
+         {
+            Interlocked.Decrement(ref activeSearches);
          }
       }
 
