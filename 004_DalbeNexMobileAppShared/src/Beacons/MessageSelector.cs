@@ -96,9 +96,9 @@ namespace DalbeNex.Mobile.App.Shared.Beacons
 					Func<TimedEvent, bool> filter;
 					if (StaticConfig.EventAnnouncerConfiguration == EventAnnouncerMode.Current)
 					{
-						// This mode picks events that have already started and have not ended. A
-						// missing end counts as still running.
-						filter = t => t.BeginDateTime.Date == now.Date && t.BeginDateTime < now && (!t.EndDateTime.HasValue || t.EndDateTime.Value > now);
+						// This mode picks upcoming events and events that have already started and
+						// have not ended. A missing end counts as still running.
+						filter = t => t.BeginDateTime.Date == now.Date && (t.BeginDateTime > now || (t.BeginDateTime < now && (!t.EndDateTime.HasValue || t.EndDateTime.Value > now)));
 					}
 					else
 					{
