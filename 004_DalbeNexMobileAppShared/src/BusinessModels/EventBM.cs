@@ -143,9 +143,9 @@ namespace DalbeNex.Mobile.App.Shared.BusinessModels
         private string BadgeNameByDecoration(int labeling)
         {
             var configurations = CacheManager.Shared.EventplannerConfigurations.GetAll();
-            // The ?. only guards against a null collection. An empty collection throws on [0], and
-            // only the first configuration is used.
-            var badgeNames = configurations?[0].Model.BadgeNames;
+            // A null or empty collection gives no badge names, and only the first configuration
+            // is used.
+            var badgeNames = configurations?.FirstOrDefault()?.Model.BadgeNames;
 
             if (badgeNames == null)
             {
