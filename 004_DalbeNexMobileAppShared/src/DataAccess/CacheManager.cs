@@ -191,19 +191,24 @@ namespace DalbeNex.Mobile.App.Shared.DataAccess
 			//wait until RequestInitialize events are beyond for sure
 			waitForInit.Reset();
 
-			ClearCaches();
-
-			// When StaticConfig.InitializeCaches is false, caches are only cleared here. They are
-			// not filled in advance.
-			if (StaticConfig.InitializeCaches)
+			try
 			{
-				//call the initialize events
-				if (RequestInitialize != null)
-					RequestInitialize(this, EventArgs.Empty);
-			}
+				ClearCaches();
 
-			//signal the end of the caches initialization
-			waitForInit.Set();
+				// When StaticConfig.InitializeCaches is false, caches are only cleared here. They are
+				// not filled in advance.
+				if (StaticConfig.InitializeCaches)
+				{
+					//call the initialize events
+					if (RequestInitialize != null)
+						RequestInitialize(this, EventArgs.Empty);
+				}
+			}
+			finally
+			{
+				//signal the end of the caches initialization
+				waitForInit.Set();
+			}
 
 			// Raised after every initialization, including the first one from the constructor. At
 			// that point no outside handler can be attached yet.
