@@ -75,6 +75,8 @@ namespace DalbeNex.Mobile.App.Shared.DataAccess
 			{
 				lock (initializationLock)
 				{
+					if (IsInitialized)
+						return;
 					// The indices are fully prepared before the singleton is set, so event
 					// handlers see a usable manager.
 					var indices = CreateOrOpenIndices(LuceneDataManager.IndexStorageFolderPath(userDir), language, preInitSyncDataIndex, skipCleanup);
