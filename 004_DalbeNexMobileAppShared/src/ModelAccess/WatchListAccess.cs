@@ -972,10 +972,9 @@ namespace DalbeNex.Mobile.App.Shared.ModelAccess
                         }
                     }
 
-                    // Without server changes the in-memory dictionary is not reloaded. Its items
-                    // keep the actions they had before this sync, even though the index rows above
-                    // were reset to Unmodified.
-                    if (itemsToUpdate.Length > 0 == true)
+                    // The in-memory dictionary is reloaded whenever local or server items were
+                    // processed, so its items match the index rows written above.
+                    if (itemsToUpdate.Length > 0 || watchList.Items.Any())
                     {
                         watchListDict = Load(email);
                     }
