@@ -20,7 +20,7 @@ namespace DalbeNex.Mobile.Shared.Models
             public string Sound { get; set; }
 
             [JsonProperty("content-available")]
-            public string ContentAvailable { get; set; }
+            public int? ContentAvailable { get; set; }
         }
 
         /// <summary>
@@ -37,7 +37,7 @@ namespace DalbeNex.Mobile.Shared.Models
                 case NotificationType.Automatic:
                     // Alert and Sound stay null here, so the settings omit them and the push
                     // carries no visible text.
-                    no.FrameworkData.ContentAvailable = "1";
+                    no.FrameworkData.ContentAvailable = 1;
                     break;
 
                 case NotificationType.Custom:
