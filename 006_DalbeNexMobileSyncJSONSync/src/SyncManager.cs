@@ -220,9 +220,12 @@ namespace DalbeNex.Mobile.Sync.JSONSync
                             totalCount = int.Parse(msg.Headers.GetValues("X-Count").FirstOrDefault());
                             totalSize = int.Parse(msg.Headers.GetValues("X-Size").FirstOrDefault());
                                 
-                            // Only the first binary in the response is read and reported, whatever
-                            // number of ids was requested.
-                            await Binary(srcStream, buffer, totalCount, totalSize, callback, getStream, cancellationToken);
+                            // Every binary in the response is read and reported until the stream
+                            // ends or cancellation is requested.
+                            while (!cancellationToken.IsCancellationRequested
+                                && await Binary(srcStream, buffer, totalCount, totalSize, callback, getStream, cancellationToken) != null)
+                            {
+                            }
                         }
                     }
                 }
