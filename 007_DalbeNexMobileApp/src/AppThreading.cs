@@ -27,19 +27,22 @@ namespace DalbeNex.Mobile.App
                     // Dead keys are collected first and removed afterwards, because removing from
                     // the dictionary while enumerating its Keys would throw.
                     List<Guid> deadThreads = new List<Guid>();
-                    foreach (Guid threadGuid in S_threads.Keys)
+                    lock (S_threads)
                     {
-                        // A thread that was created but never started is Unstarted, not Stopped,
-                        // so it stays in the map until it runs and ends.
-                        if (S_threads[threadGuid].ThreadState == ThreadState.Stopped)
+                        foreach (Guid threadGuid in S_threads.Keys)
                         {
-                            deadThreads.Add(threadGuid);
+                            // A thread that was created but never started is Unstarted, not Stopped,
+                            // so it stays in the map until it runs and ends.
+                            if (S_threads[threadGuid].ThreadState == ThreadState.Stopped)
+                            {
+                                deadThreads.Add(threadGuid);
+                            }
                         }
-                    }
 
-                    foreach (Guid deadThread in deadThreads)
-                    {
-                        S_threads.Remove(deadThread);
+                        foreach (Guid deadThread in deadThreads)
+                        {
+                            S_threads.Remove(deadThread);
+                        }
                     }
                 }
                 catch (Exception e)
@@ -50,8 +53,8 @@ namespace DalbeNex.Mobile.App
         }
 
         /// <summary>
-        /// Both maps are plain dictionaries shared by every instance and the cleanup timer, with no
-        /// locking around them.
+        /// Both maps are plain dictionaries shared by every instance; S_threads is also used by the
+        /// cleanup timer, so access to it is done under a lock on S_threads.
         /// </summary>
         private static Dictionary<Guid, Timer> S_timers = new Dictionary<Guid, Timer>();
         private static Dictionary<Guid, Thread> S_threads = new Dictionary<Guid, Thread>();
@@ -70,7 +73,10 @@ namespace DalbeNex.Mobile.App
             InitThread(thread, threadCulture, threadUICulture);
             ThreadToken token = new ThreadToken(Guid.NewGuid());
             // The GUID is fresh for every call, so Add cannot hit a duplicate key.
-            S_threads.Add(token.ThreadGuid, thread);
+            lock (S_threads)
+            {
+                S_threads.Add(token.ThreadGuid, thread);
+            }
             return token;
         }
 
@@ -87,7 +93,10 @@ namespace DalbeNex.Mobile.App
             Thread thread = new Thread(new ParameterizedThreadStart(appThreadStart.Invoke));
             InitThread(thread, threadCulture, threadUICulture);
             ThreadToken token = new ThreadToken(Guid.NewGuid());
-            S_threads.Add(token.ThreadGuid, thread);
+            lock (S_threads)
+            {
+                S_threads.Add(token.ThreadGuid, thread);
+            }
             return token;
         }
 
@@ -143,17 +152,27 @@ namespace DalbeNex.Mobile.App
         /// <returns>True should the thread be still alive.</returns>
         public bool IsAlive(ThreadToken token)
         {
-            return Thread(token).IsAlive;
+            Thread thread;
+            lock (S_threads)
+            {
+                S_threads.TryGetValue(token.ThreadGuid, out thread);
+            }
+            return thread != null && thread.IsAlive;
         }
 
         /// <summary>
-        /// Shared lookup for Start, Abort and IsAlive; an unknown or already cleaned-up token
+        /// Shared lookup for Start and Abort; an unknown or already cleaned-up token
         /// throws instead of returning null.
         /// </summary>
         private Thread Thread(ThreadToken token)
         {
             Thread thread;
-            if (S_threads.TryGetValue(token.ThreadGuid, out thread))
+            bool found;
+            lock (S_threads)
+            {
+                found = S_threads.TryGetValue(token.ThreadGuid, out thread);
+            }
+            if (found)
             {
                 return thread;
             }
