@@ -199,7 +199,7 @@ namespace DalbeNex.Mobile.App.App_Android.PlatformSpecificCode
         {
             currentLocation = location;
 
-            if (!alreadyMoved)
+            if (!alreadyMoved && googleMap != null)
             {
                 alreadyMoved = true;
                 googleMap.AnimateCamera(CameraUpdateFactory.NewLatLngZoom(new LatLng(location.Latitude, location.Longitude), CameraMoveZoomFactor));
@@ -217,7 +217,10 @@ namespace DalbeNex.Mobile.App.App_Android.PlatformSpecificCode
             if (locationManager != null)
             {
                 locationManager.RemoveUpdates(mapOnLocationListener);
-                googleMap.MyLocationEnabled = false;
+                if (googleMap != null)
+                {
+                    googleMap.MyLocationEnabled = false;
+                }
             }
         }
 
