@@ -53,6 +53,7 @@ namespace DalbeNex.Mobile.App.App_Android.PlatformSpecificCode.CustomRenderers
             var adapter = new ArrayAdapter<string>(Context, Android.Resource.Layout.SimpleSpinnerItem, items);
             adapter.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
             spinner.Adapter = adapter;
+            spinner.SetSelection(Element.SelectedIndex);
             return spinner;
         }
 
