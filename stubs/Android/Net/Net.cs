@@ -47,6 +47,12 @@ namespace Android.Net
         Internet = 12,
     }
 
+    public enum ConnectivityType
+    {
+        Mobile = 0,
+        Wifi = 1,
+    }
+
     /// <summary>A network the device is on.</summary>
     public class Network : Java.Lang.Object
     {
@@ -64,6 +70,8 @@ namespace Android.Net
         public bool IsAvailable => true;
 
         public bool IsConnected => true;
+
+        public ConnectivityType Type => ConnectivityType.Wifi;
     }
 
     /// <summary>The connectivity service.</summary>

@@ -67,13 +67,13 @@ namespace DalbeNex.Mobile.App.App_Android.PlatformSpecificCode
             if (manager != null)
             {
                 var activeConnection = manager.ActiveNetworkInfo;
-                if ((activeConnection != null) && activeConnection.IsConnected)
+                if ((activeConnection != null) && activeConnection.IsConnected && activeConnection.Type != ConnectivityType.Mobile)
                 {
                     return ConnectionType.WLAN;
                 }
             }
 
-            // Reached only when there is no connected active network.
+            // Reached when there is no connected active network or it is a mobile connection.
             var connManager = Application.Context.GetSystemService(Context.TelephonyService) as TelephonyManager;
 
             if (connManager != null)
