@@ -211,9 +211,8 @@ namespace DalbeNex.Mobile.App.Shared.BusinessModels
         {
             get
             {
-                // Uses the first configuration entry only; an empty collection would throw here
-                // rather than give null.
-                var badgeNames = CacheManager.Shared.EventplannerConfigurations.GetAll()?[0].Model.BadgeNames;
+                // Uses the first configuration entry only; an empty collection gives null.
+                var badgeNames = CacheManager.Shared.EventplannerConfigurations.GetAll()?.FirstOrDefault()?.Model.BadgeNames;
                 int decoration = Model.Decoration;
                 // Only decorations 1 to 4 carry a badge; anything else, or missing names, means
                 // none.
@@ -235,7 +234,7 @@ namespace DalbeNex.Mobile.App.Shared.BusinessModels
 
         private string BadgeNameByDecoration(int decoration)
         {
-            var badgeNames = CacheManager.Shared.EventplannerConfigurations.GetAll()?[0].Model.BadgeNames;
+            var badgeNames = CacheManager.Shared.EventplannerConfigurations.GetAll()?.FirstOrDefault()?.Model.BadgeNames;
             if (badgeNames == null)
             {
                 return String.Empty;
