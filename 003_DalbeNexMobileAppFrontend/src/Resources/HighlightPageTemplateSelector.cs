@@ -35,9 +35,10 @@ namespace DalbeNex.Mobile.App.Frontend.Resources
     }
 
     /// <summary>
-    /// A teaser's card. Without image it is the dated card of HighlightPage.2 (badge, date, title,
-    /// time, location), with image the card of HighlightPage.3 (image with badge, title, time,
-    /// location) whose text part is the dated card's when there is a date. What the teaser lacks is hidden.
+    /// A teaser's card. Without image it is the dated card of HighlightPage.CreateHighlightCell
+    /// (badge, date, title, time, location), with image the card of
+    /// HighlightPage.TeaserCellTemplate (image with badge, title, time, location) whose text part
+    /// is the dated card's when there is a date. What the teaser lacks is hidden.
     /// </summary>
     public abstract class TeaserCellBase : ViewCell
     {
