@@ -59,7 +59,6 @@ namespace DalbeNex.Mobile.App.Shared.BusinessModels
         {
             var ioService = DependencyService.Get<I_IO>();
             byte[] binaryData;
-            string resultString;
 
             if(ioService.FileExists(filepath)){
                 using (var fileStream = ioService.OpenRead(filepath))
@@ -67,8 +66,7 @@ namespace DalbeNex.Mobile.App.Shared.BusinessModels
                     binaryData = new byte[fileStream.Length];
                     fileStream.Read(binaryData, 0, (int)fileStream.Length);
                 }
-                resultString = Convert.ToBase64String(binaryData);
-                return resultString;
+                return Convert.ToBase64String(binaryData);
             }
 
             return null;

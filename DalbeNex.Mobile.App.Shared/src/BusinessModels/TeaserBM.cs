@@ -91,7 +91,6 @@ namespace DalbeNex.Mobile.App.Shared.BusinessModels
         {
             get
             {
-                DateTime eventDate = EventDateNuremberg;
                 // Day of month as two digits, e.g. "07".
                 return EventDateNuremberg.ToString("dd");
             }
@@ -101,7 +100,6 @@ namespace DalbeNex.Mobile.App.Shared.BusinessModels
         {
             get
             {
-                DateTime eventDate = EventDateNuremberg;
                 // Abbreviated month in upper case per the current culture, e.g. "MAR".
                 return EventDateNuremberg.ToString("MMM").ToUpper();
             }
@@ -177,10 +175,10 @@ namespace DalbeNex.Mobile.App.Shared.BusinessModels
             {
                 var locationId = Model.LocationId;
                 // Empty name when the location is not cached.
-                var locationName = CacheManager.Shared.Locations.Get(locationId);
-                if (locationName.ItemFound)
+                var locationResult = CacheManager.Shared.Locations.Get(locationId);
+                if (locationResult.ItemFound)
                 {
-                    return locationName.Item.Model.Name;
+                    return locationResult.Item.Model.Name;
                 }
                 return String.Empty;
             }

@@ -107,9 +107,7 @@ namespace DalbeNex.Mobile.App.Shared.ModelAccess
                 // source filters together.
                 if (source != null)
                     group.Clauses.Add(new QueryCompareClause("MessageSourceString", QueryCompareOperator.Contains, source.ToString()));
-                var items = LuceneDataAccess.Get<BeaconRegionHistoryItem>(reader, group).ToArray();
-
-                return items;
+                return LuceneDataAccess.Get<BeaconRegionHistoryItem>(reader, group).ToArray();
             }
         }
     }
