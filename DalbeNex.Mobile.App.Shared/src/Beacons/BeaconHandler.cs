@@ -139,8 +139,8 @@ namespace DalbeNex.Mobile.App.Shared.Beacons
         {
             // One time and id shared by every history row of this event, so the rows can be
             // grouped.
-            DateTime eventOccuredAtTime = DateTime.UtcNow;
-            Guid eventOccuredWithId = System.Guid.NewGuid();
+            DateTime eventOccurredAtTime = DateTime.UtcNow;
+            Guid eventOccurredWithId = System.Guid.NewGuid();
 
             switch (e.EventType)
             {
@@ -155,7 +155,7 @@ namespace DalbeNex.Mobile.App.Shared.Beacons
                             Notification notification = Notification.CreateBeaconNotification(message.Value, message.ObjectId, message.ObjectType);
                             DependencyService.Get<I_NotificationHandler>().SendLocalNotification(notification);
 
-                            BeaconHistoryAccess.Shared.InsertItem(eventOccuredWithId, e.Region.Model.ID, message.Id, message.Source, e.EventType, eventOccuredAtTime);
+                            BeaconHistoryAccess.Shared.InsertItem(eventOccurredWithId, e.Region.Model.ID, message.Id, message.Source, e.EventType, eventOccurredAtTime);
 
                             Reporter.ReportBeaconMessageCreated(e.Region, message);
                         }
@@ -163,14 +163,14 @@ namespace DalbeNex.Mobile.App.Shared.Beacons
                     else
                     {
                         // The visit is logged even when no message applies.
-                        BeaconHistoryAccess.Shared.InsertItem(eventOccuredWithId, e.Region.Model.ID, null, null, e.EventType, eventOccuredAtTime);
+                        BeaconHistoryAccess.Shared.InsertItem(eventOccurredWithId, e.Region.Model.ID, null, null, e.EventType, eventOccurredAtTime);
                     }
 
                     break;
 
                 case RegionEventType.RegionLeft:
 
-                    BeaconHistoryAccess.Shared.InsertItem(eventOccuredWithId, e.Region.Model.ID, null, null, e.EventType, eventOccuredAtTime);
+                    BeaconHistoryAccess.Shared.InsertItem(eventOccurredWithId, e.Region.Model.ID, null, null, e.EventType, eventOccurredAtTime);
 
                     break;
                 

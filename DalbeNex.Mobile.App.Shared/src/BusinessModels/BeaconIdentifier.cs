@@ -9,7 +9,7 @@ namespace DalbeNex.Mobile.App.Shared.BusinessModels
     /// </summary>
     public class BeaconIdentifier
     {
-        private const string C_seperator = "_|_";
+        private const string C_separator = "_|_";
         private string uuid;
 
         public string Uuid
@@ -33,7 +33,7 @@ namespace DalbeNex.Mobile.App.Shared.BusinessModels
         {
             // Example: uuid "abc", major 3, minor 7 gives "abc_|_3_|_7". A null Uuid gives
             // "_|_3_|_7".
-            return Uuid + C_seperator + Major.ToString() + C_seperator + Minor.ToString();
+            return Uuid + C_separator + Major.ToString() + C_separator + Minor.ToString();
         }
 
         /// <summary>

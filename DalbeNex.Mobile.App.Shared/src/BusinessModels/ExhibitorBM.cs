@@ -138,11 +138,11 @@ namespace DalbeNex.Mobile.App.Shared.BusinessModels
 		    {
 			    if (this.Exhibitor2Booths.ItemFound)
 			    {
-				    var primeExhb = this.Exhibitor2Booths.Item.FirstOrDefault(hb => hb.Model.PrimaryBooth);
+				    var primaryBoothLink = this.Exhibitor2Booths.Item.FirstOrDefault(hb => hb.Model.PrimaryBooth);
 
-				    if (primeExhb != null)
+				    if (primaryBoothLink != null)
 				    {
-					    return primeExhb.Booth;
+					    return primaryBoothLink.Booth;
 				    }
 			    }
 			    return null;

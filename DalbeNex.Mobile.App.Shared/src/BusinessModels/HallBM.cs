@@ -160,7 +160,7 @@ namespace DalbeNex.Mobile.App.Shared.BusinessModels
                 // access.
                 if (hallGroups == null)
                 {
-                    var hallGroupRefes = new List<HallGroupBM>();
+                    var resolvedHallGroups = new List<HallGroupBM>();
 
                     // Halls that are not in use never resolve groups and get an empty array.
                     if (IsHallUsed)
@@ -177,7 +177,7 @@ namespace DalbeNex.Mobile.App.Shared.BusinessModels
 
                                 if (hallGroup.ItemFound)
                                 {
-                                    hallGroupRefes.Add(hallGroup.Item);
+                                    resolvedHallGroups.Add(hallGroup.Item);
                                 }
                                 else
                                 {
@@ -188,18 +188,18 @@ namespace DalbeNex.Mobile.App.Shared.BusinessModels
                         }
 
                         // Prüfung der Hallengruppenreferenzen
-                        if (hallGroupRefes.Count == 0)
+                        if (resolvedHallGroups.Count == 0)
                         {
                             DebugWriter.WriteError("Hall '{0}' does not reference any valid HallGroup.", Model.HallID);
                         }
-                        else if (hallGroupRefes.Count > 2)
+                        else if (resolvedHallGroups.Count > 2)
                         {
                             DebugWriter.WriteError("Hall '{0}' references more than two groups which is invalid.", Model.HallID);
-                            hallGroupRefes.RemoveRange(2, hallGroupRefes.Count - 2);
+                            resolvedHallGroups.RemoveRange(2, resolvedHallGroups.Count - 2);
                         }
                     }
 
-                    hallGroups = hallGroupRefes.ToArray();
+                    hallGroups = resolvedHallGroups.ToArray();
                 }
                 return hallGroups;
             }

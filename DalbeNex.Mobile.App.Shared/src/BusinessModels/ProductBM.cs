@@ -51,13 +51,13 @@ namespace DalbeNex.Mobile.App.Shared.BusinessModels
         {
             get
             {
-                var mainFile = CacheManager.Shared.ProductFilesByProductId.Get(this.Model.ID);
+                var productFiles = CacheManager.Shared.ProductFilesByProductId.Get(this.Model.ID);
 
-                if (mainFile.ItemFound)
+                if (productFiles.ItemFound)
                 {
                     // Null when the product has no file flagged IsMain; if several are flagged,
                     // the first wins.
-                    return mainFile.Item.FirstOrDefault(pf => pf.Model.IsMain);
+                    return productFiles.Item.FirstOrDefault(pf => pf.Model.IsMain);
                 }
                 return null;
             }
@@ -128,11 +128,11 @@ namespace DalbeNex.Mobile.App.Shared.BusinessModels
 
                     if (p2c.ItemFound)
                     {
-                        foreach (var exhibitor2CategoryBM in p2c.Item)
+                        foreach (var product2CategoryBM in p2c.Item)
                         {
 							// Resolves each category through the link's own property; a missing
 							// category adds only a space.
-							var catName = exhibitor2CategoryBM.Category?.Model?.Name ?? string.Empty;
+							var catName = product2CategoryBM.Category?.Model?.Name ?? string.Empty;
 							categoriesString = categoriesString + " " + catName;
                         }
                     }

@@ -59,10 +59,10 @@ namespace DalbeNex.Mobile.App.Shared.DataAccess
             if (key == null)
                 return new CacheResult<S>(false, null);
 
-            return ReadData(dic => GetInteral(dic, key));
+            return ReadData(dic => GetInternal(dic, key));
         }
 
-        private CacheResult<S> GetInteral(Dictionary<R, S> dic, R key)
+        private CacheResult<S> GetInternal(Dictionary<R, S> dic, R key)
         {
             S s;
             return new CacheResult<S>(dic.TryGetValue(key, out s), s);

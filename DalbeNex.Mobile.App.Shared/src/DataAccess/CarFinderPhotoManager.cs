@@ -58,15 +58,15 @@ namespace DalbeNex.Mobile.App.Shared.DataAccess
 
 		private CarFinderPhotoManager(string imageDir)
 		{
-			var ios = DependencyService.Get<I_IO>();
+			var io = DependencyService.Get<I_IO>();
 
 			// The folder follows the exhibition name in the default language, so it does not
 			// change with the current display language.
 			var pathDir = BaseConfigAccess.Shared.ExhibitionName[BaseConfigAccess.Shared.DefaultLanguage];
 			var photoFolder = Path.Combine(imageDir, pathDir, "carfinderphotos");
 
-			if (!ios.DirectoryExists(photoFolder))
-				ios.CreateDirectory(photoFolder, true);
+			if (!io.DirectoryExists(photoFolder))
+				io.CreateDirectory(photoFolder, true);
 			PhotosFolderPath = photoFolder;
 		}
 

@@ -113,10 +113,10 @@ namespace DalbeNex.Mobile.App.Shared.DataAccess
 
 		private static Dictionary<LuceneIndexConfigId, ILuceneIndex> CreateOrOpenIndices(string indexStorageFolderPath, string language, bool preInitSyncDataIndex, bool skipCleanup)
 		{
-			var ios = DependencyService.Get<I_IO>();
-			if (!ios.DirectoryExists(indexStorageFolderPath))
+			var io = DependencyService.Get<I_IO>();
+			if (!io.DirectoryExists(indexStorageFolderPath))
 			{
-				ios.CreateDirectory(indexStorageFolderPath, true);
+				io.CreateDirectory(indexStorageFolderPath, true);
 			}
 
 			// The sync index is seeded from the bundled DBInit/<folder>.zip only when its folder
@@ -127,12 +127,12 @@ namespace DalbeNex.Mobile.App.Shared.DataAccess
 				{
 					var indexFolderName = ResolveIndexFolderName(LuceneIndexConfig.Configs[LuceneIndexConfigId.SyncDataIndex], language);
 					var indexFolderPath = Path.Combine(indexStorageFolderPath, indexFolderName);
-					if (!ios.DirectoryExists(indexFolderPath))
+					if (!io.DirectoryExists(indexFolderPath))
 					{
 						using (var dbStream = new MemoryStream())
 						{
 							var indexFileName = indexFolderName + ".zip";
-							using (var preinitializedDbStream = ios.ReadAsset("DBInit/" + indexFileName))
+							using (var preinitializedDbStream = io.ReadAsset("DBInit/" + indexFileName))
 							{
 								preinitializedDbStream.CopyTo(dbStream);
 							}
@@ -156,13 +156,13 @@ namespace DalbeNex.Mobile.App.Shared.DataAccess
 
 			// Collects the folder names of every configured index; cleanup keeps only folders
 			// ending in one of them.
-			var indexFolderStringLengths = new List<string>();
+			var indexFolderNamesInUse = new List<string>();
 			var indices = new Dictionary<LuceneIndexConfigId, ILuceneIndex>();
 			var indexFactory = DependencyService.Get<I_LuceneIndexFactoryResolver>().LuceneIndexFactory();
 			foreach (var config in LuceneIndexConfig.Configs.Values)
 			{
 				var indexFolderName = ResolveIndexFolderName(config, language);
-				indexFolderStringLengths.Add(indexFolderName);
+				indexFolderNamesInUse.Add(indexFolderName);
 				var index = indexFactory.CreateDirectoryIndex(Path.Combine(indexStorageFolderPath, indexFolderName));
 				if (!index.IndexExists)
 				{
@@ -181,10 +181,10 @@ namespace DalbeNex.Mobile.App.Shared.DataAccess
 			// them.
 			if (!skipCleanup)
 			{
-				var aimedFolderPaths = ios.GetFoldersInDirectory(indexStorageFolderPath).Where(indexFolderPath => !indexFolderStringLengths.Any(indexInUseFolderName => indexFolderPath.EndsWith(indexInUseFolderName)));
+				var aimedFolderPaths = io.GetFoldersInDirectory(indexStorageFolderPath).Where(indexFolderPath => !indexFolderNamesInUse.Any(indexInUseFolderName => indexFolderPath.EndsWith(indexInUseFolderName)));
 				foreach (var path in aimedFolderPaths)
 				{
-					ios.DeleteDirectory(path);
+					io.DeleteDirectory(path);
 				}
 			}
 

@@ -12,7 +12,7 @@ namespace DalbeNex.Mobile.App.Shared.ModelAccess
     /// </summary>
     public class BaseConfigAccess
     {
-        static BaseConfig S_appSettings;
+        static BaseConfig S_baseConfig;
 
         /// <summary>
         /// This value is also the first push tag added by TagHandler, so changing it moves every
@@ -165,17 +165,17 @@ namespace DalbeNex.Mobile.App.Shared.ModelAccess
         {
             get
             {
-                if (S_appSettings == null)
+                if (S_baseConfig == null)
                 {
-                    S_appSettings = Load();
+                    S_baseConfig = Load();
                 }
-                return S_appSettings;
+                return S_baseConfig;
             }
         }
 
         public static BaseConfig Reload()
         {
-            S_appSettings = null;
+            S_baseConfig = null;
             return Shared;
         }
 
@@ -183,7 +183,7 @@ namespace DalbeNex.Mobile.App.Shared.ModelAccess
 
         static BaseConfig Load()
         {
-            BaseConfig appSettings = null;
+            BaseConfig baseConfig = null;
             try
             {
                 // Until the index is ready, the built-in defaults are returned and cached, so a
@@ -194,22 +194,22 @@ namespace DalbeNex.Mobile.App.Shared.ModelAccess
                     {
                         // Uses the same fixed "default" key as the app settings, but under the
                         // BaseConfig type.
-                        appSettings = reader.Get<BaseConfig>("default");
+                        baseConfig = reader.Get<BaseConfig>("default");
                     }
                 }
             }
             catch (Exception ex)
             {
                 DebugWriter.WriteError("Could not read settings data! {0}", ex.ToString());
-                appSettings = null;
+                baseConfig = null;
             }
 
-            if (appSettings == null)
+            if (baseConfig == null)
             {
-                appSettings = CreateDefaultConfig();
+                baseConfig = CreateDefaultConfig();
             }
 
-            return appSettings;
+            return baseConfig;
         }
 
         /// <summary>

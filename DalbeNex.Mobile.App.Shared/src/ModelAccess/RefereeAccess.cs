@@ -69,12 +69,12 @@ namespace DalbeNex.Mobile.App.Shared.ModelAccess
         /// </summary>
         public List<RefereeData> GetReferees(string filter)
         {
-            Referee[] refrees;
+            Referee[] referees;
             // The speaker array is materialised before the company reader opens, so only one
             // reader is open at a time.
             using (var reader = LuceneDataManager.Shared.GetReader(typeof(DalbeNex.Mobile.Shared.Models.Referee)))
             {
-                refrees=LuceneDataAccess.GetAll<DalbeNex.Mobile.Shared.Models.Referee>(reader)
+                referees=LuceneDataAccess.GetAll<DalbeNex.Mobile.Shared.Models.Referee>(reader)
                     .OrderBy((r)=>r.InternalSortName)
                     .ToArray();
             }
@@ -85,7 +85,7 @@ namespace DalbeNex.Mobile.App.Shared.ModelAccess
             {
                 // Only companies referenced by a speaker are loaded; duplicates collapse in the
                 // set.
-                HashSet<string> companyIds=new HashSet<string>(refrees.Select((r)=>r.Company_ID));
+                HashSet<string> companyIds=new HashSet<string>(referees.Select((r)=>r.Company_ID));
                 // ToDictionary throws if two loaded companies share an ID.
                 companies=LuceneDataAccess.GetAll<DalbeNex.Mobile.Shared.Models.Company>(reader)
                                           .Where((c)=>companyIds.Contains(c.ID))
@@ -95,7 +95,7 @@ namespace DalbeNex.Mobile.App.Shared.ModelAccess
             var data=new List<RefereeData>();
             // Sort order from the query is kept, since RemoveAll preserves the order of the
             // remaining items.
-            foreach (var referee in refrees)
+            foreach (var referee in referees)
             {
                 Company c;
                 data.Add(
