@@ -59,8 +59,8 @@ namespace DalbeNex.Mobile.App.Frontend.Fragments
             {
                 case SyncTypes.HallDetail:
                 case SyncTypes.Hall:
-                    // This literal id selects the compound view instead of a hall lookup.
-                    if (objectId == "_AllHalls_")
+                    // The all-halls id selects the compound view instead of a hall lookup.
+                    if (objectId == HallBM.AllHallsId)
                     {
                         urhoFloorPlan.NavigateToCompoundView();
                         currentViewLevel = FairMainItemsListVM.PlanListViewLevel.Compound;

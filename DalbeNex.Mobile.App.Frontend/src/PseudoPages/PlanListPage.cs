@@ -84,10 +84,10 @@ namespace DalbeNex.Mobile.App.Frontend.PseudoPages
                 BackIconCommand = new Command(() =>
                 {
                     // Back from a hall view asks the app for the hall detail sync with the
-                    // "_AllHalls_" object id.
+                    // all-halls object id.
                     PseudoPageFrame.ChangeAppState(new AppStateInformation()
                         .Add(NavInfoKey.SyncType, SyncTypes.HallDetail)
-                        .Add(NavInfoKey.SyncObjectId, "_AllHalls_"));
+                        .Add(NavInfoKey.SyncObjectId, HallBM.AllHallsId));
                 }),
                 IsSearchVisible = true,
                 ToolBarRightIconType = ToolBarRightIconType.Filter,
