@@ -275,7 +275,7 @@ namespace DalbeNex.Mobile.App.Frontend.Fragments
         private static object GetGlobalResource(string key)
         {
             // Resolves the resource with no service provider, so the extension must not need one.
-            return ((IMarkupExtension)new GlobalResourceExtension { Key = key }).ProvideValue(null);
+            return new GlobalResourceExtension { Key = key }.ProvideValue(null);
         }
 
         private static T GetGlobalResource<T> (string key)
@@ -334,17 +334,17 @@ namespace DalbeNex.Mobile.App.Frontend.Fragments
                 Grid.SetRow(secondGrid, 0);
                 Grid.SetColumn(secondGrid, 0);
                 {
-                    var mapImage = new Image()
+                    var mainImage = new Image()
                     {
                         HeightRequest = 65,
                         WidthRequest = 65,
                         Aspect = Aspect.AspectFit
                     };
-                    mapImage.SetBinding(Image.SourceProperty, new Binding("MainImageSource"));
-                    Grid.SetRow(mapImage, 0);
-                    Grid.SetColumn(mapImage, 0);
+                    mainImage.SetBinding(Image.SourceProperty, new Binding("MainImageSource"));
+                    Grid.SetRow(mainImage, 0);
+                    Grid.SetColumn(mainImage, 0);
 
-                    secondGrid.Children.Add(mapImage);
+                    secondGrid.Children.Add(mainImage);
                 }
                 panel.Children.Add(secondGrid);
 
@@ -438,12 +438,10 @@ namespace DalbeNex.Mobile.App.Frontend.Fragments
                 }
                 panel.Children.Add(mainStackLayout);
 
-                var viewCell = new ViewCell
+                return new ViewCell
                 {
                     View = panel
                 };
-
-                return viewCell;
             }
         }
 
@@ -747,10 +745,9 @@ namespace DalbeNex.Mobile.App.Frontend.Fragments
 
             private static object GetGlobalResource(string key)
             {
-                var extension = new GlobalResourceExtension { Key = key };
                 // Each lookup resolves the resource through the markup extension with a new empty
                 // service provider rather than through any element's resources.
-                return ((IMarkupExtension)extension).ProvideValue(new XamlServiceProvider());
+                return new GlobalResourceExtension { Key = key }.ProvideValue(new XamlServiceProvider());
             }
 
             private object FindInParentScopes(string name)

@@ -166,7 +166,7 @@ namespace DalbeNex.Mobile.App.Frontend.Fragments
         /// </summary>
         private static object GetGlobalResource(string key)
         {
-            return ((IMarkupExtension)new GlobalResourceExtension { Key = key }).ProvideValue(null);
+            return new GlobalResourceExtension { Key = key }.ProvideValue(null);
         }
     }
 }

@@ -152,8 +152,7 @@ namespace DalbeNex.Mobile.App.Frontend.Fragments
             /// </summary>
             private static object GetGlobalResource(string key)
             {
-                var extension = new GlobalResourceExtension() { Key = key };
-                return ((IMarkupExtension)extension).ProvideValue(null);
+                return new GlobalResourceExtension() { Key = key }.ProvideValue(null);
             }
         }
     }

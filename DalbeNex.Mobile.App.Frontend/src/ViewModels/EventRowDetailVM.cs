@@ -28,7 +28,7 @@ namespace DalbeNex.Mobile.App.Frontend.ViewModels
             EventRowIntroduction = Html(row.Model.Introduction);
             EventRowDescription = Html(row.Model.Description);
             ListItems = EventListGroup.ByDay(CacheManager.Shared.Events.GetAll().Where(e => ((Event)e.Model).EventRow_ID == row.Model.ID));
-            ItemTappedCommand = new Command<EventListItemVM>(item => EventDetailPseudoPage.Open((ICongressBM)item.Item));
+            ItemTappedCommand = new Command<EventListItemVM>(item => EventDetailPseudoPage.Open(item.Item));
         }
 
         public string EventGroupTitle { get; }

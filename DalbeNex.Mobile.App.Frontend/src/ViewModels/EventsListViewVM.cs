@@ -27,7 +27,7 @@ namespace DalbeNex.Mobile.App.Frontend.ViewModels
         {
             OpenHighlightsCommand = openHighlightsCommand;
             ToggleGroupViewCommand = toggleGroupViewCommand;
-            ItemTappedCommand = new Command<EventListItemVM>(item => EventDetailPseudoPage.Open((ICongressBM)item.Item));
+            ItemTappedCommand = new Command<EventListItemVM>(item => EventDetailPseudoPage.Open(item.Item));
             LoadListData();
         }
 
