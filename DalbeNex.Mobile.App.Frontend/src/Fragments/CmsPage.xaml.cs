@@ -58,12 +58,12 @@ namespace DalbeNex.Mobile.App.Frontend.Fragments
 
 				// Banner Ads
 				if (AdViewVisibilityManager.IsAdViewVisible (BaseConfigAccess.Shared.CMSPageBannerId [App.Shared.CurrentLanguage])) {
-					// This local shadows the field, which keeps the page height. A 360-wide page
-					// with a multiplier of 6 gives 60.
-					int fragmentHeight = (int)(fragmentWidth / StaticConfig.AdWidthAspectMultiplier);
+					// The banner's height follows the page width: a 360-wide page with a multiplier
+					// of 6 gives 60.
+					int adHeight = (int)(fragmentWidth / StaticConfig.AdWidthAspectMultiplier);
 
-					AdView.HeightRequest = fragmentHeight;
-					adViewModel.LoadAd (BaseConfigAccess.Shared.CMSPageBannerId [App.Shared.CurrentLanguage], (int)fragmentWidth, fragmentHeight, Color.White);
+					AdView.HeightRequest = adHeight;
+					adViewModel.LoadAd (BaseConfigAccess.Shared.CMSPageBannerId [App.Shared.CurrentLanguage], (int)fragmentWidth, adHeight, Color.White);
 				} else {
 					AdView.IsVisible = false;
 				}

@@ -195,12 +195,12 @@ namespace DalbeNex.Mobile.App.Frontend.Fragments
             };
 
             //Gesture Recognizer
-            TapGestureRecognizer recogizer = new TapGestureRecognizer();
+            TapGestureRecognizer recognizer = new TapGestureRecognizer();
             // The tapped group travels as the command parameter, so one shared command serves
             // every tile.
-            recogizer.Command = ViewModel.GroupTappedCommand;
-            recogizer.CommandParameter = group;
-            stackLayout.GestureRecognizers.Add(recogizer);
+            recognizer.Command = ViewModel.GroupTappedCommand;
+            recognizer.CommandParameter = group;
+            stackLayout.GestureRecognizers.Add(recognizer);
 
             //The Title
             Label title = new Label
@@ -230,11 +230,11 @@ namespace DalbeNex.Mobile.App.Frontend.Fragments
             };
 
             //TapGesture
-            TapGestureRecognizer recogizer = new TapGestureRecognizer();
+            TapGestureRecognizer recognizer = new TapGestureRecognizer();
             // The tapped event travels as the command parameter to the shared command.
-            recogizer.Command = ViewModel.SpecialShowTappedCommand;
-            recogizer.CommandParameter = eventBaseBM;
-            stackLayout.GestureRecognizers.Add(recogizer);
+            recognizer.Command = ViewModel.SpecialShowTappedCommand;
+            recognizer.CommandParameter = eventBaseBM;
+            stackLayout.GestureRecognizers.Add(recognizer);
 
             // get Title from our ICongressBM and render it into a Textlabel
             string titleValue = "";

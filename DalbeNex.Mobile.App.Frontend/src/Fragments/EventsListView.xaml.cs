@@ -58,9 +58,9 @@ namespace DalbeNex.Mobile.App.Frontend.Fragments
                 }
                 if (AdViewVisibilityManager.IsAdViewVisible(BaseConfigAccess.Shared.EventPlannerListBannerId[App.Shared.CurrentLanguage]))
                 {
-                    var heigth = (int)AdWidth / StaticConfig.AdWidthAspectMultiplier;
-                    AdView.HeightRequest = heigth;
-                    adViewModel.LoadAd(BaseConfigAccess.Shared.EventPlannerListBannerId[App.Shared.CurrentLanguage], (int)AdWidth, heigth, App.Shared.GetColor(App.AppResourceColors.AppPageBackground));
+                    var height = (int)AdWidth / StaticConfig.AdWidthAspectMultiplier;
+                    AdView.HeightRequest = height;
+                    adViewModel.LoadAd(BaseConfigAccess.Shared.EventPlannerListBannerId[App.Shared.CurrentLanguage], (int)AdWidth, height, App.Shared.GetColor(App.AppResourceColors.AppPageBackground));
                 }
                 else
                 {

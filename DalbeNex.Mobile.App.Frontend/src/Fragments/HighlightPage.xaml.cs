@@ -38,7 +38,7 @@ namespace DalbeNex.Mobile.App.Frontend.Fragments
             Resources = resources;
             BackgroundColor = (Color)Application.Current.Resources["AppPageDarkBackground"];
 
-            var rootGrid = new StackLayout
+            var rootLayout = new StackLayout
             {
                 Orientation = StackOrientation.Vertical,
                 Spacing = 0,
@@ -59,7 +59,7 @@ namespace DalbeNex.Mobile.App.Frontend.Fragments
             AbsoluteLayout.SetLayoutFlags(stackLayout, AbsoluteLayoutFlags.All);
             stackLayout.SetBinding(AbsoluteLayout.LayoutBoundsProperty, new Binding("AbsoluteLayoutBounds"));
 
-            var collectionView = new CustomListView(ListViewCachingStrategy.RecycleElement)
+            var listView = new CustomListView(ListViewCachingStrategy.RecycleElement)
             {
                 SeparatorVisibility = SeparatorVisibility.None,
                 SeparatorColor = (Color)Application.Current.Resources["ListsSeparatorTransparentColor"],
@@ -67,10 +67,10 @@ namespace DalbeNex.Mobile.App.Frontend.Fragments
                 ItemTemplate = (DataTemplate)Resources["highlightPageTemplateSelector"],
                 BackgroundColor = (Color)Application.Current.Resources["Transparency"],
             };
-            collectionView.SetBinding(ItemsView<Cell>.ItemsSourceProperty, new Binding("Teasers"));
-            collectionView.SetBinding(CustomListView.ItemTappedCommandProperty, new Binding("ItemTappedCommand"));
-            collectionView.SetBinding(VisualElement.IsVisibleProperty, new Binding("IsListEmpty", converter: InvertBoolConverter.Instance));
-            stackLayout.Children.Add(collectionView);
+            listView.SetBinding(ItemsView<Cell>.ItemsSourceProperty, new Binding("Teasers"));
+            listView.SetBinding(CustomListView.ItemTappedCommandProperty, new Binding("ItemTappedCommand"));
+            listView.SetBinding(VisualElement.IsVisibleProperty, new Binding("IsListEmpty", converter: InvertBoolConverter.Instance));
+            stackLayout.Children.Add(listView);
 
             var emptyListLayout = new StackLayout()
             {
@@ -96,7 +96,7 @@ namespace DalbeNex.Mobile.App.Frontend.Fragments
 
             mainlayout.Children.Add(stackLayout);
             
-            rootGrid.Children.Add(mainlayout);
+            rootLayout.Children.Add(mainlayout);
             var bottombar = new StackLayout()
             {
                 Orientation = StackOrientation.Horizontal,
@@ -105,7 +105,7 @@ namespace DalbeNex.Mobile.App.Frontend.Fragments
                 HorizontalOptions = LayoutOptions.FillAndExpand,
                 Padding = new Thickness(10,10)
             };
-            var llWrap = new StackLayout()
+            var allEventsLink = new StackLayout()
             {
                 Orientation = StackOrientation.Horizontal,
                 VerticalOptions = LayoutOptions.Center,
@@ -114,16 +114,16 @@ namespace DalbeNex.Mobile.App.Frontend.Fragments
             };
             var openEventsTapGestureRecognizer = new TapGestureRecognizer();
             openEventsTapGestureRecognizer.SetBinding(TapGestureRecognizer.CommandProperty, new Binding("OpenEventsCommand"));
-            llWrap.GestureRecognizers.Add(openEventsTapGestureRecognizer);
+            allEventsLink.GestureRecognizers.Add(openEventsTapGestureRecognizer);
             var icon = new Image
             {
                 WidthRequest = 30,
                 HeightRequest = 30,
             };
             icon.SetBinding(Image.SourceProperty, new Binding("EventsIconSource"));
-            llWrap.Children.Add(icon);
+            allEventsLink.Children.Add(icon);
 
-            var label2 = new Label
+            var allEventsLabel = new Label
             {
                 Text = Localization.All_Events,
                 VerticalTextAlignment = (TextAlignment)new TextAlignmentConverter().ConvertFromInvariantString("Center"),
@@ -132,12 +132,12 @@ namespace DalbeNex.Mobile.App.Frontend.Fragments
                 Margin = new Thickness(5,5,0,0),
                 Style = (Style)Application.Current.Resources["AppBottombarText"]
             };
-            llWrap.Children.Add(label2);
+            allEventsLink.Children.Add(allEventsLabel);
 
-            bottombar.Children.Add(llWrap);
-            rootGrid.Children.Add(bottombar);
+            bottombar.Children.Add(allEventsLink);
+            rootLayout.Children.Add(bottombar);
 
-            Content = rootGrid;
+            Content = rootLayout;
         }
     }
 }
