@@ -75,9 +75,9 @@ namespace Oblanor.Storage.Index.Provider
                             // entries.
                             if (emptySlot == order.Length)
                             {
-                                int ii = order.Length + reader.MaxDoc;
-                                Array.Resize(ref order, ii);
-                                Array.Resize(ref next, ii);
+                                int newLength = order.Length + reader.MaxDoc;
+                                Array.Resize(ref order, newLength);
+                                Array.Resize(ref next, newLength);
                             }
 
                             order[emptySlot] = order[doc];

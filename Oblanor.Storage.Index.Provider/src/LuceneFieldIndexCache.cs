@@ -37,7 +37,7 @@ namespace Oblanor.Storage.Index.Provider
         {
             lock (lockObject)
             {
-                CacheItem index = null;
+                CacheItem item = null;
                 List<CacheItem> deadRows = null;
 
                 foreach (var row in caches)
@@ -50,7 +50,7 @@ namespace Oblanor.Storage.Index.Provider
                         deadRows.Add(row);
                     }
                     else if (ReferenceEquals(target.FieldCacheKey, reader.FieldCacheKey))
-                        index = row;
+                        item = row;
                 }
 
                 if (deadRows != null)
@@ -59,13 +59,13 @@ namespace Oblanor.Storage.Index.Provider
                         caches.Remove(deadRows[ii]);
                 }
 
-                if (index == null)
+                if (item == null)
                 {
-                    index = new CacheItem(reader);
-                    caches.Add(index);
+                    item = new CacheItem(reader);
+                    caches.Add(item);
                 }
 
-                return index.Cache;
+                return item.Cache;
             }
         }
 

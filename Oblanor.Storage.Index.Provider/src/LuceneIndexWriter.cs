@@ -142,12 +142,12 @@ namespace Oblanor.Storage.Index.Provider
             if (!changedDocs.TryGetValue(id, out doc))
             {
                var luceneDoc = SearchById(id);
-               var isExsiting = (luceneDoc != null);
+               var isExisting = (luceneDoc != null);
                if (luceneDoc == null)
                {
                   luceneDoc = CreateDocument(id);
                }
-               doc = new LuceneWriterDocument(isExsiting, luceneDoc);
+               doc = new LuceneWriterDocument(isExisting, luceneDoc);
                this.changedDocs[id] = doc;
             }
             return doc;
