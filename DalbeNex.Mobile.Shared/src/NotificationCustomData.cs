@@ -46,7 +46,7 @@ namespace DalbeNex.Mobile.Shared.Models
             no.ChangeType = notification.ChangeType?.ToString().ToLower();
             // ChangeElement is read only for Change and then must have a value, otherwise .Value
             // throws.
-            no.ChangeElement = notification.ChangeType == NotificationChangeType.Change ? notification.ChangeElement.Value.ToString().ToLower() : (string)null;
+            no.ChangeElement = notification.ChangeType == NotificationChangeType.Change ? notification.ChangeElement.Value.ToString().ToLower() : null;
             no.NotificationType = notification.NotificationType;
             return no;
         }

@@ -55,8 +55,7 @@ namespace DalbeNex.Mobile.Sync.JSONSync
                 {
                     case System.Net.HttpStatusCode.OK:
                     var resultJSON = await response.Content.ReadAsStringAsync();
-                    var lr = JsonConvert.DeserializeObject<LoginResponse>(resultJSON);
-                    return lr;
+                    return JsonConvert.DeserializeObject<LoginResponse>(resultJSON);
 
                     case System.Net.HttpStatusCode.Forbidden:
                     case System.Net.HttpStatusCode.Unauthorized:
@@ -93,9 +92,7 @@ namespace DalbeNex.Mobile.Sync.JSONSync
                 {
                     case System.Net.HttpStatusCode.OK:
                     var resultJSON = await response.Content.ReadAsStringAsync();
-                    var rr = JsonConvert.DeserializeObject<RegisterResponse>(resultJSON);
-
-                    return rr;
+                    return JsonConvert.DeserializeObject<RegisterResponse>(resultJSON);
 
                     case System.Net.HttpStatusCode.Forbidden:
                     case System.Net.HttpStatusCode.Unauthorized:
@@ -130,9 +127,7 @@ namespace DalbeNex.Mobile.Sync.JSONSync
                 {
                     case System.Net.HttpStatusCode.OK:
                     var resultJSON = await response.Content.ReadAsStringAsync();
-                    var rpr = JsonConvert.DeserializeObject<RequestPasswordResponse>(resultJSON);
-
-                    return rpr;
+                    return JsonConvert.DeserializeObject<RequestPasswordResponse>(resultJSON);
 
                     case System.Net.HttpStatusCode.Forbidden:
                     case System.Net.HttpStatusCode.Unauthorized:

@@ -35,8 +35,7 @@ namespace Oblanor.Storage.Index.Provider
                 return 0;
 
             var lookup = Lookup;
-            int index = Array.BinarySearch(lookup, 1, lookup.Length - 1, key, StringComparer.Ordinal);
-            return index;
+            return Array.BinarySearch(lookup, 1, lookup.Length - 1, key, StringComparer.Ordinal);
         }
 
         /// <summary>

@@ -174,8 +174,7 @@ namespace Oblanor.Storage.Index.Provider
       public async Task<ILuceneIndexWriter> CreateIndexWriterAsync()
       {
          // A zero timeout fails immediately if another writer holds the lock.
-         ILuceneIndexWriter writer = await CreateIndexWriterAsync(TimeSpan.Zero);
-         return writer;
+         return await CreateIndexWriterAsync(TimeSpan.Zero);
       }
 
       public async Task<ILuceneIndexWriter> CreateIndexWriterAsync(TimeSpan timeout)
@@ -184,8 +183,7 @@ namespace Oblanor.Storage.Index.Provider
          // WaitAsync returns false on timeout instead of throwing; CreateIndexWriterInternal turns
          // that into an exception.
          var locked = await indexWriterLock.WaitAsync(timeout);
-         var n = CreateIndexWriterInternal(locked, timeout);
-         return n;
+         return CreateIndexWriterInternal(locked, timeout);
       }
 
       public ILuceneIndexWriter CreateIndexWriter()
@@ -249,8 +247,7 @@ namespace Oblanor.Storage.Index.Provider
       {
          var now = DateTime.UtcNow;
          // Round-trip ("o") format, which ReadTimeStamp parses back with the invariant culture.
-         var result = now.ToString("o");
-         return result;
+         return now.ToString("o");
       }
 
       private string ReadUserData(string key)

@@ -116,17 +116,16 @@ namespace Oblanor.Storage.Index.Provider
 
       internal IFieldIndex GetStringIndex(string field)
       {
-         var caches = this.Index.StringIndexAccessStatistics;
+         var accessStatistics = this.Index.StringIndexAccessStatistics;
          // Every request is counted, including preloads, which also raise the ranking.
-         var count = caches.AddOrUpdate(field, 1, (key, c) => c + 1);
+         var count = accessStatistics.AddOrUpdate(field, 1, (key, c) => c + 1);
          // A count that has wrapped past int.MaxValue clears all statistics, so the ranking starts
          // over.
          if (count < 0)
          {
-            caches.Clear();
+            accessStatistics.Clear();
          }
-         var fie = LuceneFieldIndexCache.GetIndex(reader, field);
-         return fie;
+         return LuceneFieldIndexCache.GetIndex(reader, field);
       }
 
       private int[] QueryDocumentsInternal(
