@@ -90,7 +90,7 @@ namespace DalbeNex.Mobile.App.App_Android.PlatformSpecificCode
 
             if (e.Sensor == sensorCompass)
             {
-                currentRefHandler((double)e.Values[0]);
+                currentRefHandler(e.Values[0]);
             }
         }
 

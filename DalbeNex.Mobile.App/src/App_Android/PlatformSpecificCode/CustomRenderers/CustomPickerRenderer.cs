@@ -27,12 +27,12 @@ namespace DalbeNex.Mobile.App.App_Android.PlatformSpecificCode.CustomRenderers
             // stops listening to the previous picker.
             if (e.OldElement != null)
             {
-                ((INotifyCollectionChanged)((Picker)e.OldElement).Items).CollectionChanged -= RowsCollectionChanged;
+                ((INotifyCollectionChanged)e.OldElement.Items).CollectionChanged -= RowsCollectionChanged;
             }
 
             if (e.NewElement != null)
             {
-                ((INotifyCollectionChanged)((Picker)e.NewElement).Items).CollectionChanged += RowsCollectionChanged;
+                ((INotifyCollectionChanged)e.NewElement.Items).CollectionChanged += RowsCollectionChanged;
             }
 
             if (Element == null)
