@@ -62,7 +62,7 @@ namespace DalbeNex.Mobile.App.App_Android.PlatformSpecificCode
 
         public ConnectionType ResolveCurrentConnectionType()
         {
-            var manager = Application.Context.GetSystemService("connectivity") as ConnectivityManager;
+            var manager = Application.Context.GetSystemService(Context.ConnectivityService) as ConnectivityManager;
 
             if (manager != null)
             {
@@ -74,13 +74,13 @@ namespace DalbeNex.Mobile.App.App_Android.PlatformSpecificCode
             }
 
             // Reached when there is no connected active network or it is a mobile connection.
-            var connManager = Application.Context.GetSystemService(Context.TelephonyService) as TelephonyManager;
+            var telephonyManager = Application.Context.GetSystemService(Context.TelephonyService) as TelephonyManager;
 
-            if (connManager != null)
+            if (telephonyManager != null)
             {
                 // 2G families map to Edge, LTE to LTE and 3G families to ThreeG. Any other type,
                 // including unknown, gives Unknown.
-                switch (connManager.NetworkType)
+                switch (telephonyManager.NetworkType)
                 {
                     case NetworkType.Edge:
                     case NetworkType.Gprs:
@@ -170,7 +170,7 @@ namespace DalbeNex.Mobile.App.App_Android.PlatformSpecificCode
 
         private bool CheckActiveNetwork()
         {
-            var connectivityManager = Application.Context.GetSystemService("connectivity") as ConnectivityManager;
+            var connectivityManager = Application.Context.GetSystemService(Context.ConnectivityService) as ConnectivityManager;
 
             try
             {
