@@ -147,12 +147,12 @@ namespace DalbeNex.Mobile.App.App_Android.PlatformSpecificCode
                     if (string.IsNullOrEmpty(highAccuracyLocationProvider))
                     {
                         criteriaForLocationService.Accuracy = Accuracy.Coarse;
-                        var lowAccuracyLocationService = locationManager.GetBestProvider(criteriaForLocationService, true);
+                        var lowAccuracyLocationProvider = locationManager.GetBestProvider(criteriaForLocationService, true);
 
-                        if (!string.IsNullOrEmpty(lowAccuracyLocationService))
+                        if (!string.IsNullOrEmpty(lowAccuracyLocationProvider))
                         {
                             // Updates at most every 500 ms and only after moving at least 1 m.
-                            locationManager.RequestLocationUpdates(lowAccuracyLocationService, 500, 1, mapOnLocationListener);
+                            locationManager.RequestLocationUpdates(lowAccuracyLocationProvider, 500, 1, mapOnLocationListener);
                         }
                     }
                     else
