@@ -153,12 +153,12 @@ namespace Stubs.AndroidHost
                     AltBeaconLibrary.ScanCycle(words.Skip(1).Select(Beacon).ToList());
                     break;
                 case "gps":
-                    var fix = new Android.Locations.Location("gps") { Latitude = Number(words[1]), Longitude = Number(words[2]) };
+                    var fix = new Android.Locations.Location(Android.Locations.LocationManager.GpsProvider) { Latitude = Number(words[1]), Longitude = Number(words[2]) };
                     if (words.Length > 3)
                     {
                         fix.Accuracy = (float)Number(words[3]);
                     }
-                    ((Android.Locations.LocationManager)activity.GetSystemService(Context.LocationService)).SetTestProviderLocation("gps", fix);
+                    ((Android.Locations.LocationManager)activity.GetSystemService(Context.LocationService)).SetTestProviderLocation(Android.Locations.LocationManager.GpsProvider, fix);
                     break;
                 case "compass":
                     var sensors = (Android.Hardware.SensorManager)activity.GetSystemService(Context.SensorService);
@@ -198,9 +198,9 @@ namespace Stubs.AndroidHost
         /// <summary>A beacon of the fair seen by the radio, written MAJOR.MINOR[@RSSI].</summary>
         private static (string Uuid, int Major, int Minor, int Rssi) Beacon(string text)
         {
-            var rssi = text.Split('@');
-            var ids = rssi[0].Split('.');
-            return (StaticConfig.UuidOblanor, int.Parse(ids[0]), int.Parse(ids[1]), rssi.Length > 1 ? int.Parse(rssi[1], CultureInfo.InvariantCulture) : -60);
+            var parts = text.Split('@');
+            var ids = parts[0].Split('.');
+            return (StaticConfig.UuidOblanor, int.Parse(ids[0]), int.Parse(ids[1]), parts.Length > 1 ? int.Parse(parts[1], CultureInfo.InvariantCulture) : -60);
         }
 
         private static void Print()

@@ -200,7 +200,7 @@ namespace Urho
         /// <summary>All enabled drawables of the scene that the ray hits within <paramref name="maxDistance"/>, nearest first.</summary>
         public List<RayQueryResult> Raycast(Ray ray, float maxDistance = float.PositiveInfinity)
         {
-            Node root = (Node)Scene ?? Node;
+            Node root = Scene ?? Node;
             var results = new List<RayQueryResult>();
             if (root == null)
             {
