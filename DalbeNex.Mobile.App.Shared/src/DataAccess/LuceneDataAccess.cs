@@ -28,8 +28,8 @@ namespace DalbeNex.Mobile.App.Shared.DataAccess
 			var document = indexWriter.CreateOrUpdate(term);
 			document.SetValue(LuceneFieldFlags.Stored, C_fieldIdJson, json ?? JsonConvert.SerializeObject(item));
 			document.SetValue(LuceneFieldFlags.NotAnalyzedNoNorms, C_fieldIdType, item.GetType().Name);
-			var dependencyService = DependencyService.Get<I_Reflection>();
-			foreach (var propertyInfo in dependencyService.GetAttributedPropertyValues<LuceneIndexed>(item))
+			var reflection = DependencyService.Get<I_Reflection>();
+			foreach (var propertyInfo in reflection.GetAttributedPropertyValues<LuceneIndexed>(item))
 			{
 				var strValue = ResolveLuceneStringValue(propertyInfo);
 				// A null or blank value removes the field, so a value cleared on the item does not
@@ -99,10 +99,10 @@ namespace DalbeNex.Mobile.App.Shared.DataAccess
 
 		private static string ResolvePrimaryKey(object item)
 		{
-			var dependencyService = DependencyService.Get<I_Reflection>();
+			var reflection = DependencyService.Get<I_Reflection>();
 			// Uses the first LuceneUniqueIdentifier property. An item without one, or with a null
 			// value there, fails here.
-			return dependencyService.GetAttributedPropertyValues<LuceneUniqueIdentifier>(item)[0].Value.ToString();
+			return reflection.GetAttributedPropertyValues<LuceneUniqueIdentifier>(item)[0].Value.ToString();
 		}
 
 		private static string ResolveLuceneStringValue(PropertyInfoSlim<LuceneIndexed> propertyInfo)

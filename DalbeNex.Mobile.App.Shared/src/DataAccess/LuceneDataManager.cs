@@ -181,8 +181,8 @@ namespace DalbeNex.Mobile.App.Shared.DataAccess
 			// them.
 			if (!skipCleanup)
 			{
-				var aimedFolderPaths = io.GetFoldersInDirectory(indexStorageFolderPath).Where(indexFolderPath => !indexFolderNamesInUse.Any(indexInUseFolderName => indexFolderPath.EndsWith(indexInUseFolderName)));
-				foreach (var path in aimedFolderPaths)
+				var obsoleteFolderPaths = io.GetFoldersInDirectory(indexStorageFolderPath).Where(indexFolderPath => !indexFolderNamesInUse.Any(indexInUseFolderName => indexFolderPath.EndsWith(indexInUseFolderName)));
+				foreach (var path in obsoleteFolderPaths)
 				{
 					io.DeleteDirectory(path);
 				}
