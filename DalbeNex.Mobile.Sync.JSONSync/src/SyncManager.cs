@@ -208,7 +208,6 @@ namespace DalbeNex.Mobile.Sync.JSONSync
                 using (var client = new HttpClient(handler))
                 {
                     client.Timeout = Timeout;
-                    var buffer = new byte[8192];
                     int totalCount = 0, totalSize = 0;
 
                     Uri uri = new Uri(BaseUri, "/binaries?id=" + string.Join(",", ids));
@@ -222,10 +221,7 @@ namespace DalbeNex.Mobile.Sync.JSONSync
                                 
                             // Every binary in the response is read and reported until the stream
                             // ends or cancellation is requested.
-                            while (!cancellationToken.IsCancellationRequested
-                                && await Binary(srcStream, buffer, totalCount, totalSize, callback, getStream, cancellationToken) != null)
-                            {
-                            }
+                            await Binaries(srcStream, totalCount, totalSize, callback, getStream, cancellationToken);
                         }
                     }
                 }
