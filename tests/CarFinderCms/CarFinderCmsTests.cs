@@ -74,6 +74,16 @@ namespace DalbeNex.Tests.CarFinderCms
             var path = CarFinderPhotoManager.Shared.PhotoFilePath(0);
             Assert.Contains("image: " + path + " (1080x810)", phone.Print());
 
+            // A photo that fits the screen is saved at its own size.
+            phone.Tap("IconCustom_Add.png");
+            using (var bitmap = new SKBitmap(800, 600))
+            using (var file = File.Create(taken))
+            {
+                bitmap.Encode(file, SKEncodedImageFormat.Jpeg, 80);
+            }
+            AnswerCamera(taken);
+            Assert.Contains("image: " + CarFinderPhotoManager.Shared.PhotoFilePath(1) + " (800x600)", phone.Print());
+
             phone.Tap("IconDark_Trash.png", Localization.CarFinderPhotoPage_Label_Photos);
             Assert.False(File.Exists(path));
             Assert.DoesNotContain(path, phone.Print());

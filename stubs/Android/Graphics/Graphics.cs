@@ -107,14 +107,23 @@ namespace Android.Graphics
             return new Bitmap(result);
         }
 
+        /// <summary>src scaled to the size, or src itself when it has that size already.</summary>
         public static Bitmap CreateScaledBitmap(Bitmap src, int dstWidth, int dstHeight, bool filter)
         {
+            if (dstWidth == src.Width && dstHeight == src.Height)
+            {
+                return src;
+            }
             return new Bitmap(src.pixels.Resize(new SKSizeI(dstWidth, dstHeight), Sampling(filter)));
         }
 
-        /// <summary>Encodes the image in the format to stream.</summary>
+        /// <summary>Encodes the image in the format to stream; a recycled one throws.</summary>
         public bool Compress(CompressFormat format, int quality, Stream stream)
         {
+            if (pixels.Handle == IntPtr.Zero)
+            {
+                throw new InvalidOperationException("Can't compress a recycled bitmap");
+            }
             return pixels.Encode(stream, format.Format, quality);
         }
 

@@ -147,8 +147,13 @@ namespace DalbeNex.Mobile.App.App_Android.PlatformSpecificCode
 
                 Bitmap resized = Bitmap.CreateScaledBitmap(rotatedBmp, newWidth, newHeight, false);
 
-                // Only the rotated bitmap is freed here. SaveImage frees the resized one.
-                rotatedBmp.Recycle();
+                // Only the rotated bitmap is freed here, unless it is the resized one, which
+                // CreateScaledBitmap returns as it is when the size is unchanged. SaveImage frees
+                // the resized one.
+                if (resized != rotatedBmp)
+                {
+                    rotatedBmp.Recycle();
+                }
 
                 SaveImage(resized);
             }
