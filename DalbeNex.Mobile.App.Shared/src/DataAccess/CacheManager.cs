@@ -151,7 +151,7 @@ namespace DalbeNex.Mobile.App.Shared.DataAccess
 													.ToDictionaryIgnoreDuplicates(group => group.Key, group => group.ToArray()));
 
 			//pop ups
-			PopupAdvertisementsByExhibitorId = NewCache(() => DalbeNex.Mobile.App.Shared.ModelAccess.ExhibitorAccess.Shared.GetPopupAdvertisements().ToDictionaryIgnoreDuplicates(p => p.Model.ID));
+			PopupAdvertisementsByExhibitorId = NewCache(() => DalbeNex.Mobile.App.Shared.ModelAccess.ExhibitorAccess.Shared.GetPopupAdvertisements().ToDictionaryIgnoreDuplicates(p => p.Model.ExhibitorId));
 
 			//flags
 			Exhibitor2FlagByExhibitorId = NewCache(() => DalbeNex.Mobile.App.Shared.ModelAccess.ExhibitorAccess.Shared.GetExhibitor2Flags().ToDictionaryIgnoreDuplicates((e) => e.Exhibitor.Model.ID));
