@@ -28,7 +28,7 @@ namespace DalbeNex.Mobile.Shared.Models
 
             switch (notification.NotificationType)
             {
-                // Update leaves Message null, so the payload carries only the custom data.
+                // Automatic leaves Message null, so the payload carries only the custom data.
                 case NotificationType.Automatic:
                     break;
 

@@ -24,7 +24,7 @@ namespace DalbeNex.Mobile.Shared.Models
         }
 
         /// <summary>
-        /// Update sends a silent push with content-available set and no alert; Default and Alert
+        /// Automatic sends a silent push with content-available set and no alert; Custom and Beacon
         /// show the message with the default sound.
         /// </summary>
         public static IosNotification Create(Notification notification)
