@@ -64,24 +64,13 @@ namespace DalbeNex.Tests.CarFinderCms
 
             // A 4000 x 3000 photo is shrunk to the 1080 pixels wide screen.
             phone.Tap("IconCustom_Add.png");
-            var taken = Path.Combine(app.Root, "taken.jpg");
-            using (var bitmap = new SKBitmap(4000, 3000))
-            using (var file = File.Create(taken))
-            {
-                bitmap.Encode(file, SKEncodedImageFormat.Jpeg, 80);
-            }
-            AnswerCamera(taken);
+            AnswerCamera(Photo(4000, 3000));
             var path = CarFinderPhotoManager.Shared.PhotoFilePath(0);
             Assert.Contains("image: " + path + " (1080x810)", phone.Print());
 
             // A photo that fits the screen is saved at its own size.
             phone.Tap("IconCustom_Add.png");
-            using (var bitmap = new SKBitmap(800, 600))
-            using (var file = File.Create(taken))
-            {
-                bitmap.Encode(file, SKEncodedImageFormat.Jpeg, 80);
-            }
-            AnswerCamera(taken);
+            AnswerCamera(Photo(800, 600));
             Assert.Contains("image: " + CarFinderPhotoManager.Shared.PhotoFilePath(1) + " (800x600)", phone.Print());
 
             phone.Tap("IconDark_Trash.png", Localization.CarFinderPhotoPage_Label_Photos);
@@ -125,6 +114,18 @@ namespace DalbeNex.Tests.CarFinderCms
         {
             var fix = new Android.Locations.Location(LocationManager.GpsProvider) { Latitude = 49.4175, Longitude = 11.1123, Accuracy = accuracy };
             ((LocationManager)phone.Activity.GetSystemService(Context.LocationService)).SetTestProviderLocation(LocationManager.GpsProvider, fix);
+        }
+
+        /// <summary>A JPEG file of that size, as a camera writes it.</summary>
+        private string Photo(int width, int height)
+        {
+            var taken = Path.Combine(app.Root, "taken.jpg");
+            using (var bitmap = new SKBitmap(width, height))
+            using (var file = File.Create(taken))
+            {
+                bitmap.Encode(file, SKEncodedImageFormat.Jpeg, 80);
+            }
+            return taken;
         }
 
         /// <summary>The camera app returns the file as the photo, as the host's photo command answers it.</summary>
